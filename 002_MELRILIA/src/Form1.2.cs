@@ -410,7 +410,7 @@ namespace MELRILIA
             found = comboBox70.Text.IndexOf(" 上升沿", 0) > 0;
             if (found)
             {
-                richTextBox14.Text += "      EXINTPE   |= 1<<2;    //PA2 上升沿中断\r\n";
+                richTextBox14.Text += "      EXINTPE   |= 1<<2;    //PB2 上升沿中断\r\n";
                 richTextBox14.Text += "      EXINTSEL0 |= 1<<2;    //PA2,PB2选择PB2\r\n";
                 richTextBox14.Text += "      EXINTEN   |= 1<<2;    //允许EXINT1中断\r\n";
                 外部中断管脚 |= 4;
@@ -420,7 +420,7 @@ namespace MELRILIA
                 found = comboBox70.Text.IndexOf(" 下降沿", 0) > 0;
                 if (found)
                 {
-                    richTextBox14.Text += "      EXINTNE   |= 1<<2;    //PA2 下降沿中断\r\n";
+                    richTextBox14.Text += "      EXINTNE   |= 1<<2;    //PB2 下降沿中断\r\n";
                     richTextBox14.Text += "      EXINTSEL0 |= 1<<2;    //PA2,PB2选择PB2\r\n";
                     richTextBox14.Text += "      EXINTEN   |= 1<<2;    //允许EXINT0中断\r\n";
                     外部中断管脚 |= 4;
@@ -430,8 +430,8 @@ namespace MELRILIA
                     found = comboBox70.Text.IndexOf(" 上升,下降沿", 0) > 0;
                     if (found)
                     {
-                        richTextBox14.Text += "      EXINTPE   |= 1<<2;    //PA2 上升沿中断\r\n";
-                        richTextBox14.Text += "      EXINTNE   |= 1<<2;    //PA2 下降沿中断\r\n";
+                        richTextBox14.Text += "      EXINTPE   |= 1<<2;    //PB2 上升沿中断\r\n";
+                        richTextBox14.Text += "      EXINTNE   |= 1<<2;    //PB2 下降沿中断\r\n";
                         richTextBox14.Text += "      EXINTSEL0 |= 1<<2;    //PA2,PB2选择PB2\r\n";
                         richTextBox14.Text += "      EXINTEN   |= 1<<2;    //允许EXINT1中断\r\n";
                         外部中断管脚 |= 4;
@@ -441,7 +441,7 @@ namespace MELRILIA
             found = comboBox71.Text.IndexOf(" 上升沿", 0) > 0;
             if (found)
             {
-                richTextBox14.Text += "      EXINTPE   |= 1<<3;    //PA3 上升沿中断\r\n";
+                richTextBox14.Text += "      EXINTPE   |= 1<<3;    //PB3 上升沿中断\r\n";
                 richTextBox14.Text += "      EXINTSEL0 |= 1<<3;    //PA3,PB3选择PB3\r\n";
                 richTextBox14.Text += "      EXINTEN   |= 1<<3;    //允许EXINT1中断\r\n";
                 外部中断管脚 |= 8;
@@ -451,7 +451,7 @@ namespace MELRILIA
                 found = comboBox71.Text.IndexOf(" 下降沿", 0) > 0;
                 if (found)
                 {
-                    richTextBox14.Text += "      EXINTNE   |= 1<<3;    //PA3 下降沿中断\r\n";
+                    richTextBox14.Text += "      EXINTNE   |= 1<<3;    //PB3 下降沿中断\r\n";
                     richTextBox14.Text += "      EXINTSEL0 |= 1<<3;    //PA3,PB3选择PB3\r\n";
                     richTextBox14.Text += "      EXINTEN   |= 1<<3;    //允许EXINT0中断\r\n";
                     外部中断管脚 |= 8;
@@ -461,8 +461,8 @@ namespace MELRILIA
                     found = comboBox71.Text.IndexOf(" 上升,下降沿", 0) > 0;
                     if (found)
                     {
-                        richTextBox14.Text += "      EXINTPE   |= 1<<3;    //PA3 上升沿中断\r\n";
-                        richTextBox14.Text += "      EXINTNE   |= 1<<3;    //PA3 下降沿中断\r\n";
+                        richTextBox14.Text += "      EXINTPE   |= 1<<3;    //PB3 上升沿中断\r\n";
+                        richTextBox14.Text += "      EXINTNE   |= 1<<3;    //PB3 下降沿中断\r\n";
                         richTextBox14.Text += "      EXINTSEL0 |= 1<<3;    //PA3,PB3选择PB3\r\n";
                         richTextBox14.Text += "      EXINTEN   |= 1<<3;    //允许EXINT1中断\r\n";
                         外部中断管脚 |= 8;
@@ -472,7 +472,7 @@ namespace MELRILIA
             found = comboBox72.Text.IndexOf(" 上升沿", 0) > 0;
             if (found)
             {
-                richTextBox14.Text += "      EXINTPE   |= 1<<4;    //PA4 上升沿中断\r\n";
+                richTextBox14.Text += "      EXINTPE   |= 1<<4;    //PB4 上升沿中断\r\n";
                 richTextBox14.Text += "      EXINTSEL0 |= 1<<4;    //PA4,PB4选择PB4\r\n";
                 richTextBox14.Text += "      EXINTEN   |= 1<<4;    //允许EXINT1中断\r\n";
                 外部中断管脚 |= 16;
@@ -482,7 +482,7 @@ namespace MELRILIA
                 found = comboBox72.Text.IndexOf(" 下降沿", 0) > 0;
                 if (found)
                 {
-                    richTextBox14.Text += "      EXINTNE   |= 1<<4;    //PA4 下降沿中断\r\n";
+                    richTextBox14.Text += "      EXINTNE   |= 1<<4;    //PB4 下降沿中断\r\n";
                     richTextBox14.Text += "      EXINTSEL0 |= 1<<4;    //PA4,PB4选择PB4\r\n";
                     richTextBox14.Text += "      EXINTEN   |= 1<<4;    //允许EXINT0中断\r\n";
                     外部中断管脚 |= 16;
@@ -492,8 +492,8 @@ namespace MELRILIA
                     found = comboBox72.Text.IndexOf(" 上升,下降沿", 0) > 0;
                     if (found)
                     {
-                        richTextBox14.Text += "      EXINTPE   |= 1<<4;    //PA4 上升沿中断\r\n";
-                        richTextBox14.Text += "      EXINTNE   |= 1<<4;    //PA4 下降沿中断\r\n";
+                        richTextBox14.Text += "      EXINTPE   |= 1<<4;    //PB4 上升沿中断\r\n";
+                        richTextBox14.Text += "      EXINTNE   |= 1<<4;    //PB4 下降沿中断\r\n";
                         richTextBox14.Text += "      EXINTSEL0 |= 1<<4;    //PA4,PB4选择PB4\r\n";
                         richTextBox14.Text += "      EXINTEN   |= 1<<4;    //允许EXINT1中断\r\n";
                         外部中断管脚 |= 16;
@@ -503,7 +503,7 @@ namespace MELRILIA
             found = comboBox73.Text.IndexOf(" 上升沿", 0) > 0;
             if (found)
             {
-                richTextBox14.Text += "      EXINTPE   |= 1<<5;    //PA5 上升沿中断\r\n";
+                richTextBox14.Text += "      EXINTPE   |= 1<<5;    //PB5 上升沿中断\r\n";
                 richTextBox14.Text += "      EXINTSEL0 |= 1<<5;    //PA5,PB5选择PB5\r\n";
                 richTextBox14.Text += "      EXINTEN   |= 1<<5;    //允许EXINT1中断\r\n";
                 外部中断管脚 |= 32;
@@ -513,7 +513,7 @@ namespace MELRILIA
                 found = comboBox73.Text.IndexOf(" 下降沿", 0) > 0;
                 if (found)
                 {
-                    richTextBox14.Text += "      EXINTNE   |= 1<<5;    //PA5 下降沿中断\r\n";
+                    richTextBox14.Text += "      EXINTNE   |= 1<<5;    //PB5 下降沿中断\r\n";
                     richTextBox14.Text += "      EXINTSEL0 |= 1<<5;    //PA5,PB5选择PB5\r\n";
                     richTextBox14.Text += "      EXINTEN   |= 1<<5;    //允许EXINT0中断\r\n";
                     外部中断管脚 |= 32;
@@ -523,8 +523,8 @@ namespace MELRILIA
                     found = comboBox73.Text.IndexOf(" 上升,下降沿", 0) > 0;
                     if (found)
                     {
-                        richTextBox14.Text += "      EXINTPE   |= 1<<5;    //PA5 上升沿中断\r\n";
-                        richTextBox14.Text += "      EXINTNE   |= 1<<5;    //PA5 下降沿中断\r\n";
+                        richTextBox14.Text += "      EXINTPE   |= 1<<5;    //PB5 上升沿中断\r\n";
+                        richTextBox14.Text += "      EXINTNE   |= 1<<5;    //PB5 下降沿中断\r\n";
                         richTextBox14.Text += "      EXINTSEL0 |= 1<<5;    //PA5,PB5选择PB5\r\n";
                         richTextBox14.Text += "      EXINTEN   |= 1<<5;    //允许EXINT1中断\r\n";
                         外部中断管脚 |= 32;
@@ -534,7 +534,7 @@ namespace MELRILIA
             found = comboBox74.Text.IndexOf(" 上升沿", 0) > 0;
             if (found)
             {
-                richTextBox14.Text += "      EXINTPE   |= 1<<6;    //PA6 上升沿中断\r\n";
+                richTextBox14.Text += "      EXINTPE   |= 1<<6;    //PB6 上升沿中断\r\n";
                 richTextBox14.Text += "      EXINTSEL0 |= 1<<6;    //PA6,PB6选择PB6\r\n";
                 richTextBox14.Text += "      EXINTEN   |= 1<<6;    //允许EXINT1中断\r\n";
                 外部中断管脚 |= 64;
@@ -544,7 +544,7 @@ namespace MELRILIA
                 found = comboBox74.Text.IndexOf(" 下降沿", 0) > 0;
                 if (found)
                 {
-                    richTextBox14.Text += "      EXINTNE   |= 1<<6;    //PA6 下降沿中断\r\n";
+                    richTextBox14.Text += "      EXINTNE   |= 1<<6;    //PB6 下降沿中断\r\n";
                     richTextBox14.Text += "      EXINTSEL0 |= 1<<6;    //PA6,PB6选择PB6\r\n";
                     richTextBox14.Text += "      EXINTEN   |= 1<<6;    //允许EXINT0中断\r\n";
                     外部中断管脚 |= 64;
@@ -554,8 +554,8 @@ namespace MELRILIA
                     found = comboBox74.Text.IndexOf(" 上升,下降沿", 0) > 0;
                     if (found)
                     {
-                        richTextBox14.Text += "      EXINTPE   |= 1<<6;    //PA6 上升沿中断\r\n";
-                        richTextBox14.Text += "      EXINTNE   |= 1<<6;    //PA6 下降沿中断\r\n";
+                        richTextBox14.Text += "      EXINTPE   |= 1<<6;    //PB6 上升沿中断\r\n";
+                        richTextBox14.Text += "      EXINTNE   |= 1<<6;    //PB6 下降沿中断\r\n";
                         richTextBox14.Text += "      EXINTSEL0 |= 1<<6;    //PA6,PB6选择PB6\r\n";
                         richTextBox14.Text += "      EXINTEN   |= 1<<6;    //允许EXINT1中断\r\n";
                         外部中断管脚 |= 64;
@@ -565,7 +565,7 @@ namespace MELRILIA
             found = comboBox75.Text.IndexOf(" 上升沿", 0) > 0;
             if (found)
             {
-                richTextBox14.Text += "      EXINTPE   |= 1<<7;    //PA7 上升沿中断\r\n";
+                richTextBox14.Text += "      EXINTPE   |= 1<<7;    //PB7 上升沿中断\r\n";
                 richTextBox14.Text += "      EXINTSEL0 |= 1<<7;    //PA7,PB7选择PB7\r\n";
                 richTextBox14.Text += "      EXINTEN   |= 1<<7;    //允许EXINT1中断\r\n";
                 外部中断管脚 |= 128;
@@ -575,7 +575,7 @@ namespace MELRILIA
                 found = comboBox75.Text.IndexOf(" 下降沿", 0) > 0;
                 if (found)
                 {
-                    richTextBox14.Text += "      EXINTNE   |= 1<<7;    //PA7 下降沿中断\r\n";
+                    richTextBox14.Text += "      EXINTNE   |= 1<<7;    //PB7 下降沿中断\r\n";
                     richTextBox14.Text += "      EXINTSEL0 |= 1<<7;    //PA7,PB7选择PB7\r\n";
                     richTextBox14.Text += "      EXINTEN   |= 1<<7;    //允许EXINT0中断\r\n";
                     外部中断管脚 |= 128;
@@ -585,8 +585,8 @@ namespace MELRILIA
                     found = comboBox75.Text.IndexOf(" 上升,下降沿", 0) > 0;
                     if (found)
                     {
-                        richTextBox14.Text += "      EXINTPE   |= 1<<7;    //PA7 上升沿中断\r\n";
-                        richTextBox14.Text += "      EXINTNE   |= 1<<7;    //PA7 下降沿中断\r\n";
+                        richTextBox14.Text += "      EXINTPE   |= 1<<7;    //PB7 上升沿中断\r\n";
+                        richTextBox14.Text += "      EXINTNE   |= 1<<7;    //PB7 下降沿中断\r\n";
                         richTextBox14.Text += "      EXINTSEL0 |= 1<<7;    //PA7,PB7选择PB7\r\n";
                         richTextBox14.Text += "      EXINTEN   |= 1<<7;    //允许EXINT1中断\r\n";
                         外部中断管脚 |= 128;
@@ -628,6 +628,7 @@ namespace MELRILIA
                     }
                 }
             }
+            richTextBox14.Text += "}\r\n";
         }
 
         /// <summary>

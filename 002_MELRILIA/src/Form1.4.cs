@@ -102,7 +102,7 @@ namespace MELRILIA
                     label29_DoubleClick(null, null);
                     label29.ForeColor = System.Drawing.Color.Red;
                     comboBox5.SelectedIndex = comboBox104.SelectedIndex;
-                    comboBox67.SelectedIndex = 0;
+                    comboBox64.SelectedIndex = 0;
                 }
                 else
                 {
@@ -119,7 +119,7 @@ namespace MELRILIA
                     label26_DoubleClick(null, null);
                     label26.ForeColor = System.Drawing.Color.Red;
                     comboBox6.SelectedIndex = comboBox105.SelectedIndex;
-                    comboBox66.SelectedIndex = 0;
+                    comboBox65.SelectedIndex = 0;
                 }
                 else
                 {
@@ -136,7 +136,7 @@ namespace MELRILIA
                     label20_DoubleClick(null, null);
                     label20.ForeColor = System.Drawing.Color.Red;
                     comboBox7.SelectedIndex = comboBox106.SelectedIndex;
-                    comboBox64.SelectedIndex = 0;
+                    comboBox66.SelectedIndex = 0;
                 }
                 else
                 {
@@ -153,7 +153,7 @@ namespace MELRILIA
                     label23_DoubleClick(null, null);
                     label23.ForeColor = System.Drawing.Color.Red;
                     comboBox8.SelectedIndex = comboBox107.SelectedIndex;
-                    comboBox65.SelectedIndex = 0;
+                    comboBox67.SelectedIndex = 0;
                 }
                 else
                 {
@@ -599,7 +599,7 @@ namespace MELRILIA
                 case 1: richTextBox12.Text += "      TPSC          |=  0x00; // 1分频\r\n"; break;
                 case 8: richTextBox12.Text += "      TPSC          |=  0x01; // 8分频\r\n"; break;
                 case 64: richTextBox12.Text += "      TPSC          |=  0x02; // 64分频\r\n"; break;
-                case 256: richTextBox12.Text += "      TPSC         |=  0x03; // 64分频\r\n"; break;
+                case 256: richTextBox12.Text += "      TPSC         |=  0x03; // 256分频\r\n"; break;
             }
             richTextBox12.Text += "      TMOD         =   0x01;// 16BIT控制\r\n";
             richTextBox12.Text += "      TL0             =   0x" + low + ";// 低8位\r\n";
@@ -633,7 +633,7 @@ namespace MELRILIA
                 case 1: richTextBox12.Text += "      TPSC          |=  0x00; // 1分频\r\n"; break;
                 case 8: richTextBox12.Text += "      TPSC          |=  0x10; // 8分频\r\n"; break;
                 case 64: richTextBox12.Text += "      TPSC          |=  0x20; // 64分频\r\n"; break;
-                case 256: richTextBox12.Text += "      TPSC          |=  0x30; // 64分频\r\n"; break;
+                case 256: richTextBox12.Text += "      TPSC          |=  0x30; // 256分频\r\n"; break;
             }
             if (String.IsNullOrEmpty(textBox2.Text))
             {
@@ -673,7 +673,7 @@ namespace MELRILIA
                 case 1: richTextBox12.Text += "      T2PSC        |=  0x00; // 1分频\r\n"; break;
                 case 8: richTextBox12.Text += "      T2PSC        |=  0x01; // 8分频\r\n"; break;
                 case 64: richTextBox12.Text += "      T2PSC        |=  0x02; // 64分频\r\n"; break;
-                case 256: richTextBox12.Text += "      T2PSC        |=  0x03; // 64分频\r\n"; break;
+                case 256: richTextBox12.Text += "      T2PSC        |=  0x03; // 256分频\r\n"; break;
             }
             richTextBox12.Text += "      T2CON        =   0x01;// 16BIT控制\r\n";
             richTextBox12.Text += "      TL2            =   0x" + low + ";// 低8位\r\n";

@@ -99,7 +99,7 @@ namespace MELRILIA
                 if (Precision1 > 65536)
                 {
                     Precision1 = iPluse / 64;
-                    if (Precision1 > 65036)
+                    if (Precision1 > 65536)
                     {
                         Precision1 = iPluse / 256;
                         if (Precision1 > 65536)

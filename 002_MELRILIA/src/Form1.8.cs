@@ -658,9 +658,9 @@ namespace MELRILIA
                     k2++;
                 }
             }
-            // Both branches leave k2 one above the value to write, so it is decremented once here.
-            // Example: 32 steps becomes 31, and CMPREF is written as 0x1f.
-            k2--;
+            // Only the comparison-voltage branch leaves k2 one above the value to write (mode 0
+            // already holds i). Example: 32 steps becomes 31, and CMPREF is written as 0x1f.
+            if (comboBox29.SelectedIndex != 0) { k2--; }
 
             richTextBox20.Text = "";
             richTextBox19.Text = "";

@@ -28,7 +28,7 @@ namespace MELRILIA
                 // Index 5 always writes 0x07 without reading the combo text.
                 if (comboBox40.SelectedIndex == 5)
                 {
-                    richTextBox6.Text += "      SYS_CLK_DIV     =   0x07" + "\r\n";
+                    richTextBox6.Text += "      SYS_CLK_DIV     =   0x07;" + "\r\n";
                 }
                 else
                 {
@@ -438,7 +438,7 @@ namespace MELRILIA
 
             StandHead(richTextBox23, "CAPTURE_ISR", "PWM0捕获的中断函数");
 
-            richTextBox23.Text += "void CAPTURE_ISR() interrupt 6 ;\r\n ";
+            richTextBox23.Text += "void CAPTURE_ISR() interrupt 6\r\n ";
             richTextBox23.Text += "{ \r\n ";
             // These conditions must name the same radio buttons as the enable blocks above.
             // Otherwise a channel gets its interrupt enabled with no handler branch, or a branch

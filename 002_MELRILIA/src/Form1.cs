@@ -446,12 +446,12 @@ namespace MELRILIA
             if (comboBox69.SelectedIndex >= 0)
             {
                 GPIO初始化值 = 0;
-                GPIO初始化值 = GPIO初始化值 | Convert.ToInt32(checkBox95.Checked);
+                GPIO初始化值 = GPIO初始化值 | Convert.ToInt32(checkBox89.Checked);
                 if (comboBox69.SelectedIndex == 0)
                 {
                     GPIO初始化值 = GPIO初始化值 | 2;
                 }
-                GPIO初始化值 = GPIO初始化值 | (Convert.ToInt16(checkBox93.Checked) << 2) | (Convert.ToInt16(checkBox92.Checked) << 3);
+                GPIO初始化值 = GPIO初始化值 | (Convert.ToInt16(checkBox87.Checked) << 2) | (Convert.ToInt16(checkBox86.Checked) << 3);
                 GPIO初始化值 = GPIO初始化值 | (Convert.ToInt16(comboBox10.Text.Split('：')[0], 2) << 4);
                 GPIO初始化值 = GPIO初始化值 | (Convert.ToInt16(comboBox69.Text.Split('：')[0], 2) << 6);
                 richTextBox1.Text += "   PB1CTRL = 0x" + Convert.ToString(GPIO初始化值, 16).PadLeft(2, '0') + ";\r\n";
@@ -502,7 +502,7 @@ namespace MELRILIA
                     AIOEN1 = AIOEN1 | 0x08;
                 }
                 GPIO初始化值 = 0;
-                GPIO初始化值 = GPIO初始化值 | Convert.ToInt32(checkBox83.Checked);
+                GPIO初始化值 = GPIO初始化值 | Convert.ToInt32(checkBox71.Checked);
                 if (comboBox72.SelectedIndex == 0)
                 {
                     GPIO初始化值 = GPIO初始化值 | 2;

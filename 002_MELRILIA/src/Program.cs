@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+using MELRILIA;
+
+namespace 单片机代码生成
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+    }
+}
