@@ -66,6 +66,48 @@ namespace TALTEVO
         private string path = Application.StartupPath + "\\output.txt";
         private AutoSizeFormClass asc = new AutoSizeFormClass();
         private IContainer components = null;
+        private core_regs core_status;
+        private ushort[] hexcode;
+        private string[] m_strHexArrayContent;
+        private string[] m_strDisasArrayContent;
+        private string[] m_strASMArrayContent;
+        private string offset_address = "";
+        private string setValue = "";
+        private string HFI_ADDRESS = "";
+        private DateTime lastTime;
+        private int[][] fa;
+        private int formWidth;
+        private int formHeight;
+        private StreamWriter sw1;
+        private System.Threading.Thread thread1;
+
+        // Instruction class headers and masks. Each class owns its own range of the opcode
+        // space, so a word matches one class only; MOVE_RD_HEAD and MOVE_RD_GER_HEAD are also
+        // the bases of the X and Y data windows.
+        private const int MOVE_DP_HEAD = 0x2000;
+        private const int MOVE_RD_HEAD = 0x4000;
+        private const int MOVE_RD_HEAD_MASK = 0xF000;
+        private const int MOVE_RD_GER_HEAD = 0x5000;
+        private const int MOVE_RD_DM_HEAD = 0x5400;
+        private const int MOVE_RD_DM_MASK = 0xFE00;
+        private const int MOVE_GER_RN_HEAD = 0x5800;
+        private const int CAL1_HEAD = 0x6000;
+        private const int REV_HEAD = 0x6800;
+        private const int CAL2_HEAD = 0x7000;
+        private const int CAL3_HEAD = 0x7800;
+        private const int CAL4_HEAD = 0x8000;
+        // trap2 (control op 9, r0): the program's last word.
+        private const int STOP_INST = 0x0048;
+        // Multiply codes of the CAL3 class after imulu (16), imul (17) and mul (18).
+        private const int MULR_OP = 19;
+        private const int LMAC_OP = 20;
+        private const int LMACN_OP = 21;
+        private const int MAC_OP = 22;
+        private const int MACN_OP = 23;
+        private const int MACR_OP = 24;
+        private const int MACNR_OP = 25;
+        // Bits 6..3 of a parallel instruction; also its "mac + round, post-decrement" code.
+        private const int PAL_MACR_D_OP = 0x78;
 
         public main()
         {
@@ -216,6 +258,26 @@ namespace TALTEVO
                     ((TextBox)child).BackColor = C;
                 }
                 TEXTBOX恢复颜色(child, C);
+            }
+        }
+
+        /// <summary>
+        /// Lists this machine's serial ports into sAllPort.
+        /// </summary>
+        private void GetAllComPort()
+        {
+            sAllPort = SerialPort.GetPortNames();
+        }
+
+        /// <summary>
+        /// Gathers every control below the given collection, nested ones included, into resultAll.
+        /// </summary>
+        private void GetAllControl(Control.ControlCollection controls)
+        {
+            foreach (Control control in controls)
+            {
+                resultAll.Add(control);
+                GetAllControl(control.Controls);
             }
         }
 

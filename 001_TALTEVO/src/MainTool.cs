@@ -496,6 +496,19 @@ namespace TALTEVO
 			}
 		}
 		
+		/// <summary>
+		/// Sets up serial1 and opens it; throws when the port cannot be opened.
+		/// </summary>
+		void openSerial(string portName, int baudRate, int dataBits, System.IO.Ports.Parity parity, System.IO.Ports.StopBits stopBits)
+		{
+			serial1.PortName = portName;
+			serial1.BaudRate = baudRate;
+			serial1.DataBits = dataBits;
+			serial1.Parity = parity;
+			serial1.StopBits = stopBits;
+			serial1.Open();
+		}
+
 		void button38_Click(object sender, EventArgs e)
 		{
 			if (button38.Text == "开始") 
@@ -678,9 +691,7 @@ namespace TALTEVO
 								}
 								else if (i.IndexOf("% file1=fopen(") >= 0) 
 								{
-									// This replacement line gets no line ending, so the following
-									// script line is joined onto it.
-									readBuf += "% file1=fopen('" + label33.Text + "','r')";
+									readBuf += "% file1=fopen('" + label33.Text + "','r')\r\n";
 								}
 								else readBuf += i.Trim() + "\r\n";
 							}
@@ -845,7 +856,7 @@ namespace TALTEVO
 			try
 			{
 				FileInfo FI = new FileInfo(comboBox_hexFilePath.Text.Trim());
-				label154.Text = FI.LastWriteTime.ToString("yyyy-MM-dd HH:mm;ss");
+				label154.Text = FI.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
 			}
 			catch{}
 		}
@@ -855,7 +866,7 @@ namespace TALTEVO
 			try
 			{
 				FileInfo FI = new FileInfo(comboBox_hexFilePath.Text.Trim());
-				label154.Text = FI.LastWriteTime.ToString("yyyy-MM-dd HH:mm;ss");
+				label154.Text = FI.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
 			}
 			catch{}
 		}

@@ -566,7 +566,7 @@ namespace TALTEVO
                     core_status.r[rm] = YDM[core_status.dp1++];
                     break;
                 case 85:
-                    macn(ref core_status.areg, core_status.r[rn], core_status.r[rm], ref core_status.psr);
+                    Imac(ref core_status.areg, core_status.r[rn], core_status.r[rm], ref core_status.psr, 1);
                     core_status.r[rn] = XDM[core_status.dp0++];
                     core_status.r[rm] = YDM[core_status.dp1++];
                     break;

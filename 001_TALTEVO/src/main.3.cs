@@ -200,63 +200,63 @@ namespace TALTEVO {
             switch (imd & 0b1111) {
                 case 0b0001:
                     synum = (Int16)(synum >> 1);
-                    answer = (Int16)(synum & 0b0000000000000001);
+                    answer = (Int16)(rd & 0b0000000000000001);
                     break;
                 case 0b0010:
                     synum = (Int16)(synum >> 2);
-                    answer = (Int16)((synum & 0b0000000000000010)>>1);
+                    answer = (Int16)((rd & 0b0000000000000010)>>1);
                     break;
                 case 0b0011:
                     synum = (Int16)(synum >> 3);
-                    answer = (Int16)((synum & 0b0000000000000100)>>2);
+                    answer = (Int16)((rd & 0b0000000000000100)>>2);
                     break;
                 case 0b0100:
                     synum = (Int16)(synum >> 4);
-                    answer = (Int16)((synum & 0b0000000000001000)>>3);
+                    answer = (Int16)((rd & 0b0000000000001000)>>3);
                     break;
                 case 0b0101:
                     synum = (Int16)(synum >> 5);
-                    answer = (Int16)((synum & 0b0000000000010000)>>4);
+                    answer = (Int16)((rd & 0b0000000000010000)>>4);
                     break;
                 case 0b0110:
                     synum = (Int16)(synum >> 6);
-                    answer = (Int16)((synum & 0b0000000000100000)>>5);
+                    answer = (Int16)((rd & 0b0000000000100000)>>5);
                     break;
                 case 0b0111:
                     synum = (Int16)(synum >> 7);
-                    answer = (Int16)((synum & 0b0000000001000000)>>6);
+                    answer = (Int16)((rd & 0b0000000001000000)>>6);
                     break;
                 case 0b1000:
                     synum = (Int16)(synum >> 8);
-                    answer = (Int16)((synum & 0b0000000010000000)>>7);
+                    answer = (Int16)((rd & 0b0000000010000000)>>7);
                     break;
                 case 0b1001:
                     synum = (Int16)(synum >> 9);
-                    answer = (Int16)((synum & 0b0000000100000000)>>8);
+                    answer = (Int16)((rd & 0b0000000100000000)>>8);
                     break;
                 case 0b1010:
                     synum = (Int16)(synum >> 10);
-                    answer = (Int16)((synum & 0b0000001000000000)>>9);
+                    answer = (Int16)((rd & 0b0000001000000000)>>9);
                     break;
                 case 0b1011:
                     synum = (Int16)(synum >> 11);
-                    answer = (Int16)((synum & 0b0000010000000000)>>10);
+                    answer = (Int16)((rd & 0b0000010000000000)>>10);
                     break;
                 case 0b1100:
                     synum = (Int16)(synum >> 12);
-                    answer = (Int16)((synum & 0b0000100000000000)>>11);
+                    answer = (Int16)((rd & 0b0000100000000000)>>11);
                     break;
                 case 0b1101:
                     synum = (Int16)(synum >> 13);
-                    answer = (Int16)((synum & 0b0001000000000000)>>12);
+                    answer = (Int16)((rd & 0b0001000000000000)>>12);
                     break;
                 case 0b1110:
                     synum = (Int16)(synum >> 14);
-                    answer = (Int16)((synum & 0b0010000000000000)>>13);
+                    answer = (Int16)((rd & 0b0010000000000000)>>13);
                     break;
                 case 0b1111:
                     synum = (Int16)(synum >> 15);
-                    answer = (Int16)((synum & 0b0100000000000000)>>14);
+                    answer = (Int16)((rd & 0b0100000000000000)>>14);
                     break;
             }
             psr.c_flag = answer;

@@ -712,11 +712,9 @@ namespace TALTEVO
                             catch
                             {
                             }
-                            // The message names the .h file, but the symbol was looked up in the
-                            // .disas file.
                             if (!flag)   //如果没有找到该函数 弹出提示窗口
                             {
-                                MessageBox.Show("函数名 " + tempStr + " 没有在" + HFileName + "中找到");
+                                MessageBox.Show("函数名 " + tempStr + " 没有在" + DisasFileName + "中找到");
                             }
                         }
                     }
@@ -745,6 +743,24 @@ namespace TALTEVO
             { }
             else
                 label104.Text = filepath;   //路径填进文本框
+        }
+        /// <summary>
+        /// 读取label104中.H文件的#define，填入同名的电机参数框（txt_ + 宏名）
+        /// </summary>
+        private void button23_Click(object sender, EventArgs e)
+        {
+            foreach (string line in File.ReadAllLines(label104.Text, System.Text.Encoding.Default))
+            {
+                string[] parts = line.Trim().Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length >= 3 && parts[0] == "#define")
+                {
+                    Control[] found = this.Controls.Find("txt_" + parts[1], true);
+                    if (found.Length > 0)
+                    {
+                        found[0].Text = parts[2];
+                    }
+                }
+            }
         }
         #endregion
 

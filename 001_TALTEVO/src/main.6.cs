@@ -189,8 +189,7 @@ namespace TALTEVO
 
                     string sLineWrite1 = "";
                     // clock indices follow the order of the if-chains: 12 is HLA11N and 13 is
-                    // HLA11P. The switch cases below are listed swapped but keep that same
-                    // mapping.
+                    // HLA11P.
                     int[] clock = new int[16];
                     Array.Clear(clock, 0, clock.Length);
                     for (int i = 0; i < lines.Length; i++)
@@ -333,16 +332,16 @@ namespace TALTEVO
                                 case 11:
                                     tips = "LB23 没有定义，标准格式  #define LB23 \r\n";
                                     break;
-                                case 13:
+                                case 12:
                                     tips = "HLA11N 没有定义，标准格式  #define HLA11N \r\n";
                                     break;
-                                case 12:
+                                case 13:
                                     tips = "HLA11P 没有定义，标准格式  #define HLA11P \r\n";
                                     break;
-                                case 15:
+                                case 14:
                                     tips = "HLA21N 没有定义，标准格式  #define HLA21N \r\n";
                                     break;
-                                case 14:
+                                case 15:
                                     tips = "HLA21P 没有定义，标准格式  #define HLA21P \r\n";
                                     break;
                             }
@@ -836,9 +835,7 @@ namespace TALTEVO
                     }
                     else if (lines[i].IndexOf("#define PWM_FREQ1 ") == 0)
                     {
-                        // PWM_FREQ1 is written from textBox12, while deltaStep1 below is computed
-                        // from textBox77.
-                        lines[i] = "#define PWM_FREQ1      " + textBox12.Text + "     //采样的频率\r\n";
+                        lines[i] = "#define PWM_FREQ1      " + textBox77.Text + "     //采样的频率\r\n";
                         clock[2] = 1;
                     }
                     else if (lines[i].IndexOf("#define sinRang1 ") == 0)

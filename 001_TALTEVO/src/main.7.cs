@@ -79,6 +79,52 @@ namespace TALTEVO
                 this.chart2.Series[0].Points.DataBindY(fileF);
             }
 
+            /// <summary>
+            /// Reads the data file named in label153 and plots its first page.
+            /// </summary>
+            private void GetFileData()
+            {
+                System.IO.StreamReader reader = new System.IO.StreamReader(this.label153.Text, System.Text.Encoding.Default);
+                string allToStr = reader.ReadToEnd();
+                reader.Close();
+                GetFileData(allToStr);
+            }
+
+            /// <summary>
+            /// Reads the samples of the given text as button25_Click does, then shows page 1 of
+            /// them.
+            /// </summary>
+            private void GetFileData(string text)
+            {
+                fileF = new List<short>();
+                string[] array = text.Split(' ', ',');
+                int index = 0;
+                while (true) {
+                    try {
+                        fileF.Add(System.Convert.ToInt16(array[index++].Trim() + array[index++].Trim(), 16));
+                    } catch {
+                        break;
+                    }
+                    index += LMAC_OP;
+                }
+                pageIndex = 1;
+                this.textBox65.Text = pageIndex.ToString();
+                this.label107.Text = "/" + (fileF.Count / pageCount + 1).ToString();
+                printPic();
+            }
+
+            /// <summary>
+            /// Draws page pageIndex (from 1) of fileF, pageCount samples a page, into Series[0].
+            /// </summary>
+            private void printPic()
+            {
+                int start = (pageIndex - 1) * pageCount;
+                List<short> page = fileF.GetRange(start, Math.Min(pageCount, fileF.Count - start));
+                this.chart2.Series[0].Points.Clear();
+                this.chart2.Series[0].Color = System.Drawing.Color.Red;
+                this.chart2.Series[0].Points.DataBindY(page);
+            }
+
             private void textBox65_TextChanged(System.Object sender, System.EventArgs e)
             {
                 try {
@@ -154,7 +200,7 @@ namespace TALTEVO
             {
                 try {
                     System.IO.FileInfo fi = new System.IO.FileInfo(comboBox_hexFilePath.Text.Trim());
-                    label154.Text = fi.LastWriteTime.ToString("yyyy-MM-dd HH:mm;ss");
+                    label154.Text = fi.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
                 } catch {
                 }
             }

@@ -574,9 +574,9 @@ namespace TALTEVO
                     MessageBox.Show("Hex文件与DIsas文件不匹配!");
                     return;
                 }
-                // This is the number of disas lines before the first code line, assuming the
-                // listing has one line per hex word after a header.
-                m_DisasAddr = m_strDisasArrayContent.Length - m_strHexArrayContent.Length;
+                // Header lines (disas lines before the first code line) plus the start PC, so
+                // m_DisasAddr - PC stays the header size and m_DisasAddr - m_BaseAddr is PC's line.
+                m_DisasAddr = m_strDisasArrayContent.Length - m_strHexArrayContent.Length + m_BaseAddr;
 
                 richTextBox2.Text = "";                                  //每次打开一个新DSP项目时， 主代码显示窗口要清空                
                 for (int i = 0; i < m_strDisasArrayContent.Length; i++)  //分析disas文件 ， 并提取需要的数据到代码显示窗口

@@ -1,0 +1,60 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs a test again in a mono process of its own started from this folder. The form takes
+/// Application.StartupPath from the process's first argument, and under the test host that is
+/// the host's folder; started from here it is the folder that holds TALTEVO.exe and as.exe,
+/// as when the program is started by hand.
+/// </summary>
+static class Host
+{
+    const string Child = "TALTEVO_TEST_CHILD";
+
+    /// <summary>In the test process: runs the test in the child and returns true.</summary>
+    public static bool Relaunch(object test, [System.Runtime.CompilerServices.CallerMemberName] string method = null)
+    {
+        if (Environment.GetEnvironmentVariable(Child) != null)
+        {
+            return false;
+        }
+        var start = new ProcessStartInfo("mono", "--debug \"" + new Uri(typeof(Host).Assembly.CodeBase).LocalPath + "\" " + test.GetType().FullName + " " + method)
+        {
+            UseShellExecute = false,
+            RedirectStandardOutput = true,
+        };
+        start.EnvironmentVariables[Child] = "1";
+        using (Process p = Process.Start(start))
+        {
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            Assert.True(p.ExitCode == 0, output);
+        }
+        return true;
+    }
+
+    [STAThread]
+    static int Main(string[] args)
+    {
+        Type type = typeof(Host).Assembly.GetType(args[0]);
+        object test = Activator.CreateInstance(type);
+        try
+        {
+            type.GetMethod(args[1]).Invoke(test, null);
+            return 0;
+        }
+        catch (TargetInvocationException e)
+        {
+            Console.WriteLine(e.InnerException);
+            return 1;
+        }
+        finally
+        {
+            (test as IDisposable)?.Dispose();
+        }
+    }
+}
