@@ -254,7 +254,7 @@ namespace TALTEVO
 						switch (i) 
 						{
 							case 0: errS += "PWM_FRE 没有找到\n";break;
-							case 1: errS += "INITOFFSET_TRANS_OPEN_CLSD 没有找到\n";break;
+							case 1: errS += "INITOFFSET_TRANS_OPEN_CLSD_SOURCE 没有找到\n";break;
 							case 2: errS += "SCALING 没有找到\n";break;
 							case 3: errS += "POLESPAIRS 没有找到\n";break;
 							case 4: errS += "NOMINAL_SPEED_RPM 没有找到\n";break;
@@ -270,7 +270,7 @@ namespace TALTEVO
 							case 16: errS += "NORM_CURRENT_CONST 没有找到\n";break;
 							case 18: errS += "SPEED_RSHIFT_FAC 没有找到\n";break;
 							case 19: errS += "换相方式 没有找到\n";break;
-							case 20: errS += "Q_CURRENT_REF_OPENLOOP 没有找到\n";break;
+							case 20: errS += "current_real 没有找到\n";break;
 							case 21: errS += "ADCEXTREF 没有找到\n";break;
 							case 22: errS += "END_SPEED_RPM 没有找到\n";break;
 							case 26: errS += "DELTA_STARTUP_RAMP 没有找到\n";break;

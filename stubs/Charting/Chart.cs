@@ -2,6 +2,7 @@
 // empty bodies). It keeps the chart areas and series the form uses and draws every series'
 // points as a line; only the members that TALTEVO's code and designer call exist here.
 using System.Collections;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
 
@@ -34,11 +35,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 most = Math.Max(most, s.Points.Count);
                 foreach (DataPoint p in s.Points)
                 {
+                    if (double.IsNaN(p.YValues[0]))
+                    {
+                        continue;
+                    }
                     min = Math.Min(min, p.YValues[0]);
                     max = Math.Max(max, p.YValues[0]);
                 }
             }
-            if (most < 2 || Width < 2 || Height < 2)
+            if (most < 2 || min > max || Width < 2 || Height < 2)
             {
                 return;
             }
@@ -48,19 +53,26 @@ namespace System.Windows.Forms.DataVisualization.Charting
             }
             foreach (Series s in Series)
             {
-                if (s.Points.Count < 2)
-                {
-                    continue;
-                }
-                PointF[] line = new PointF[s.Points.Count];
-                for (int i = 0; i < line.Length; i++)
-                {
-                    line[i] = new PointF(i * (Width - 1f) / (most - 1),
-                        (float)((max - s.Points[i].YValues[0]) * (Height - 1) / (max - min)));
-                }
+                // A point without a value (NaN) breaks the line, as in the real chart.
+                List<PointF> line = new List<PointF>();
                 using (Pen pen = new Pen(s.Color))
                 {
-                    e.Graphics.DrawLines(pen, line);
+                    for (int i = 0; i <= s.Points.Count; i++)
+                    {
+                        if (i < s.Points.Count && !double.IsNaN(s.Points[i].YValues[0]))
+                        {
+                            line.Add(new PointF(i * (Width - 1f) / (most - 1),
+                                (float)((max - s.Points[i].YValues[0]) * (Height - 1) / (max - min))));
+                        }
+                        else
+                        {
+                            if (line.Count > 1)
+                            {
+                                e.Graphics.DrawLines(pen, line.ToArray());
+                            }
+                            line.Clear();
+                        }
+                    }
                 }
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using Xunit;
 
@@ -15,6 +16,11 @@ static class Host
 {
     const string Child = "TALTEVO_TEST_CHILD";
 
+    /// <summary>The project's stubs folder, found upwards from this program's folder.</summary>
+    public static readonly string Stubs = FindStubs(Path.GetDirectoryName(new Uri(typeof(Host).Assembly.CodeBase).LocalPath));
+
+    static string FindStubs(string dir) => Directory.Exists(Path.Combine(dir, "stubs")) ? Path.Combine(dir, "stubs") : FindStubs(Path.GetDirectoryName(dir));
+
     /// <summary>In the test process: runs the test in the child and returns true.</summary>
     public static bool Relaunch(object test, [System.Runtime.CompilerServices.CallerMemberName] string method = null)
     {
@@ -26,13 +32,18 @@ static class Host
         {
             UseShellExecute = false,
             RedirectStandardOutput = true,
+            RedirectStandardError = true,
         };
         start.EnvironmentVariables[Child] = "1";
+        // As stubs/run-taltevo.sh starts the program: the pty shim preloaded, stubs/ on the PATH.
+        start.EnvironmentVariables["LD_PRELOAD"] = Path.Combine(Stubs, "ptyshim", "ptyshim.so");
+        start.EnvironmentVariables["PATH"] = Stubs + ":" + Environment.GetEnvironmentVariable("PATH");
         using (Process p = Process.Start(start))
         {
+            var errors = p.StandardError.ReadToEndAsync();
             string output = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
-            Assert.True(p.ExitCode == 0, output);
+            Assert.True(p.ExitCode == 0, output + errors.Result);
         }
         return true;
     }
