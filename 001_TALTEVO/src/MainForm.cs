@@ -106,7 +106,7 @@ namespace TALTEVO
         private const int MACN_OP = 23;
         private const int MACR_OP = 24;
         private const int MACNR_OP = 25;
-        // Bits 6..3 of a parallel instruction; also its "mac + round, post-decrement" code.
+        // Parallel "mac + round, post-decrement" code; as a mask, bits 6..3 (the control op).
         private const int PAL_MACR_D_OP = 0x78;
 
         public main()

@@ -87,7 +87,7 @@ namespace MELRILIA
             iPluse = 0;
             // Is_Max turns the entry into seconds: index 0 is s, 1 is ms, 2 is µs and 3 is ns. For
             // example, 2 ms at 24 MHz gives 0.002 × 24000000 = 48000 counts.
-            iPluse = ((double)iTime / Is_Max) * Cycle;
+            iPluse = (double)iTime * Cycle / Is_Max;
             //===
             Precision1 = iPluse;
             Precision = 0;

@@ -40,10 +40,18 @@ static class Host
         start.EnvironmentVariables["PATH"] = Stubs + ":" + Environment.GetEnvironmentVariable("PATH");
         using (Process p = Process.Start(start))
         {
+            var output = p.StandardOutput.ReadToEndAsync();
             var errors = p.StandardError.ReadToEndAsync();
-            string output = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            Assert.True(p.ExitCode == 0, output + errors.Result);
+            // A window left waiting for an answer would hold the run forever.
+            bool ended = p.WaitForExit(120000);
+            if (!ended)
+            {
+                p.Kill();
+            }
+            // A process the test started may still hold the output open.
+            System.Threading.Tasks.Task.WaitAll(new[] { output, errors }, 5000);
+            Assert.True(ended && p.ExitCode == 0, (ended ? "" : "timed out\n")
+                + (output.IsCompleted ? output.Result : "") + (errors.IsCompleted ? errors.Result : ""));
         }
         return true;
     }

@@ -41,12 +41,19 @@ static class Modal
         return texts;
     }
 
-    /// <summary>Types a path into a file dialog and presses its Open or Save button.</summary>
+    /// <summary>
+    /// Types a path into a file dialog and presses its Open or Save button; the file's folder is
+    /// opened first, since the dialog refuses any name while its remembered folder is gone.
+    /// </summary>
     public static void Choose(Form dialog, string path)
     {
         Control label = All(dialog).First(c => c is Label && c.Text == "File name:");
-        All(dialog).OfType<ComboBox>().First(c => Math.Abs(c.Top - label.Top) < 10).Text = path;
-        Press(dialog, "Open", "Save");
+        ComboBox name = All(dialog).OfType<ComboBox>().First(c => Math.Abs(c.Top - label.Top) < 10);
+        foreach (string typed in new[] { System.IO.Path.GetDirectoryName(path), path })
+        {
+            name.Text = typed;
+            Press(dialog, "Open", "Save");
+        }
     }
 
     /// <summary>Presses the first button whose text is one of the given ones.</summary>
