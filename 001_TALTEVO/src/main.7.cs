@@ -51,8 +51,21 @@ namespace TALTEVO
             {
                 System.IO.StreamReader reader = new System.IO.StreamReader(this.label153.Text, System.Text.Encoding.Default);
                 string allToStr = reader.ReadToEnd();
-                fileF = new List<short>();
-                string str = allToStr;
+                fileF = ReadSamples(allToStr);
+                reader.Close();
+                this.chart2.ChartAreas[0].AxisX.Interval = 0;
+                this.chart2.Series[0].Points.Clear();
+                this.chart2.Series[0].Color = System.Drawing.Color.Red;
+                // The whole file goes to Series[0] at once. Paging through printPic is separate.
+                this.chart2.Series[0].Points.DataBindY(fileF);
+            }
+
+            /// <summary>
+            /// Reads the samples of a capture text: one 16-bit word, then LMAC_OP skipped tokens.
+            /// </summary>
+            private List<short> ReadSamples(string str)
+            {
+                List<short> samples = new List<short>();
                 // Both spaces and commas split tokens. Empty tokens from a repeated separator fail
                 // to parse and stop the read at that point.
                 string[] array = str.Split(' ', ',');
@@ -63,7 +76,7 @@ namespace TALTEVO
                         // 16-bit hex value, so "12" and "34" give 0x1234 = 4660, and "FF" and "FF"
                         // give -1 as two's complement. The two index++ both run before parsing, so
                         // a bad or missing token ends the loop through the catch.
-                        fileF.Add(System.Convert.ToInt16(array[index++].Trim() + array[index++].Trim(), 16));
+                        samples.Add(System.Convert.ToInt16(array[index++].Trim() + array[index++].Trim(), 16));
                     } catch {
                         break;
                     }
@@ -71,12 +84,7 @@ namespace TALTEVO
                     // file must match this stride, or samples come out misaligned.
                     index += LMAC_OP;
                 }
-                reader.Close();
-                this.chart2.ChartAreas[0].AxisX.Interval = 0;
-                this.chart2.Series[0].Points.Clear();
-                this.chart2.Series[0].Color = System.Drawing.Color.Red;
-                // The whole file goes to Series[0] at once. Paging through printPic is separate.
-                this.chart2.Series[0].Points.DataBindY(fileF);
+                return samples;
             }
 
             /// <summary>
@@ -96,17 +104,7 @@ namespace TALTEVO
             /// </summary>
             private void GetFileData(string text)
             {
-                fileF = new List<short>();
-                string[] array = text.Split(' ', ',');
-                int index = 0;
-                while (true) {
-                    try {
-                        fileF.Add(System.Convert.ToInt16(array[index++].Trim() + array[index++].Trim(), 16));
-                    } catch {
-                        break;
-                    }
-                    index += LMAC_OP;
-                }
+                fileF = ReadSamples(text);
                 pageIndex = 1;
                 this.textBox65.Text = pageIndex.ToString();
                 this.label107.Text = "/" + (fileF.Count / pageCount + 1).ToString();
