@@ -329,9 +329,9 @@ namespace MELRILIA
                 richTextBox14.Text += "void ADC_ISR() interrupt 9\r\n";
                 richTextBox14.Text += "{\r\n";
                 richTextBox14.Text += "      SFRPAGE = 0x00;\r\n";
-                richTextBox14.Text += "      if((ADCC0N0 & 0x40) == 0x40)\t\r\n";
+                richTextBox14.Text += "      if((ADCCON0 & 0x40) == 0x40)\t\r\n";
                 richTextBox14.Text += "      {\r\n";
-                richTextBox14.Text += "           ADCC0N0 &= 0xBF;   \r\n";
+                richTextBox14.Text += "           ADCCON0 &= 0xBF;   \r\n";
                 richTextBox14.Text += "      }\r\n";
                 richTextBox14.Text += "}\r\n";
 

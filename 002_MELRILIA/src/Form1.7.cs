@@ -34,7 +34,7 @@ namespace MELRILIA
                 {
                     try
                     {
-                        pwm0频率 = Convert.ToDouble(textBox6.Text);
+                        pwm0频率 = Convert.ToInt32(textBox6.Text);
                     }
                     catch
                     {
@@ -494,7 +494,7 @@ namespace MELRILIA
                 {
                     try
                     {
-                        pwm0频率 = Convert.ToDouble(textBox10.Text);
+                        pwm0频率 = Convert.ToInt32(textBox10.Text);
                     }
                     catch
                     {

@@ -153,11 +153,11 @@ public class Form1Tests : IDisposable
         Cb(70).SelectedIndex = 2;
         Tb(2).Text = "1"; Cb(56).SelectedIndex = 1;
         Page = 4;
-        Tick(54, 66);
+        Tick(54, 66, 107);
         Cb(46).SelectedIndex = 3; Cb(48).SelectedIndex = 2;
         Click(16);
         var o = Out(8);
-        Assert.Contains("IEN0=0; IEN1=0; EXINT_INT_EN; TIMER0_INT_EN; }", o);
+        Assert.Contains("IEN0=0; IEN1=0; EXINT_INT_EN; TIMER0_INT_EN; AD_INT_EN; }", o);
         Assert.Contains("EXINTPE |= 1<<2; //PB2 上升沿中断 EXINTSEL0 |= 1<<2; //PA2,PB2选择PB2 EXINTEN |= 1<<2; //允许EXINT1中断 } /****", o);
         Assert.Contains("if((EXINTCON & 0x04) == 0x04)", o);
         Assert.DoesNotContain("EXINTCON & 0x01", o);
@@ -166,6 +166,7 @@ public class Form1Tests : IDisposable
         Assert.Contains("IP0 = 0; IP1 = 0; IP2 = 0; IP0 |=0x03; IP0 |=0x08; }", o);
         Assert.Contains("#define EXINT_INT_EN { IEN0 |= 0x01;}", Out(7));
         Assert.Contains("void Interrupt_Init(); void Interrupt_Priority(); void WDT_Init();", Out(7));
+        Assert.Contains("void ADC_ISR() interrupt 9 { SFRPAGE = 0x00; if((ADCCON0 & 0x40) == 0x40) { ADCCON0 &= 0xBF; } }", Out(14));
     }
 
     [Fact]
@@ -198,16 +199,21 @@ public class Form1Tests : IDisposable
     {
         Page = 6;
         Rb(50).Checked = true;
-        Tb(6).Text = "10000"; Tb(7).Text = "50"; Tb(8).Text = "100";
+        Tb(6).Text = "20000.5"; Tb(7).Text = "50"; Tb(8).Text = "100";
         Click(24);
-        Assert.Equal(new[] { "你写的死区不能实现，系统自动换算成最近的值", "请选择至少一路互补的PWM" }, msgs);
+        Tb(6).Text = "10000";
+        Click(24);
+        Assert.Equal(new[] { "请正确输入PWM频率", "你写的死区不能实现，系统自动换算成最近的值", "请选择至少一路互补的PWM" }, msgs);
         Assert.Equal("", Out(16));
         Assert.Equal("95", Tb(8).Text);
         Rb(30).Checked = true; Rb(32).Checked = true;
         Raise("label129", "OnClick");
         Assert.True(Rb(23).Checked);
         Rb(27).Checked = true; Rb(29).Checked = true;
-        Tb(10).Text = "20000"; Tb(11).Text = "25"; Tb(9).Text = "0";
+        Tb(10).Text = "20000.5"; Tb(11).Text = "25"; Tb(9).Text = "0";
+        Click(24);
+        Assert.Equal("请正确输入PWM频率", msgs.Last());
+        Tb(10).Text = "20000";
         Click(24);
         var o = Out(16);
         Assert.Contains("TIM0_CCENR |=1<<0; //CC0 打开 TIM0_CCENR |=1<<1; //CC0N 打开 TIM0_CCPS |=0<<0; //CC0 高电平有效 TIM0_CCPS |=0<<1;", o);
