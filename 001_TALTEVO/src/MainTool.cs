@@ -589,9 +589,8 @@ namespace TALTEVO
 				{
 					// Replaces only the file name and keeps the folder, so each capture gets its
 					// own time-stamped file, for example "D:\log\20240101-120000.txt"; with no
-					// backslash, LastIndexOf gives -1 and the whole text becomes just the
-					// time-stamped name.
-					label33.Text = label33.Text.Substring(0,label33.Text.LastIndexOf('\\') + 1) + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".txt";
+					// folder, the whole text becomes just the time-stamped name.
+					label33.Text = label33.Text.Substring(0,label33.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1) + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".txt";
 				}
 				
 				button38.Text = "停止";
@@ -798,7 +797,7 @@ namespace TALTEVO
 			{
 				// Deletes every .txt file in the folder of the capture path, not only files that
 				// this tool created.
-				string mmm = label33.Text.Substring(0,label33.Text.LastIndexOf('\\') + 1);
+				string mmm = label33.Text.Substring(0,label33.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1);
 				string[] ccc = Directory.GetFiles(mmm, "*.txt");
 				
 				foreach (string kkkk in ccc) 
@@ -898,7 +897,7 @@ namespace TALTEVO
 			try
 			{
 				string xxxxxx = Path.GetFullPath(label33.Text);
-				xxxxxx = xxxxxx.Substring(0,xxxxxx.LastIndexOf('\\'));
+				xxxxxx = xxxxxx.Substring(0,xxxxxx.LastIndexOfAny(new[] { '\\', '/' }));
 				Process.Start("Explorer.exe", xxxxxx);
 			}
 			catch {MessageBox.Show("打开文件夹失败");}

@@ -211,7 +211,7 @@ namespace TALTEVO
                 if (resule == System.Windows.Forms.DialogResult.Yes) {
                     // The directory is kept with its trailing backslash. Every .txt file in the
                     // folder of the current data file is deleted, not just that one file.
-                    string filePath = this.label153.Text.Substring(0, this.label153.Text.LastIndexOf('\\') + 1);
+                    string filePath = this.label153.Text.Substring(0, this.label153.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                     string[] fileArray = System.IO.Directory.GetFiles(filePath, "*.txt");
                     foreach (string fileName in fileArray) {
                         string fFileName = fileName;
@@ -360,12 +360,12 @@ namespace TALTEVO
                     return;
                 // The directory is kept without its trailing backslash, because every lookup below
                 // adds its own "\".
-                string sFilePath = this.label22.Text.Substring(0, this.label22.Text.LastIndexOf('\\'));
+                string sFilePath = this.label22.Text.Substring(0, this.label22.Text.LastIndexOfAny(new[] { '\\', '/' }));
                 // A result greater than 0 requires the marker to sit after at least one character.
                 // When it matches, the asm and bin files are looked up in the asm folder, and the
                 // other files in the project root, which is everything before "\Documen".
-                if (sFilePath.IndexOf("\\Document\\DSP") > 0) {
-                    this.label159.Text = sFilePath.Substring(0, sFilePath.IndexOf("\\Documen"));
+                if (sFilePath.Replace('/', '\\').IndexOf("\\Document\\DSP") > 0) {
+                    this.label159.Text = sFilePath.Substring(0, sFilePath.Replace('/', '\\').IndexOf("\\Documen"));
                     if (System.IO.File.Exists(sFilePath + "\\VELVIREX1808R_FOC.asm")) {
                         this.label22.Text = sFilePath + "\\VELVIREX1808R_FOC.asm";
                         this.label162.Text = this.label22.Text;

@@ -760,20 +760,6 @@ namespace TALTEVO
             int num3 = this.m_DisasAddr - this.m_HexAddr;
             try
             {
-                int num2 = (this.m_DisasAddr - this.m_BaseAddr) + 1;
-                int start = this.postionRecode[num2 - 1] + 1;
-                int num5 = this.postionRecode[num2];
-                if (num5 > start)
-                {
-                    richTextBox2.Select(start, num5 - start);
-                }
-            }
-            catch
-            {
-            }
-
-            try
-            {
                 ushort inst = this.GetInst();
                 this.core_simulate(inst);
                 this.GoNextInst();
@@ -787,6 +773,19 @@ namespace TALTEVO
                 // Any failure while stepping switches the display to hex, because the register
                 // grid is parsed as hex.
                 MessageBox.Show("请改成16进制显示，10进制在完成后显示，或者请先点击 ‘启动仿真’ 按钮");
+            }
+            try
+            {
+                int num2 = this.m_DisasAddr - this.m_BaseAddr;
+                int start = this.postionRecode[num2 - 1] + 1;
+                int num5 = this.postionRecode[num2];
+                if (num5 > start)
+                {
+                    richTextBox2.Select(start, num5 - start);
+                }
+            }
+            catch
+            {
             }
         }
         /// <summary>

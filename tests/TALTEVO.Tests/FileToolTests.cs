@@ -265,22 +265,31 @@ namespace TALTEVO.Tests
         public void ProjectFolderFromOpenAsm()
         {
             if (Host.Relaunch(this)) return;
-            Open(2);
+            Open(0);
             string root = NewDir(), dsp = Path.Combine(root, "Document", "DSP");
             Directory.CreateDirectory(dsp);
             Directory.CreateDirectory(Path.Combine(root, "Objects"));
-            foreach (string f in new[] { "Document/DSP/VELVIREX1808R_FOC.asm", "Document/DSP/VELVIREX1808R_FOC.bin", "DSP.c", "Objects/demo.hex", "MotorPara.h" })
+            foreach (string f in new[] { "Document/DSP/main.asm", "Document/DSP/VELVIREX1808R_FOC.asm", "Document/DSP/VELVIREX1808R_FOC.bin", "DSP.c", "Objects/demo.hex", "MotorPara.h" })
                 File.WriteAllText(Path.Combine(root, f), "");
-            string d = root + "\\Document\\DSP\\";
-            C("label22").Text = d + "main.asm";
+            Click("button3", f => Modal.Choose(f, dsp + "/main.asm"));
+            ((TabControl)C("tabControl1")).SelectedIndex = 2;
+            string d = dsp + "\\";
+            string found = "label159=" + root + " label22=" + d + "VELVIREX1808R_FOC.asm label162=" + d + "VELVIREX1808R_FOC.asm label20=" + d + "VELVIREX1808R_FOC.bin label21="
+                + root + "\\DSP.c label104= label163= comboBox_hexFilePath=" + root + "\\Objects\\demo.hex label374=" + root + "\\MotorPara.h";
             Assert.Empty(Click("button50"));
-            Expect("label159=" + root + " label22=" + d + "VELVIREX1808R_FOC.asm label162=" + d + "VELVIREX1808R_FOC.asm label20=" + d + "VELVIREX1808R_FOC.bin label21="
-                + root + "\\DSP.c label104= label163= comboBox_hexFilePath=" + root + "\\Objects\\demo.hex label374=" + root + "\\MotorPara.h");
+            Expect(found);
+            // label22 now holds the asm as button45 names it in a picked DSP folder.
+            C("label159").Text = "";
+            Click("button50");
+            Expect(found);
 
             // Any other layout: the .asm's own folder is the root.
-            C("label22").Text = dsp + "\\main.asm";
+            string src = Path.Combine(root, "Src");
+            Directory.CreateDirectory(src);
+            File.WriteAllText(Path.Combine(src, "VELVIREX1808R_FOC.asm"), "");
+            C("label22").Text = src + "/main.asm";
             Click("button50");
-            Expect("label159=" + dsp + " label22=" + dsp + "\\VELVIREX1808R_FOC.asm");
+            Expect("label159=" + src + " label22=" + src + "\\VELVIREX1808R_FOC.asm");
         }
     }
 }

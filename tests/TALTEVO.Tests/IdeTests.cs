@@ -27,7 +27,15 @@ namespace TALTEVO.Tests
         string[] Column(string grid, int col) => C<DataGridView>(grid).Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[col].Value).ToArray();
         string Reg(string name) => Column("dataGridView1", 1)[Array.IndexOf(Column("dataGridView1", 0), name)];
         string Regs => string.Join(" ", Column("dataGridView1", 1));
-        void Step(int n) { for (int i = 0; i < n; i++) Assert.Empty(Click("button11")); }
+        // Each step highlights the listing line of the PC that the register grid shows.
+        void Step(int n)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                Assert.Empty(Click("button11"));
+                Assert.StartsWith(Reg("pc").Substring(2) + " ", Editor.SelectedText);
+            }
+        }
 
         void Show()
         {

@@ -96,6 +96,8 @@ namespace TALTEVO.Tests
             Open("12 34");
             File.WriteAllText(dir + "b.txt", "");
             File.WriteAllText(dir + "c.c", "");
+            // As a capture names it from button39's dialog.
+            Find<Label>("label153").Text = dir + "data.txt";
             Assert.Equal(new[] { "确定要删除所有的TXT吗" }, Modal.Run(() => Click("button44"), d => Modal.Press(d, "No", "否")));
             Assert.Equal(3, Directory.GetFiles(dir).Length);
             Assert.Equal(new[] { "确定要删除所有的TXT吗" }, Modal.Run(() => Click("button44"), d => Modal.Press(d, "Yes", "是")));

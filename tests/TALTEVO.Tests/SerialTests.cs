@@ -16,8 +16,7 @@ namespace TALTEVO.Tests
     {
         main form;
         int boards;
-        // The current directory during each test; label33 is "sub\cap.txt" (button32's GetFullPath
-        // keeps a relative path's backslash, not an absolute one's) or dir + "sub\cap.txt" (button30).
+        // The current directory during each test; label33 is "sub\cap.txt" or, as the dialog gives it, dir + "sub/cap.txt".
         readonly string dir = Path.GetTempPath() + Guid.NewGuid() + "/";
 
         public void Dispose()
@@ -147,15 +146,15 @@ namespace TALTEVO.Tests
             Open();
             Check("checkBox1", true);
             Check("checkBox10", true);
-            Label33 = "sub\\cap.txt";
+            Label33 = dir + "sub/cap.txt";
             DateTime before = DateTime.Now.AddSeconds(-1);
             Assert.Empty(Capture());
             string name = Find<Label>("label33").Text;
-            Assert.Matches(@"^sub\\\d{8}-\d{6}\.txt$", name);
-            DateTime at = DateTime.ParseExact(name.Substring(4, 15), "yyyyMMdd-HHmmss", null);
+            Assert.Matches("^" + dir + @"sub/\d{8}-\d{6}\.txt$", name);
+            DateTime at = DateTime.ParseExact(name.Substring(name.Length - 19, 15), "yyyyMMdd-HHmmss", null);
             Assert.InRange(at, before, DateTime.Now);
             // Without plotting or the script the whole capture is kept.
-            string saved = File.ReadAllText(dir + "sub/" + name.Substring(4));
+            string saved = File.ReadAllText(name);
             Assert.StartsWith("55 00 00 06 92 01 " + Records(10), saved);
             // Plotting trims the marker and the byte after it; checkBox14 one byte more.
             Check("checkBox10", false);
@@ -235,19 +234,16 @@ namespace TALTEVO.Tests
             Assert.Equal(dir + "a.m", Find<Label>("label168").Text);
             Click("button35");
             Assert.Equal(dir + "a.m", Find<Label>("label168").Text);
-            Modal.Run(() => Find<Button>("button39").PerformClick(), d => Modal.Choose(d, dir + "new.txt"));
-            Assert.Equal(dir + "new.txt", Find<Label>("label33").Text);
-            // The dialog gives '/' paths; the code cuts the folder at '\\'.
-            Label33 = dir + "sub\\cap.txt";
+            Modal.Run(() => Find<Button>("button39").PerformClick(), d => Modal.Choose(d, dir + "sub/cap.txt"));
+            Assert.Equal(dir + "sub/cap.txt", Find<Label>("label33").Text);
             File.WriteAllText(dir + "sub/a.txt", "");
             File.WriteAllText(dir + "sub/b.m", "");
             Assert.Equal(new[] { "确定要删除所有的TXT吗" }, Modal.Run(() => Find<Button>("button30").PerformClick(), d => Modal.Press(d, "No", "否")));
             Assert.Equal(2, Directory.GetFiles(dir + "sub").Length);
             Modal.Run(() => Find<Button>("button30").PerformClick(), d => Modal.Press(d, "Yes", "是"));
             Assert.Equal(new[] { dir + "sub/b.m" }, Directory.GetFiles(dir + "sub"));
-            Label33 = "sub\\cap.txt";
             Assert.Empty(Click("button32"));
-            Label33 = "cap.txt";
+            Label33 = "";
             Assert.Equal(new[] { "打开文件夹失败" }, Click("button32"));
         }
     }
