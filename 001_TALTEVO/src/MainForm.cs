@@ -355,9 +355,9 @@ namespace TALTEVO
                     headerReader.Close();
                     // Loading a header resets both data memories and their grids before they are
                     // refilled from the declarations.
-                    XDM = new ushort[65535];
+                    XDM = new ushort[65536];
                     dataGridView2.Rows.Clear();
-                    YDM = new ushort[65535];
+                    YDM = new ushort[65536];
                     dataGridView3.Rows.Clear();
                     foreach (string line in headerLines)
                     {

@@ -53,7 +53,10 @@ namespace TALTEVO
         private UInt16 div(ref UInt16 rn, ref UInt16 rm, UInt16 rd, ref psr_reg psr, int signed_flag)
         {
             UInt32 t, temp1, temp2, temp3;
-            Int32 temp, temp4;
+            // The signed quotient is 64 bits wide, so 0x8000:0x0000 over -1 gives 0x8000:0x0000
+            // instead of overflowing.
+            Int64 temp;
+            Int32 temp4;
 
             // Division by zero is reported only through ov_flag. Every nonzero divisor clears it.
             if (rd == 0)

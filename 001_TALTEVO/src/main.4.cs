@@ -42,6 +42,7 @@ namespace TALTEVO
             修改值 form = new 修改值("XDM", addr, valueL, valueH);
             form.Owner = this;
             form.ShowDialog();    //跳转修改值窗口
+            form.Dispose();
 
             if (!String.IsNullOrEmpty(setValue))    //如果返回的值不为空
             {
@@ -129,6 +130,7 @@ namespace TALTEVO
             修改值 form = new 修改值("YDM", addr, valueL, valueH);
             form.Owner = this;
             form.ShowDialog();  //跳转修改值窗口
+            form.Dispose();
 
             if (!String.IsNullOrEmpty(setValue))   //如果返回的值不为空
             {
@@ -179,9 +181,9 @@ namespace TALTEVO
         /// </summary>
         private void button12_Click(object sender, EventArgs e)
         {
-            // A new array of 65535 words, all zero, replaces the old one, so valid indexes run
-            // from 0 to 0xFFFE. The loop below keeps the grid in step with it.
-            XDM = new ushort[65535]; //假设Data memory大小为65535 
+            // A new array of 65536 words, all zero, replaces the old one, so valid indexes run
+            // from 0 to 0xFFFF. The loop below keeps the grid in step with it.
+            XDM = new ushort[65536]; //假设Data memory大小为65536 
 
             for (int i = 0; i < dataGridView2.Rows.Count; i++)
             {
@@ -195,7 +197,7 @@ namespace TALTEVO
         private void button13_Click(object sender, EventArgs e)
         {
             // This is the same as the XDM clear, applied to YDM and its grid.
-            YDM = new ushort[65535]; //假设Data memory大小为65535 
+            YDM = new ushort[65536]; //假设Data memory大小为65536 
 
             for (int i = 0; i < dataGridView3.Rows.Count; i++)
             {

@@ -398,8 +398,8 @@ namespace TALTEVO
                 int address;
                 // Both arrays and both grids are reset on every load, so rows from a previous
                 // header do not pile up.
-                XDM = new UInt16[65535]; dataGridView2.Rows.Clear();
-                YDM = new UInt16[65535]; dataGridView3.Rows.Clear();
+                XDM = new UInt16[65536]; dataGridView2.Rows.Clear();
+                YDM = new UInt16[65536]; dataGridView3.Rows.Clear();
                 foreach (var item in res)
                 {
                     line = item;

@@ -292,8 +292,8 @@ namespace TALTEVO
                 string aas = (string)ccAs;
                 string[] strArray1 = aas.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 // Every called name must exist as a trimmed label "name:", or assembly stops
-                // before running as.exe.
-                if (!ASM_FUNC.Contains(strArray1[1].Trim() + ":"))
+                // before running as.exe. A call without a name is left to the assembler.
+                if (strArray1.Length > 1 && !ASM_FUNC.Contains(strArray1[1].Trim() + ":"))
                 {
                     MessageBox.Show(strArray1[1] + " 函数没有找到,函数名保存在 剪切板中，可以直接去.ASM中寻找");
                     Clipboard.SetDataObject(strArray1[1]);
@@ -326,11 +326,12 @@ namespace TALTEVO
             try
             {
                 bool IsProcessstart = process.Start();
-                // Standard error is drained before waiting, so a full error pipe cannot keep the
-                // assembler from exiting.
+                // Standard output is read alongside while standard error is drained before
+                // waiting, so neither full pipe can keep the assembler from exiting.
+                var outputReader = process.StandardOutput.ReadToEndAsync();
                 string err = process.StandardError.ReadToEnd ();  //错误
                 process.WaitForExit();     //等待输出完毕
-                string output = process.StandardOutput.ReadToEnd(); //输出
+                string output = outputReader.Result; //输出
  
                 // Any text on standard output is treated as an error report.
                 if (!string.IsNullOrEmpty(output))  
@@ -376,18 +377,18 @@ namespace TALTEVO
                     
                     return;
                 }
-                else
+                else if (string.IsNullOrEmpty(err))
                 {
                     richTextBox13.Text += label22.Text + " has been assembly successfully !\r\n";
                 }
 
-                string err2 = process.StandardError.ReadToEnd();  //错误
+                string err2 = err;  //错误
                 if (!string.IsNullOrEmpty(err2))
                 {
                     process.Close();
                     process.Dispose();
                     richTextBox13.Text += (err2 + "\r\n");
-                    MessageBox.Show(output);
+                    MessageBox.Show(err2);
 
                     return;
                 }
@@ -471,10 +472,11 @@ namespace TALTEVO
             try
             {
                 bool IsProcessstart = process.Start();
+                var outputReader = process.StandardOutput.ReadToEndAsync();
                 string err = process.StandardError.ReadToEnd();  //错误
                  
                 process.WaitForExit();
-                string output = process.StandardOutput.ReadToEnd();
+                string output = outputReader.Result;
                 if (!string.IsNullOrEmpty(output ) )
                 { 
                     process.Close();
@@ -483,18 +485,18 @@ namespace TALTEVO
                     MessageBox.Show(output); 
                     return ;
                 }
-                else
+                else if (string.IsNullOrEmpty(err))
                 {
                     richTextBox13.Text += label22.Text + " has been disassembly successfully !\n";
                 }
 
-                string err2 = process.StandardError.ReadToEnd();  //错误
+                string err2 = err;  //错误
                 if (!string.IsNullOrEmpty(err2))
                 {
                     process.Close();
                     process.Dispose(); 
                     richTextBox13.Text += (err2 + "\n");
-                    MessageBox.Show( output );
+                    MessageBox.Show( err2 );
 
                     return ;
                 }

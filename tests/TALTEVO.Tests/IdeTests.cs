@@ -123,6 +123,8 @@ namespace TALTEVO.Tests
             Assert.Equal(new[] { "nowhere 函数没有找到,函数名保存在 剪切板中，可以直接去.ASM中寻找" }, Click("button7"));
             Assert.Equal("nowhere", Clipboard.GetText());
             Assert.False(File.Exists(F("q.hex")));
+            Open("c.asm", "nop\ncal \n");
+            Assert.Equal("as:error:2 bad operands for 'cal'", Click("button7").Single().Trim());
 
             Open("r.asm", "mov r0,r1\nbogus r2\nnop\n");
             Assert.Equal("as:error:2 unknown mnemonic 'bogus'", Click("button7").Single().Trim());
@@ -232,6 +234,11 @@ namespace TALTEVO.Tests
             Assert.Equal(new[] { "0xab", "0x12" }, Column("dataGridView3", 2));
             Click("button13");
             Assert.Equal(new[] { "0x00", "0x00" }, Column("dataGridView3", 2));
+            // Signed division of 0x8000:0x0000 by -1 keeps the quotient's low 32 bits.
+            Open("d.asm", "  mov r0,#6\n  mov pmr,r0\n  mov r1,#0x8000\n  clr r2\n  mov r3,#0xFFFF\n  div r3,r1,r2\n  stop\n");
+            Assert.Empty(Click("button8"));
+            Assert.Equal(new[] { "完成" }, Click("button10"));
+            Assert.Equal("0x8000 0x0000 0x0000", Reg("r1") + " " + Reg("r2") + " " + Reg("r3"));
         }
 
         [Fact]
