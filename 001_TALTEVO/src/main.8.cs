@@ -11,6 +11,18 @@ namespace TALTEVO
     {
         private  void CALC_PLL()
         {
+            // Text that is no number yet, such as "" or "-" while a box is retyped, leaves every
+            // output as it is until the number is complete.
+            double typed;
+            foreach (TextBox box in new TextBox[] { this.textBox162, this.textBox163, this.textBox164, this.textBox166, this.textBox156, this.textBox157,
+                this.textBox158, this.textBox159, this.textBox161, this.textBox160, this.textBox182, this.textBox172, this.textBox171, this.textBox169,
+                this.textBox152, this.textBox170, this.textBox139 })
+            {
+                if (!double.TryParse(box.Text, out typed))
+                {
+                    return;
+                }
+            }
             // The normal colour is taken from textBox162 before the colours on the tab are
             // restored, and it is reused for every box that did not change.
             System.Drawing.Color textbox颜色前 = this.textBox162.BackColor;//正常颜色
@@ -237,12 +249,12 @@ namespace TALTEVO
 
             a0 = this.textBox176.Text;
             // This maps an angle in degrees onto a 16-bit scale, where 180 maps to 32767. Negative
-            // angles wrap by adding 65535. For example, -90 gives Math.Round(-16383.5) = -16384
-            // under the default round-half-to-even, and -16384 + 65535 = 49151.
+            // angles wrap by adding 65536. For example, -90 gives Math.Round(-16383.5) = -16384
+            // under the default round-half-to-even, and -16384 + 65536 = 49152.
             double t1 = Math.Round(32767 * System.Convert.ToDouble(this.textBox139.Text) / 180.0);
             if (t1 < 0)
             {
-                t1 += 65535;
+                t1 += 65536;
             }
             a1 = t1.ToString();
             if (string.Equals(a0, a1))
@@ -276,8 +288,7 @@ namespace TALTEVO
         }
 
         /// <summary>
-        /// Every edit to an input box recalculates everything, so partly typed text such as "" or
-        /// "-" reaches Convert and throws.
+        /// Every edit to an input box recalculates everything.
         /// </summary>
         private  void textBox162_TextChanged(object sender, EventArgs e)
         {

@@ -138,8 +138,12 @@ namespace TALTEVO.Tests
                 + "167=24616 155=492327 153=1929 154=1500 173=20 176=0 174=5");
             Red(true, "", "165 177 183 181 179 178 175 151 167 155 153 173");
             Red(false, "162", "180 154 176 174");
+            // retyped key by key: "" and "-" are no number yet, show nothing and change nothing
+            Assert.Empty(Modal.Run(() => { Set("156", ""); Set("156", "-"); }));
+            Expect("154=1500 174=5");
             // (4·6000) >> 3 = 3000, ceil(log2(32768/3000)) = 4
-            Set("156", "6000");
+            foreach (string t in new[] { "", "6", "60", "600", "6000" })
+                Set("156", t);
             Expect("154=3000 174=4 175=1310");
         }
 
