@@ -472,10 +472,11 @@ namespace TALTEVO
                 {
                     if (s.IndexOf("extern u16 code FOC_CODE") >= 0)   //如果找到数组FOC_CODE的声明
                     {
-                        // The first uppercase 'E' is the one in "CODE", so No is the single
-                        // character after it, for example "0" in FOC_CODE0[. If no declaration
-                        // exists, No stays empty and the search below looks for "FOC_CODE[".
-                        No = s.Substring(s.IndexOf('E') + 1, 1);   //把No赋值为数组名后的编号（F-O-C-_-C-O-D-E-0 就赋值为 0）
+                        // The first uppercase 'E' is the one in "CODE", so No is the text from
+                        // it up to the '[', for example "0" in FOC_CODE0[ and "" in FOC_CODE[. If
+                        // no declaration exists, No stays empty and the search below looks for
+                        // "FOC_CODE[".
+                        No = s.Substring(s.IndexOf('E') + 1).Split('[')[0];   //把No赋值为数组名后的编号（F-O-C-_-C-O-D-E-0 就赋值为 0）
                         iCODEFLAG++;   //自加
                     }
                 }
@@ -564,7 +565,7 @@ namespace TALTEVO
                 {
                     if (s.IndexOf("extern u16 code FOC_CODE") >= 0)    //如果找到数组FOC_CODE的声明
                     {
-                        No = s.Substring(s.IndexOf('E') + 1, 1);   //把No赋值为数组名后的编号（F-O-C-_-C-O-D-E-0 就赋值为 0）
+                        No = s.Substring(s.IndexOf('E') + 1).Split('[')[0];   //把No赋值为数组名后的编号（F-O-C-_-C-O-D-E-0 就赋值为 0）
                         iCODEFLAG++;  //自加
                     }
                 }
@@ -695,12 +696,12 @@ namespace TALTEVO
                                 foreach (string s1 in disasFile)  //遍历.disas文件的每一行
                                 {   
                                     tempStr1 = s1.Split(new char[] { ' ' })[0];  //函数名称
-                                    // A line with fewer than two tokens throws. That ends the
-                                    // search for this macro, and the macro is then reported as not
-                                    // found and kept as it was.
-                                    tempStr2 = s1.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1];  //地址
                                     if (tempStr == tempStr1) //如果找到同名函数
                                     {
+                                        // Only the symbol's own line is split for its address:
+                                        // if it has none, the macro is reported as not found and
+                                        // kept as it was.
+                                        tempStr2 = s1.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1];  //地址
                                         // The new address gets a "0x" prefix, so the .disas
                                         // listing must give it without one.
                                         NewHFile += "#define " + tempStr + " 0x" + tempStr2 + " \r\n";  //用.disas文件中的地址更新宏定义

@@ -228,6 +228,17 @@ namespace TALTEVO.Tests
             Assert.Equal(new[] { "函数名 MISSING 没有在" + disas + "中找到", "完成" }, Click("button14"));
             Assert.Equal(new[] { "u16 code FOC_CODE0[0x3] =", "{", "0x41A0,", "0x0001,", "0x0002", "};" }, File.ReadAllLines(c));
             Has(h, "extern u16 code FOC_CODE0[0x3]; ", "#define CODE_LENGTH 3 ", "#define addressOffset 0x10 ", "#define FUNC_A 0x0012 ", "#define MISSING 0x0000");
+
+            // a code array named without a number, in both one-array modes
+            foreach (string mode in new[] { "radioButton8", "radioButton10" })
+            {
+                File.WriteAllText(c, cText.Replace("CODE0", "CODE"));
+                File.WriteAllText(h, "extern u16 code FOC_CODE[0x10];\r\n");
+                ((RadioButton)C(mode)).Checked = true;
+                Assert.Equal(new[] { "完成" }, Click("button14"));
+                Assert.Equal(new[] { "u16 code FOC_CODE[0x3] =", "{", "0x41A0,", "0x0001,", "0x0002", "};" }, File.ReadAllLines(c));
+                Has(h, "extern u16 code FOC_CODE[0x3]; ");
+            }
         }
 
         /// <summary>Answers Mono's folder browser as a user does: opens the tree down to dir, selects it, presses OK.</summary>
