@@ -481,6 +481,11 @@ namespace TALTEVO
             StreamReader streamReader = new StreamReader(fileStream, Encoding.Default);
 
             string lineValue = streamReader.ReadLine();
+            // Line 1 has no pass before it to be replaced in, so it is replaced here.
+            if (curLine == 1)
+            {
+                lineValue = newLineValue;
+            }
 
             StringBuilder oldStringBuilder = new StringBuilder();
             int tmpCurLine = 1;
