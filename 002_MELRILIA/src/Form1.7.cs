@@ -94,6 +94,14 @@ namespace MELRILIA
                 double PWM0_CLK;
                 PWM0_CLK = Convert.ToDouble(label108.Text.Split(' ')[0]) * 1000000;
                 double PWM0_FRE = Convert.ToInt32(textBox6.Text);
+                // TIM0_ARRH:TIM0_ARRL holds 16 bits, so a reload above 0xffff (a low frequency,
+                // or 0 Hz) cannot be written.
+                if (Math.Round(PWM0_CLK / PWM0_FRE / 2 - 1) > 0xffff)
+                {
+                    MessageBox.Show("PWM频率太低，系统达不到");
+                    textBox6.Focus();
+                    return;
+                }
                 //  第二步：公式1  eg.公式中除2是因为中心对齐的模式
                 double PWM0_FRE_Init = Convert.ToInt32(PWM0_CLK / PWM0_FRE / 2 - 1);
                 //   第三步: 公式2
@@ -554,6 +562,14 @@ namespace MELRILIA
                 double PWM1_CLK;
                 PWM1_CLK = Convert.ToDouble(label115.Text.Split(' ')[0]) * 1000000;
                 double PWM1_FRE = Convert.ToInt32(textBox10.Text);
+                if (Math.Round(PWM1_CLK / PWM1_FRE / 2 - 1) > 0xffff)
+                {
+                    MessageBox.Show("PWM频率太低，系统达不到");
+                    richTextBox16.Text = "";
+                    richTextBox15.Text = "";
+                    textBox10.Focus();
+                    return;
+                }
                 //  第二步：公式1  eg.公式中除2是因为中心对齐的模式
                 double PWM1_FRE_Init = Convert.ToInt32(PWM1_CLK / PWM1_FRE / 2 - 1);
                 //   第三步: 公式2
@@ -561,6 +577,15 @@ namespace MELRILIA
                 #region 计算PWM1死区时间
                 double Ns = 1 / PWM1_CLK;
                 double Death_Area = Math.Round(Convert.ToDouble(textBox9.Text) / 1000000000 / Ns);
+                // As for PWM0, only 0 to 254 ticks reach the 8-bit TIM1_DTC.
+                if (Death_Area >= 0xff)
+                {
+                    MessageBox.Show("你写的死区不能实现，太大了");
+                    richTextBox16.Text = "";
+                    richTextBox15.Text = "";
+                    textBox9.Focus();
+                    return;
+                }
 
                 double tt = (Death_Area) * Ns * 1000000000;
                 if (tt.ToString("0") != textBox9.Text)

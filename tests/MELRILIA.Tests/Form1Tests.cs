@@ -201,9 +201,11 @@ public class Form1Tests : IDisposable
         Rb(50).Checked = true;
         Tb(6).Text = "20000.5"; Tb(7).Text = "50"; Tb(8).Text = "100";
         Click(24);
+        Tb(6).Text = "100";
+        Click(24);
         Tb(6).Text = "10000";
         Click(24);
-        Assert.Equal(new[] { "请正确输入PWM频率", "你写的死区不能实现，系统自动换算成最近的值", "请选择至少一路互补的PWM" }, msgs);
+        Assert.Equal(new[] { "请正确输入PWM频率", "PWM频率太低，系统达不到", "你写的死区不能实现，系统自动换算成最近的值", "请选择至少一路互补的PWM" }, msgs);
         Assert.Equal("", Out(16));
         Assert.Equal("95", Tb(8).Text);
         Rb(30).Checked = true; Rb(32).Checked = true;
@@ -213,7 +215,14 @@ public class Form1Tests : IDisposable
         Tb(10).Text = "20000.5"; Tb(11).Text = "25"; Tb(9).Text = "0";
         Click(24);
         Assert.Equal("请正确输入PWM频率", msgs.Last());
-        Tb(10).Text = "20000";
+        Tb(10).Text = "100";
+        Click(24);
+        Assert.Equal("PWM频率太低，系统达不到", msgs.Last());
+        Tb(10).Text = "20000"; Tb(9).Text = "5000";
+        Click(24);
+        Assert.Equal("你写的死区不能实现，太大了", msgs.Last());
+        Assert.Equal("", Out(16));
+        Tb(9).Text = "0";
         Click(24);
         var o = Out(16);
         Assert.Contains("TIM0_CCENR |=1<<0; //CC0 打开 TIM0_CCENR |=1<<1; //CC0N 打开 TIM0_CCPS |=0<<0; //CC0 高电平有效 TIM0_CCPS |=0<<1;", o);
