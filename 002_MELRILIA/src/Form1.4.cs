@@ -13,8 +13,8 @@ namespace MELRILIA
         /// </summary>
         private void button21_Click(object sender, EventArgs e)
         {
-            // A click while ExintFlag is set only clears the flag and generates nothing. The flag
-            // is set whenever a pin check below fails.
+            // ExintFlag is set whenever a pin check below fails. The next click clears it and
+            // runs the checks again, so a fixed pin is generated on that click.
             if (ExintFlag == false)
             {
                 if (checkBox200.Checked == true)
@@ -562,6 +562,7 @@ namespace MELRILIA
             else
             {
                 ExintFlag = false;
+                button21_Click(sender, e);
             }
         }
 

@@ -135,7 +135,7 @@ public class Form1Tests : IDisposable
         Assert.Equal("", Out(10));
         Tick(213, 233, 235);
         Cb(104).SelectedIndex = 2;
-        Click(21); Click(21); // the first click after a refusal only clears the flag
+        Click(21);
         var o = Out(10);
         Assert.Contains("EXINTPE |= 1 << 4; //PA4上升沿中断使能 EXINTEN |= 1 << 4; //PA4中断使能", o);
         Assert.Contains("EXINTNE |= 1 << 3; //PB3下降沿中断使能 EXINTEN |= 1 << 3; //PB3中断使能 EXINTSEL0 |= 1 << 3; //PA3,PB3 选择PB3", o);
