@@ -432,6 +432,7 @@ namespace MELRILIA
             richTextBox23.Text += "   TIM0_CCENR = 0xff;// enable all channels\r\n";
             richTextBox23.Text += "   TIM0_ISR0  = 0x00;// clear all interrupt flag\r\n ";
             richTextBox23.Text += "   TIM0_CNTEN = 0x01;// enable pwm0\r\n ";
+            richTextBox23.Text += "   IEN1 |= 0x02;  //enable pwm0 interrupt   "+"这句话是一定要的\r\n";
             richTextBox23.Text += "}\r\n\r\n\r\n";
 
             richTextBox22.Text += "void PWM0_Cap_Init();\r\n";
@@ -480,7 +481,6 @@ namespace MELRILIA
             }
             
             richTextBox23.Text += " }\r\n ";
-            richTextBox23.Text += "IEN1 |= 0x02;  //enable pwm0 interrupt   "+"这句话是一定要的";
         }
 
         /// <summary>

@@ -253,7 +253,8 @@ public class Form1Tests : IDisposable
         Assert.Contains("void CAPTURE_ISR() interrupt 6 { if ((TIM0_ISR0&0x08) == 0x08)", o);
         Assert.Contains("cap2_l = TIM0_CC2R1L;", o);
         Assert.DoesNotContain("TIM0_ISR0&0x10", o);
-        Assert.EndsWith("IEN1 |= 0x02; //enable pwm0 interrupt 这句话是一定要的", o);
+        Assert.Contains("TIM0_CNTEN = 0x01;// enable pwm0 IEN1 |= 0x02; //enable pwm0 interrupt 这句话是一定要的 } /****", o);
+        Assert.EndsWith("cap3_l = TIM0_CC3R1L; } } ", o);
         Assert.Equal("void PWM0_Cap_Init(); ", Out(22));
         Assert.Equal(new[] { 7, 8, 7 }, new[] { 75, 67, 66 }.Select(n => Cb(n).SelectedIndex));
     }
