@@ -315,13 +315,14 @@ namespace MELRILIA
         }
 
         /// <summary>
-        /// This runs on every text change, so an empty or partly typed value that cannot be parsed,
-        /// such as a lone "-", shows the input error. Clearing the box after an over-limit value
-        /// raises this handler again with empty text.
+        /// This runs on every text change, so a partly typed value that cannot be parsed, such as
+        /// a lone "-", shows the input error. An empty box, as after clearing an over-limit value,
+        /// is left without a message.
         /// </summary>
         private void textBox15_TextChanged(object sender, EventArgs e)
         {
             double num = 0;
+            if (String.IsNullOrEmpty(textBox15.Text)) return;
 
             try
             {
