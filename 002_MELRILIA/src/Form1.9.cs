@@ -315,13 +315,14 @@ namespace MELRILIA
         }
 
         /// <summary>
-        /// This runs on every text change, so an empty or partly typed value that cannot be parsed,
-        /// such as a lone "-", shows the input error. Clearing the box after an over-limit value
-        /// raises this handler again with empty text.
+        /// This runs on every text change, so a partly typed value that cannot be parsed, such as
+        /// a lone "-", shows the input error. An empty box, as after clearing an over-limit value,
+        /// is left without a message.
         /// </summary>
         private void textBox15_TextChanged(object sender, EventArgs e)
         {
             double num = 0;
+            if (String.IsNullOrEmpty(textBox15.Text)) return;
 
             try
             {
@@ -432,6 +433,7 @@ namespace MELRILIA
             richTextBox23.Text += "   TIM0_CCENR = 0xff;// enable all channels\r\n";
             richTextBox23.Text += "   TIM0_ISR0  = 0x00;// clear all interrupt flag\r\n ";
             richTextBox23.Text += "   TIM0_CNTEN = 0x01;// enable pwm0\r\n ";
+            richTextBox23.Text += "   IEN1 |= 0x02;  //enable pwm0 interrupt   "+"这句话是一定要的\r\n";
             richTextBox23.Text += "}\r\n\r\n\r\n";
 
             richTextBox22.Text += "void PWM0_Cap_Init();\r\n";
@@ -480,7 +482,6 @@ namespace MELRILIA
             }
             
             richTextBox23.Text += " }\r\n ";
-            richTextBox23.Text += "IEN1 |= 0x02;  //enable pwm0 interrupt   "+"这句话是一定要的";
         }
 
         /// <summary>

@@ -135,7 +135,7 @@ public class Form1Tests : IDisposable
         Assert.Equal("", Out(10));
         Tick(213, 233, 235);
         Cb(104).SelectedIndex = 2;
-        Click(21); Click(21); // the first click after a refusal only clears the flag
+        Click(21);
         var o = Out(10);
         Assert.Contains("EXINTPE |= 1 << 4; //PA4上升沿中断使能 EXINTEN |= 1 << 4; //PA4中断使能", o);
         Assert.Contains("EXINTNE |= 1 << 3; //PB3下降沿中断使能 EXINTEN |= 1 << 3; //PB3中断使能 EXINTSEL0 |= 1 << 3; //PA3,PB3 选择PB3", o);
@@ -201,9 +201,11 @@ public class Form1Tests : IDisposable
         Rb(50).Checked = true;
         Tb(6).Text = "20000.5"; Tb(7).Text = "50"; Tb(8).Text = "100";
         Click(24);
+        Tb(6).Text = "100";
+        Click(24);
         Tb(6).Text = "10000";
         Click(24);
-        Assert.Equal(new[] { "请正确输入PWM频率", "你写的死区不能实现，系统自动换算成最近的值", "请选择至少一路互补的PWM" }, msgs);
+        Assert.Equal(new[] { "请正确输入PWM频率", "PWM频率太低，系统达不到", "你写的死区不能实现，系统自动换算成最近的值", "请选择至少一路互补的PWM" }, msgs);
         Assert.Equal("", Out(16));
         Assert.Equal("95", Tb(8).Text);
         Rb(30).Checked = true; Rb(32).Checked = true;
@@ -213,7 +215,14 @@ public class Form1Tests : IDisposable
         Tb(10).Text = "20000.5"; Tb(11).Text = "25"; Tb(9).Text = "0";
         Click(24);
         Assert.Equal("请正确输入PWM频率", msgs.Last());
-        Tb(10).Text = "20000";
+        Tb(10).Text = "100";
+        Click(24);
+        Assert.Equal("PWM频率太低，系统达不到", msgs.Last());
+        Tb(10).Text = "20000"; Tb(9).Text = "5000";
+        Click(24);
+        Assert.Equal("你写的死区不能实现，太大了", msgs.Last());
+        Assert.Equal("", Out(16));
+        Tb(9).Text = "0";
         Click(24);
         var o = Out(16);
         Assert.Contains("TIM0_CCENR |=1<<0; //CC0 打开 TIM0_CCENR |=1<<1; //CC0N 打开 TIM0_CCPS |=0<<0; //CC0 高电平有效 TIM0_CCPS |=0<<1;", o);
@@ -244,7 +253,8 @@ public class Form1Tests : IDisposable
         Assert.Contains("void CAPTURE_ISR() interrupt 6 { if ((TIM0_ISR0&0x08) == 0x08)", o);
         Assert.Contains("cap2_l = TIM0_CC2R1L;", o);
         Assert.DoesNotContain("TIM0_ISR0&0x10", o);
-        Assert.EndsWith("IEN1 |= 0x02; //enable pwm0 interrupt 这句话是一定要的", o);
+        Assert.Contains("TIM0_CNTEN = 0x01;// enable pwm0 IEN1 |= 0x02; //enable pwm0 interrupt 这句话是一定要的 } /****", o);
+        Assert.EndsWith("cap3_l = TIM0_CC3R1L; } } ", o);
         Assert.Equal("void PWM0_Cap_Init(); ", Out(22));
         Assert.Equal(new[] { 7, 8, 7 }, new[] { 75, 67, 66 }.Select(n => Cb(n).SelectedIndex));
     }
