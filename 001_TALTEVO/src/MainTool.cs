@@ -554,10 +554,11 @@ namespace TALTEVO
 						case 2: kkk = System.IO.Ports.Parity.Odd;break;
 					}
 					
-					kkkk = System.IO.Ports.StopBits.None;
+					// A serial port always sends at least one stop bit, so "None" opens with one.
+					kkkk = System.IO.Ports.StopBits.One;
 					switch (comboBox10.SelectedIndex) 
 					{
-						case 0: kkkk = System.IO.Ports.StopBits.None;break;
+						case 0: kkkk = System.IO.Ports.StopBits.One;break;
 						case 1: kkkk = System.IO.Ports.StopBits.One;break;
 						case 2: kkkk = System.IO.Ports.StopBits.OnePointFive;break;
 						case 3: kkkk = System.IO.Ports.StopBits.Two;break;

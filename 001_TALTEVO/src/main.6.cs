@@ -529,10 +529,9 @@ namespace TALTEVO
                     {
                         //用委托来解决 System.Windows.Forms.TextBox.AppendText 必须在它所在的主线程上被调用
                         CallBackDelegate cbd = new CallBackDelegate(ShowtoRich);
-                        // BeginInvoke queues ShowtoRich without waiting, and ShowtoRich reads the
-                        // shared serialInfo field. A later read can replace serialInfo before a
-                        // queued call runs.
-                        this.BeginInvoke(cbd);
+                        // Invoke waits until ShowtoRich has run, since ShowtoRich reads the shared
+                        // serialInfo field that the next read replaces.
+                        this.Invoke(cbd);
                     }
                     Thread.Sleep(100);
                 }
@@ -550,7 +549,7 @@ namespace TALTEVO
                     }
                     else
                     {
-                        button38.Text = "开始";
+                        this.Invoke(new CallBackDelegate(delegate { button38.Text = "开始"; }));
                     }
 
                     // With nothing received there is no file to write or plot.
@@ -591,11 +590,10 @@ namespace TALTEVO
                                 {
                                     // Without the marker, one leading byte is dropped (3
                                     // characters) if the capture starts with "00", otherwise 5
-                                    // characters. A capture shorter than 2 characters throws here,
-                                    // outside the inner try.
-                                    string strTemp = a.Trim().Substring(0, 2);
+                                    // characters. A capture too short for that shows "画图失败".
                                     try
                                     {
+                                        string strTemp = a.Trim().Substring(0, 2);
                                         if (strTemp == "00")
                                             b = a.Trim().Substring(3);
                                         else
@@ -666,10 +664,10 @@ namespace TALTEVO
                         // 直接画图
                         if (checkBox8.Checked)
                         {
-                            label153.Text = label33.Text;
+                            this.Invoke(new CallBackDelegate(delegate { label153.Text = label33.Text; }));
                             try
                             {
-                                GetFileData();
+                                this.Invoke(new CallBackDelegate(GetFileData));
                             }
                             catch
                             {

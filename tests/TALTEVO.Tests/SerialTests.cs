@@ -59,12 +59,16 @@ namespace TALTEVO.Tests
             }
         }
 
-        // Starts a board, presses 开始, lets ≈0.3 s stream after the first data, presses 停止 (or
-        // ends the board: port lost); check (if given) runs on the first data shown. Returns the messages shown.
-        List<string> Capture(Action<string> check = null, bool lose = false)
+        // Starts a board (or a pty pair whose far end runs the shell command stream), presses 开始, lets ≈0.3 s
+        // stream after the first data, presses 停止 (or ends the board: port lost); check (if given) runs on
+        // the first data shown. Returns the messages shown.
+        List<string> Capture(Action<string> check = null, bool lose = false, string stream = null)
         {
             string link = "/tmp/ttyT" + Process.GetCurrentProcess().Id + "_" + boards++;
-            using (Process board = Process.Start(new ProcessStartInfo("python3", Host.Stubs + "/board/board.py " + link) { UseShellExecute = false }))
+            var info = stream == null ? new ProcessStartInfo("python3", Host.Stubs + "/board/board.py " + link)
+                : new ProcessStartInfo("socat", "PTY,link=" + link + ",raw,echo=0,wait-slave \"SYSTEM:" + stream + "\"");
+            info.UseShellExecute = false;
+            using (Process board = Process.Start(info))
             {
                 Pump(() => File.Exists(link));
                 Find<ComboBox>("comboBox13").Text = link;
@@ -93,6 +97,7 @@ namespace TALTEVO.Tests
                 finally
                 {
                     if (!board.HasExited) board.Kill();
+                    File.Delete(link);
                 }
             }
         }
@@ -120,6 +125,8 @@ namespace TALTEVO.Tests
             Find<RadioButton>("radioButton4").Checked = true;
             Check("checkBox1", true);
             Label33 = "sub\\text.txt";
+            // Stop bits "None" opens the port with one.
+            Find<ComboBox>("comboBox10").SelectedIndex = 0;
             Assert.Empty(Capture(t => Assert.Equal("U", t)));
             Assert.StartsWith("U\0\0\u0006", File.ReadAllText(dir + "sub/text.txt"));
             Check("checkBox1", false);
@@ -163,6 +170,9 @@ namespace TALTEVO.Tests
             Label33 = "sub\\cap.txt";
             Assert.Empty(Capture());
             Assert.StartsWith(Records(10).Substring(3), File.ReadAllText(dir + "sub/cap.txt"));
+            // Port lost after a text capture without the marker that is only a line break.
+            Find<RadioButton>("radioButton4").Checked = true;
+            Assert.Equal(new[] { "画图失败" }, Capture(lose: true, stream: "echo; exec cat"));
         }
 
         [Fact]
