@@ -22,9 +22,9 @@ namespace TALTEVO
                         return;
                     }
                     this.textBox65.Text = pageIndex.ToString();
-                    // The total is Count / pageCount + 1 in integer division. For example, 250
-                    // samples at 100 per page gives "/3".
-                    this.label107.Text = "/" + (fileF.Count / pageCount + 1).ToString();
+                    // The total is (Count - 1) / pageCount + 1 in integer division, at least 1. For
+                    // example, 250 samples at 100 per page gives "/3", 200 gives "/2".
+                    this.label107.Text = "/" + ((fileF.Count - 1) / pageCount + 1).ToString();
                     printPic();
                 } catch {
                 }
@@ -36,12 +36,12 @@ namespace TALTEVO
                     pageIndex = pageIndex + 1;
                     // Stepping past the last page clamps to the same total used for the label and
                     // returns without redrawing.
-                    if (pageIndex > fileF.Count / pageCount + 1) {
-                        pageIndex = fileF.Count / pageCount + 1;
+                    if (pageIndex > (fileF.Count - 1) / pageCount + 1) {
+                        pageIndex = (fileF.Count - 1) / pageCount + 1;
                         return;
                     }
                     this.textBox65.Text = pageIndex.ToString();
-                    this.label107.Text = "/" + (fileF.Count / pageCount + 1).ToString();
+                    this.label107.Text = "/" + ((fileF.Count - 1) / pageCount + 1).ToString();
                     printPic();
                 } catch {
                 }
@@ -107,7 +107,7 @@ namespace TALTEVO
                 fileF = ReadSamples(text);
                 pageIndex = 1;
                 this.textBox65.Text = pageIndex.ToString();
-                this.label107.Text = "/" + (fileF.Count / pageCount + 1).ToString();
+                this.label107.Text = "/" + ((fileF.Count - 1) / pageCount + 1).ToString();
                 printPic();
             }
 
@@ -126,13 +126,14 @@ namespace TALTEVO
             private void textBox65_TextChanged(System.Object sender, System.EventArgs e)
             {
                 try {
-                    // Only the upper bound is checked here. Text that is empty or not a number
-                    // throws and is silently ignored, so pageIndex keeps its old value.
-                    pageIndex = System.Convert.ToInt16(textBox65.Text);
-                    if (pageIndex > fileF.Count / pageCount + 1) {
+                    // A page outside 1 to the total is refused and pageIndex keeps its old value.
+                    // Text that is empty or not a number throws and is silently ignored.
+                    int page = System.Convert.ToInt16(textBox65.Text);
+                    if (page < 1 || page > (fileF.Count - 1) / pageCount + 1) {
                         System.Windows.Forms.MessageBox.Show("输入的页数不符合逻辑");
                         return;
                     }
+                    pageIndex = page;
                     this.textBox65.Text = pageIndex.ToString();
                     printPic();
                 } catch {
@@ -169,13 +170,13 @@ namespace TALTEVO
             {
                 System.IO.StreamReader reader = new System.IO.StreamReader(this.label153.Text, System.Text.Encoding.Default);
                 string allToStr = reader.ReadToEnd();
+                reader.Close();
                 fileF = new List<short>();
                 string str0 = allToStr;
                 // The first three characters of the trimmed content are dropped, along with any
                 // leading and trailing whitespace. Content shorter than three characters makes
                 // Substring throw before the file is touched.
                 str0 = str0.Trim().Substring(3);
-                reader.Close();
                 // The old file is deleted and recreated, not edited in place. The read above must
                 // finish and the reader must close first, or the delete fails on the open handle.
                 if (System.IO.File.Exists(this.label153.Text)) {
