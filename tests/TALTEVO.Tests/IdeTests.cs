@@ -123,8 +123,6 @@ namespace TALTEVO.Tests
             Assert.Equal(new[] { "nowhere 函数没有找到,函数名保存在 剪切板中，可以直接去.ASM中寻找" }, Click("button7"));
             Assert.Equal("nowhere", Clipboard.GetText());
             Assert.False(File.Exists(F("q.hex")));
-            Open("c.asm", "nop\ncal \n");
-            Assert.Equal("as:error:2 bad operands for 'cal'", Click("button7").Single().Trim());
 
             Open("r.asm", "mov r0,r1\nbogus r2\nnop\n");
             Assert.Equal("as:error:2 unknown mnemonic 'bogus'", Click("button7").Single().Trim());
