@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -14,7 +13,7 @@ namespace TALTEVO
 {
     public partial class main : Form
     {
-        private int 当前状态 = 0;
+        private 当前的状态 当前状态 = 当前的状态.普通;
         private int keyword_search_flag = 0;
         private List<int> keywordList = new List<int>();
         private int keywordIndex = 0;
@@ -59,7 +58,7 @@ namespace TALTEVO
         private int core_status_PC = 0;
         private int m_BaseAddr = 0;
         private int m_DisasAddr = 0;
-        private int m_FileType = 0;
+        private FileType m_FileType = FileType.FILETYPE_ASM;
         private ushort m_HexAddr = 0;
         private ushort[] XDM = new ushort[65536];
         private ushort[] YDM = new ushort[65536];
@@ -139,7 +138,6 @@ namespace TALTEVO
             this.fa = new int[resultAll.Count][];
             for (int i = 0; i < resultAll.Count; i++)
             {
-                string cType = resultAll[i].Name.ToString();
                 this.fa[i] = new int[5];
                 this.fa[i][0] = resultAll[i].Top;
                 this.fa[i][1] = resultAll[i].Left;
@@ -149,8 +147,8 @@ namespace TALTEVO
                 // decimal separator.
                 this.fa[i][4] = Convert.ToInt32(resultAll[i].Font.Size.ToString().Split(new char[] { '.' })[0]);
             }
-            ((Series)this.chart2.Series[0]).IsValueShownAsLabel = false;
-            ((Series)this.chart2.Series[0]).ToolTip = "#VALY";
+            this.chart2.Series[0].IsValueShownAsLabel = false;
+            this.chart2.Series[0].ToolTip = "#VALY";
             this.chart2.ChartAreas[0].CursorX.IsUserEnabled = true;
             this.chart2.ChartAreas[0].CursorX.IsUserSelectionEnabled = true;
             this.chart2.ChartAreas[0].CursorX.LineColor = Color.Pink;
@@ -191,7 +189,7 @@ namespace TALTEVO
             comboBox3.SelectedIndex = 3;
             comboBox1.SelectedIndex = 1;
             CALC_PLL();
-            Color C = ((TextBox)this.textBox162).BackColor;
+            Color C = this.textBox162.BackColor;
             // TabPages[3] here is taken after the detaches above, so it refers to whatever page
             // now sits at index 3.
             TEXTBOX恢复颜色(tabControl1.TabPages[3], C);
@@ -339,7 +337,7 @@ namespace TALTEVO
                     m_strASMArrayContent = richTextBox2.Text.Split(new char[] { '\n' });
                     asmReader.Close();
                     richTextBox13.Text += "打开文件 " + label22.Text + "成功\r\n";
-                    当前状态 = 2;
+                    当前状态 = 当前的状态.打开;
                 }
                 catch
                 {
@@ -494,8 +492,7 @@ namespace TALTEVO
         /// <summary>
         /// Each ISA_ test masks the opcode's top bits and compares them with a class header,
         /// returning 1 on a match and 0 otherwise. The masks differ in width: 0xE000 is 3 bits,
-        /// 0xF800 is 5 bits and 0xFC00 is 6 bits. This lets narrower classes nest inside wider
-        /// ones.
+        /// 0xF800 is 5 bits and 0xFC00 is 6 bits.
         /// </summary>
         private ushort ISA_MOVE_DP_INST(ushort inst)
         {
@@ -670,8 +667,6 @@ namespace TALTEVO
             }
             if (e.KeyCode == Keys.F11)
             {
-                // lastTime is stamped before each single step so the step can be timed from the
-                // keypress.
                 lastTime = DateTime.Now;
                 单步调试F9ToolStripMenuItem_Click(null, null);
             }
@@ -816,27 +811,27 @@ namespace TALTEVO
             }
             // The a0 and a1 registers use the full width. a2 uses the short width, and
             // EverthingInit also shows it with only two hex digits.
-            dataGridView1.Rows[16].Cells[1].Value = prefix + Convert.ToString((int)core_status.areg.a0, radix).PadLeft(width, '0').ToUpper();
-            dataGridView1.Rows[17].Cells[1].Value = prefix + Convert.ToString((int)core_status.areg.a1, radix).PadLeft(width, '0').ToUpper();
-            dataGridView1.Rows[18].Cells[1].Value = prefix + Convert.ToString((int)core_status.areg.a2, radix).PadLeft(shortWidth, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.a0].Cells[1].Value = prefix + Convert.ToString((int)core_status.areg.a0, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.a1].Cells[1].Value = prefix + Convert.ToString((int)core_status.areg.a1, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.a2].Cells[1].Value = prefix + Convert.ToString((int)core_status.areg.a2, radix).PadLeft(shortWidth, '0').ToUpper();
             for (int i = 0; i < 8; i++)
             {
                 dataGridView1.Rows[i].Cells[1].Value = prefix + Convert.ToString((int)core_status.r[i], radix).PadLeft(width, '0').ToUpper();
             }
-            dataGridView1.Rows[8].Cells[1].Value = prefix + Convert.ToString((int)core_status.dp0, radix).PadLeft(width, '0').ToUpper();
-            dataGridView1.Rows[9].Cells[1].Value = prefix + Convert.ToString((int)core_status.dp1, radix).PadLeft(width, '0').ToUpper();
-            dataGridView1.Rows[10].Cells[1].Value = prefix + Convert.ToString((int)core_status.PC, radix).PadLeft(width, '0').ToUpper();
-            dataGridView1.Rows[11].Cells[1].Value = prefix + Convert.ToString((int)core_status.lnkr, radix).PadLeft(width, '0').ToUpper();
-            dataGridView1.Rows[12].Cells[1].Value = prefix + Convert.ToString((int)core_status.loop, radix).PadLeft(width, '0').ToUpper();
-            dataGridView1.Rows[13].Cells[1].Value = prefix + Convert.ToString((int)core_status.lir, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.dp0].Cells[1].Value = prefix + Convert.ToString((int)core_status.dp0, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.dp1].Cells[1].Value = prefix + Convert.ToString((int)core_status.dp1, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.pc].Cells[1].Value = prefix + Convert.ToString((int)core_status.PC, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.lnkr].Cells[1].Value = prefix + Convert.ToString((int)core_status.lnkr, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.loop].Cells[1].Value = prefix + Convert.ToString((int)core_status.loop, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.lir].Cells[1].Value = prefix + Convert.ToString((int)core_status.lir, radix).PadLeft(width, '0').ToUpper();
             // The pmr word packs rf_flag in bit 0, sd_flag in bit 1 and sat_flag in bit 2, so only
             // sat_flag set gives 0x0004, the reset value shown for pmr in EverthingInit.
             int pmrValue = core_status.pmr.rf_flag | core_status.pmr.sd_flag << 1 | core_status.pmr.sat_flag << 2;
             // The psr word packs c_flag in bit 0, ov_flag in bit 1, z_flag in bit 2 and cf_flag in
             // bit 4, with bit 3 left clear. With z_flag and cf_flag set it shows as 0x0014.
             int psrValue = core_status.psr.c_flag | core_status.psr.ov_flag << 1 | core_status.psr.z_flag << 2 | core_status.psr.cf_flag << 4;
-            dataGridView1.Rows[14].Cells[1].Value = prefix + Convert.ToString(psrValue, radix).PadLeft(width, '0').ToUpper();
-            dataGridView1.Rows[15].Cells[1].Value = prefix + Convert.ToString(pmrValue, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.psr].Cells[1].Value = prefix + Convert.ToString(psrValue, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.pmr].Cells[1].Value = prefix + Convert.ToString(pmrValue, radix).PadLeft(width, '0').ToUpper();
             // xy records which data memory the last simulated step touched: 1 for XDM at dp0, 2
             // for YDM at dp1. Only that one word is copied back into its grid, and xy is reset to
             // 0 afterwards so the next refresh does not repeat it.

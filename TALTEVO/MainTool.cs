@@ -6,9 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
-using System.Collections.Concurrent;
-
-using System.Windows.Forms.DataVisualization.Charting;
 
 
 namespace TALTEVO
@@ -320,13 +317,13 @@ namespace TALTEVO
 		}
 		void PLL_过流保护点()
 		{
-			Double ddd = 0, gain = 0;
-			Double dddd = 0 ,Vdd = 0;
+			Double rShunt = 0, gain = 0;
+			Double current = 0 ,Vdd = 0;
 			try
 			{
 				// An unparsable current is treated as still being typed: it shows stars and
 				// returns without a message box, because this runs on every keystroke.
-				dddd = System.Convert.ToDouble(textBox144.Text);
+				current = System.Convert.ToDouble(textBox144.Text);
 			}                
 			catch
 			{
@@ -336,7 +333,7 @@ namespace TALTEVO
 			}
 			try
 			{
-				ddd = System.Convert.ToDouble(textBox142.Text);
+				rShunt = System.Convert.ToDouble(textBox142.Text);
 			}                
 			catch {MessageBox.Show("采样电阻输入有误");textBox142.Focus();return;}
 			try
@@ -355,7 +352,7 @@ namespace TALTEVO
 			// Overcurrent point as a fraction of full scale, 2 * I * Rshunt * gain / Vdd. For
 			// example, 10 A, 0.01 ohm, gain 4 and 3.3 V give 0.2424; times 32767 this is 7943
 			// after truncation.
-			outNum = ((System.Convert.ToDouble(2 ) * dddd * ddd * gain)/Vdd);
+			outNum = ((2 * current * rShunt * gain)/Vdd);
 			// A result above 1 only shows a warning; the value is still written, so it can exceed
 			// the Q15 range.
 			if (outNum>1) 
@@ -499,7 +496,7 @@ namespace TALTEVO
 		/// <summary>
 		/// Sets up serial1 and opens it; throws when the port cannot be opened.
 		/// </summary>
-		void openSerial(string portName, int baudRate, int dataBits, System.IO.Ports.Parity parity, System.IO.Ports.StopBits stopBits)
+		void openSerial(string portName, int baudRate, int dataBits, Parity parity, StopBits stopBits)
 		{
 			serial1.PortName = portName;
 			serial1.BaudRate = baudRate;
@@ -543,25 +540,25 @@ namespace TALTEVO
 				
 				try
 				{
-					Parity kkk;
-					StopBits kkkk;
+					Parity parity;
+					StopBits stopBits;
 					
-					kkk = System.IO.Ports.Parity.None;
+					parity = Parity.None;
 					switch (comboBox11.SelectedIndex) 
 					{
-						case 0: kkk = System.IO.Ports.Parity.None;break;
-						case 1: kkk = System.IO.Ports.Parity.Even;break;
-						case 2: kkk = System.IO.Ports.Parity.Odd;break;
+						case 0: parity = Parity.None;break;
+						case 1: parity = Parity.Even;break;
+						case 2: parity = Parity.Odd;break;
 					}
 					
 					// A serial port always sends at least one stop bit, so "None" opens with one.
-					kkkk = System.IO.Ports.StopBits.One;
+					stopBits = StopBits.One;
 					switch (comboBox10.SelectedIndex) 
 					{
-						case 0: kkkk = System.IO.Ports.StopBits.One;break;
-						case 1: kkkk = System.IO.Ports.StopBits.One;break;
-						case 2: kkkk = System.IO.Ports.StopBits.OnePointFive;break;
-						case 3: kkkk = System.IO.Ports.StopBits.Two;break;
+						case 0: stopBits = StopBits.One;break;
+						case 1: stopBits = StopBits.One;break;
+						case 2: stopBits = StopBits.OnePointFive;break;
+						case 3: stopBits = StopBits.Two;break;
 					}
 					
 					// Any previous open port is closed first; an error is ignored because the port
@@ -570,8 +567,8 @@ namespace TALTEVO
 					openSerial(comboBox13.Text, 
 					           System.Convert.ToInt32(comboBox14.Text),
 					           System.Convert.ToInt32(comboBox12.Text),
-					           kkk,
-					           kkkk
+					           parity,
+					           stopBits
 					          );
 					if (radioButton3.Checked) 
 					{

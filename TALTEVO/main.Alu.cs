@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using System.Media;
-using System.Net.Sockets;
 
 namespace TALTEVO {
     public partial class main : Form {
@@ -485,9 +482,9 @@ namespace TALTEVO {
                 // inversion also sets do not matter.
                 a2_temp= (char)~areg.a2;
             } else{
-                a0_temp = (UInt16)areg.a0;
-                a1_temp = (UInt16)areg.a1;
-                a2_temp= (char)areg.a2;
+                a0_temp = areg.a0;
+                a1_temp = areg.a1;
+                a2_temp= areg.a2;
             }
             UInt16 answer;
             if((a2_temp&0b01000000)==0b01000000)
@@ -655,8 +652,7 @@ namespace TALTEVO {
         /// 32768 * 32768 = 2^30, so it always fits in 32 bits.
         /// </summary>
         private Int64 s_mul(UInt16 rn,UInt16 rm) {
-            Int64 answer = (Int16)rn * (Int16)rm;
-            return answer;
+            return (Int16)rn * (Int16)rm;
         }
 
         /// <summary>
@@ -693,7 +689,7 @@ namespace TALTEVO {
             if (((answer >> 31) & 0b0000000000000001) == 0b0000000000000001)
                 areg.a2 = (char)0b11111111;
             else areg.a2 = (char)0b00000000;
-            answer = (Int64)(answer << 1);
+            answer = answer << 1;
             areg.a0 = (UInt16)(answer & 0b00000000000000001111111111111111);
             areg.a1 = (UInt16)((answer >> 16) & 0b00000000000000001111111111111111);
         }
@@ -770,7 +766,7 @@ namespace TALTEVO {
         private void mac(ref a_reg areg, UInt16 rn, UInt16 rm,ref psr_reg psr) {
             UInt16 temp_a0, temp_a1, answer1;
             char answer2, temp_a2;
-            Int64 s_rdrn = (Int64)(s_mul(rn, rm));
+            Int64 s_rdrn = s_mul(rn, rm);
             // The sign for a2 comes from bit 31 of the product before doubling. For 0x8000 *
             // 0x8000 = 0x40000000, the doubled value is 0x80000000 and a2 stays 0. So +1.0 is held
             // as 0x00_8000_0000 rather than turning negative.
@@ -779,7 +775,7 @@ namespace TALTEVO {
             else
                 temp_a2 = (char)0b00000000;
             
-            s_rdrn = (Int64)(s_rdrn << 1);
+            s_rdrn = s_rdrn << 1;
             temp_a0 = (UInt16)(s_rdrn & 0b00000000000000001111111111111111);
             // The mask is the 32-bit literal 0xFFFF0000. Bits above 31 of the doubled product are
             // dropped because a2 already carries the sign.
@@ -821,7 +817,7 @@ namespace TALTEVO {
             else
                 temp_a2 = (char)0b00000000;
             
-            s_rdrn = (Int64)(s_rdrn << 1);
+            s_rdrn = s_rdrn << 1;
             temp_a0 = (UInt16)(s_rdrn & 0b00000000000000001111111111111111);
             temp_a1 = (UInt16)((s_rdrn & 0b11111111111111110000000000000000) >> 16);
             // The subtraction runs limb by limb. When a low 15-bit difference is negative it wraps
@@ -930,7 +926,7 @@ namespace TALTEVO {
                 answer = (UInt16)0b1000000000000000;
             } else if (((areg.a2 & 0b10000000) == 0b00000000) && (((areg.a2 & 0b01111111) != 0) || ((areg.a1 & 0b1111111111111111) != 0) || ((areg.a0 & 0b1000000000000000) != 0))) {
                 answer = (UInt16)0b0111111111111111;
-            }else  answer = (UInt16)areg.a0;
+            }else  answer = areg.a0;
 
             return answer;
         }

@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
 using System.Text;
 using System.IO;
-using System.IO.Ports;
 using System.Windows.Forms;
 using System.Threading;
 
@@ -393,7 +390,7 @@ namespace TALTEVO
                 string[] res = srestr.Split('\n');
                 file.Close();
 
-                string line, allstr, text;
+                string line, allstr;
                 string[] s1;
                 int address;
                 // Both arrays and both grids are reset on every load, so rows from a previous
@@ -635,8 +632,7 @@ namespace TALTEVO
                             string sLineWrite1 = "";
                             foreach (var item in lines)
                             {
-                                string sTemp = "";
-                                sTemp = item;
+                                string sTemp = item;
                                 // Any line containing "file=fopen(" is replaced with an
                                 // uncommented fopen of the capture file, including a commented-out
                                 // "% file=fopen(" line. "% file1=fopen(" does not contain
@@ -1077,32 +1073,32 @@ namespace TALTEVO
                 hhhex = 16;
             }
             //累加寄存器
-            dataGridView1.Rows[16].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.areg.a0, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[17].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.areg.a1, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[18].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.areg.a2, hex).PadLeft(hhhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.a0].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.areg.a0, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.a1].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.areg.a1, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.a2].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.areg.a2, hex).PadLeft(hhhex, '0').ToUpper();
             //内部寄存器
-            dataGridView1.Rows[0].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[0], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[1].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[1], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[2].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[2], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[3].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[3], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[4].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[4], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[5].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[5], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[6].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[6], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[7].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[7], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[8].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.dp0, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[9].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.dp1, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r0].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[0], hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r1].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[1], hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r2].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[2], hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r3].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[3], hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r4].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[4], hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r5].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[5], hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r6].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[6], hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r7].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[7], hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.dp0].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.dp0, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.dp1].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.dp1, hex).PadLeft(hhex, '0').ToUpper();
             //dsp 系统寄存器
-            dataGridView1.Rows[10].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.PC, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[11].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.lnkr, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[12].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.loop, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[13].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.lir, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.pc].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.PC, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.lnkr].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.lnkr, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.loop].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.loop, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.lir].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.lir, hex).PadLeft(hhex, '0').ToUpper();
             // PMR bits: rf is bit 0, sd is bit 1, sat is bit 2.
             int rmrl = (core_status.pmr.rf_flag) | (core_status.pmr.sd_flag << 1) | (core_status.pmr.sat_flag << 2);
             // PSR bits: c is bit 0, ov is bit 1, z is bit 2, cf is bit 4, and bit 3 is left clear.
             // For example, ov=1 and cf=1 give 0x12, shown as "0x0012".
             int psrl = (core_status.psr.c_flag) | (core_status.psr.ov_flag << 1) | (core_status.psr.z_flag << 2) | (core_status.psr.cf_flag << 4);
-            dataGridView1.Rows[14].Cells[1].Value = preStrTemp + Convert.ToString(psrl, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[15].Cells[1].Value = preStrTemp + Convert.ToString(rmrl, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.psr].Cells[1].Value = preStrTemp + Convert.ToString(psrl, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.pmr].Cells[1].Value = preStrTemp + Convert.ToString(rmrl, hex).PadLeft(hhex, '0').ToUpper();
         }
     }
 }

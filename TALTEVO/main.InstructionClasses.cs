@@ -273,7 +273,7 @@ namespace TALTEVO
 
             // Bits 9-10 are moved down to bits 3-4 and added to the low three bits, so the case is
             // field*8 + low. Example: 0x0202 gives 8 + 2 = 10. Codes 0-9 set only cf_flag, 16-25
-            // only touch the accumulator, and 10-15 and 26-31 do nothing.
+            // write the accumulator (20-25 also ov_flag), and 10-15 and 26-31 do nothing.
             switch ((inst & 0x7) + ((inst & 0x600) >> 6))
             {
                 case 0:
@@ -317,30 +317,30 @@ namespace TALTEVO
                 case 18:
                     mul(ref core_status.areg, core_status.r[rn], core_status.r[rm]);
                     break;
-                case 19:
+                case MULR_OP:
                     mul(ref core_status.areg, core_status.r[rn], core_status.r[rm]);
                     // The product is written to the accumulator first and then rounded under the
                     // pmr rounding and saturation flags; swapping the two calls would round the
                     // old value.
                     round_a(ref core_status.areg, core_status.pmr.rf_flag, core_status.pmr.sat_flag);
                     break;
-                case 20:
+                case LMAC_OP:
                     Imac(ref core_status.areg, core_status.r[rn], core_status.r[rm], ref core_status.psr, 0);
                     break;
-                case 21:
+                case LMACN_OP:
                     Imac(ref core_status.areg, core_status.r[rn], core_status.r[rm], ref core_status.psr, 1);
                     break;
-                case 22:
+                case MAC_OP:
                     mac(ref core_status.areg, core_status.r[rn], core_status.r[rm], ref core_status.psr);
                     break;
-                case 23:
+                case MACN_OP:
                     macn(ref core_status.areg, core_status.r[rn], core_status.r[rm], ref core_status.psr);
                     break;
-                case 24:
+                case MACR_OP:
                     mac(ref core_status.areg, core_status.r[rn], core_status.r[rm], ref core_status.psr);
                     round_a(ref core_status.areg, core_status.pmr.rf_flag, core_status.pmr.sat_flag);
                     break;
-                case 25:
+                case MACNR_OP:
                     macn(ref core_status.areg, core_status.r[rn], core_status.r[rm], ref core_status.psr);
                     round_a(ref core_status.areg, core_status.pmr.rf_flag, core_status.pmr.sat_flag);
 
@@ -400,7 +400,7 @@ namespace TALTEVO
         {
             // The register value is captured before any PC change. Every path below sets PC
             // itself, and trap2 and unlisted codes leave PC as it was.
-            UInt16 rd = get_rd(inst), imd, temp = (UInt16)core_status.r[rd];
+            UInt16 rd = get_rd(inst), imd, rd_value = core_status.r[rd];
 
             imd = get_ctr_imd(inst);
 
@@ -414,24 +414,24 @@ namespace TALTEVO
                         core_status.PC++;
                         break;
                     case 4:  //adr rd
-                        core_status.PC = (UInt16)temp;
+                        core_status.PC = rd_value;
                         break;
                     case 5: /*adrr rd*/
                         // The relative form adds r[rd] to the current PC, not to PC+1, and wraps
                         // at 16 bits.
-                        core_status.PC += (UInt16)temp;
+                        core_status.PC += rd_value;
                         break;
                     case 6:
                         // Conditional forms jump only when cf_flag is exactly 1. Otherwise they
                         // fall through to the next word.
                         if (core_status.psr.cf_flag == 1)
-                            core_status.PC = (UInt16)temp;
+                            core_status.PC = rd_value;
                         else
                             core_status.PC++;
                         break;
                     case 7:
                         if (core_status.psr.cf_flag == 1)
-                            core_status.PC += (UInt16)temp;
+                            core_status.PC += rd_value;
                         else
                             core_status.PC++;
                         break;
@@ -459,7 +459,7 @@ namespace TALTEVO
                         // The return address is saved before PC is replaced. Only one link
                         // register exists, so a nested call overwrites it.
                         core_status.lnkr = (UInt16)(core_status.PC + 1);
-                        core_status.PC = (UInt16)temp;
+                        core_status.PC = rd_value;
                         break;
                     case 11:
                         core_status.PC = core_status.lnkr;
@@ -586,7 +586,7 @@ namespace TALTEVO
                 case 88:
                     mac(ref core_status.areg, core_status.r[rn], core_status.r[rm], ref core_status.psr);
                     // The flags are cast here but passed uncast in the sibling cases, so round_a
-                    // receives the same values either way.
+                    // receives the same values either way for flags from 0 to 65535.
                     round_a(ref core_status.areg, (UInt16)core_status.pmr.rf_flag, (UInt16)core_status.pmr.sat_flag);
                     core_status.r[rn] = XDM[core_status.dp0++];
                     core_status.r[rm] = YDM[core_status.dp1++];

@@ -1,8 +1,6 @@
 using System;
-using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using System.Runtime.InteropServices;
 
 namespace TALTEVO
 {
@@ -20,26 +18,26 @@ namespace TALTEVO
         {
             // Rows come in pairs. The even row of a pair holds the word address in column 1 and
             // the odd row leaves it empty, so column 1 tells which half was clicked.
-            string addr = dataGridView2.Rows[e.RowIndex].Cells[0].Value.ToString();        //获取地址
+            string name = dataGridView2.Rows[e.RowIndex].Cells[0].Value.ToString();        //获取名称
             string valueH = dataGridView2.Rows[e.RowIndex].Cells[2].Value.ToString();      //获取高8位的值
 
-            string valueL = "";     //与高8位对应  的低8位
+            string address = "";     //该字的地址
 
             
             // A null column 1 makes ToString throw, which sends control to the catch. There the
             // address is taken from the row above, the even row of the same pair.
             try
             {   //假设点击了高8位 ->
-                valueL = dataGridView2.Rows[e.RowIndex].Cells[1].Value.ToString();
+                address = dataGridView2.Rows[e.RowIndex].Cells[1].Value.ToString();
             }
             catch
             {   //点击了低8位 ->
-                valueL = dataGridView2.Rows[e.RowIndex - 1].Cells[1].Value.ToString();
+                address = dataGridView2.Rows[e.RowIndex - 1].Cells[1].Value.ToString();
             }
 
             // The dialog hands its result back through setValue. setValue is read only after
             // ShowDialog returns.
-            修改值 form = new 修改值("XDM", addr, valueL, valueH);
+            修改值 form = new 修改值("XDM", name, address, valueH);
             form.Owner = this;
             form.ShowDialog();    //跳转修改值窗口
             form.Dispose();
@@ -78,7 +76,7 @@ namespace TALTEVO
             // value. XDM therefore always matches what the grid shows.
             try   //判断当前选中高8位
             {   
-                valueL = dataGridView2.Rows[e.RowIndex].Cells[1].Value.ToString();                                    //获取表格里的低8位地址
+                address = dataGridView2.Rows[e.RowIndex].Cells[1].Value.ToString();                                    //获取表格里的低8位地址
                 // PadLeft keeps each byte at exactly two digits, so "A" becomes "0A" and the bytes
                 // cannot shift when the strings are joined.
                 HValue = dataGridView2.Rows[e.RowIndex].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');           //获取高8位的值，先带上0x后替换，如果不满2位则前面加0（如0,A）
@@ -88,16 +86,16 @@ namespace TALTEVO
                 // With the even row at 0xAB and the odd row at 0x12, the joined string is "12AB"
                 // and the stored word is 0x12AB, the same value that was typed in. The address is
                 // parsed as hex after dropping any 0x prefix.
-                XDM[Convert.ToInt32(valueL.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(LValue + HValue, 16);   //先带上0x后替换，高低8位的值互传即可
+                XDM[Convert.ToInt32(address.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(LValue + HValue, 16);   //先带上0x后替换，高低8位的值互传即可
             }
             catch  //当前选中低8位
             {
-                // This is the odd-row case. The even row of the pair is the row above, and valueL
+                // This is the odd-row case. The even row of the pair is the row above, and address
                 // still holds that row's address from the first lookup.
                 HValue = dataGridView2.Rows[e.RowIndex - 1].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');   //高8位地址在当前地址行的上一行
                 LValue = dataGridView2.Rows[e.RowIndex].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');       //低8位值在当前行
 
-                XDM[Convert.ToInt32(valueL.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(LValue + HValue, 16);   //同上解释
+                XDM[Convert.ToInt32(address.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(LValue + HValue, 16);   //同上解释
             }
         }
 
@@ -108,26 +106,26 @@ namespace TALTEVO
         {
             // This follows the same pairing and byte layout as the XDM handler, with the result
             // stored in YDM.
-            string addr = dataGridView3.Rows[e.RowIndex].Cells[0].Value.ToString();        //获取地址
+            string name = dataGridView3.Rows[e.RowIndex].Cells[0].Value.ToString();        //获取名称
             string valueH = "";                                                            //获取高8位的值
-            string valueL = "";                                                           //与高8位对应  的低8位
+            string address = "";                                                           //该字的地址
 
             try
             {  //假设点击了高8位 ->
 
-                valueL = dataGridView3.Rows[e.RowIndex].Cells[1].Value.ToString();
+                address = dataGridView3.Rows[e.RowIndex].Cells[1].Value.ToString();
             }
             catch
             {   //点击了低8位 ->
 
-                valueL = dataGridView3.Rows[e.RowIndex - 1].Cells[1].Value.ToString();
+                address = dataGridView3.Rows[e.RowIndex - 1].Cells[1].Value.ToString();
             }
             // This is read after the try, so it is always the clicked row's own byte, even when
             // the odd row was clicked.
             valueH = dataGridView3.Rows[e.RowIndex].Cells[2].Value.ToString();  //获取高8位的值
             
             
-            修改值 form = new 修改值("YDM", addr, valueL, valueH);
+            修改值 form = new 修改值("YDM", name, address, valueH);
             form.Owner = this;
             form.ShowDialog();  //跳转修改值窗口
             form.Dispose();
@@ -159,12 +157,12 @@ namespace TALTEVO
             // The odd row's byte again becomes the high byte of the stored word.
             try
             {  //假设点击了高8位 ->
-                valueL = dataGridView3.Rows[e.RowIndex].Cells[1].Value.ToString();
+                address = dataGridView3.Rows[e.RowIndex].Cells[1].Value.ToString();
 
                 HValue = dataGridView3.Rows[e.RowIndex].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');
                 LValue = dataGridView3.Rows[e.RowIndex + 1].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');
 
-                YDM[Convert.ToInt32(valueL.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(LValue + HValue, 16);  //同上解释
+                YDM[Convert.ToInt32(address.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(LValue + HValue, 16);  //同上解释
             }
             catch
             {   //假设点击了低8位 ->
@@ -172,7 +170,7 @@ namespace TALTEVO
                 HValue = dataGridView3.Rows[e.RowIndex - 1].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');
                 LValue = dataGridView3.Rows[e.RowIndex].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');
 
-                YDM[Convert.ToInt32(valueL.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(LValue + HValue, 16);  //同上解释
+                YDM[Convert.ToInt32(address.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(LValue + HValue, 16);  //同上解释
             }
         }
 

@@ -398,7 +398,7 @@ namespace TALTEVO
                 double lsRest = Rs / 0.56;
 
                 //最大值输出修改
-                strDefault = txt_scaling1.Text; ;
+                strDefault = txt_scaling1.Text;
                 // scaling is a fraction, where 1.0 maps to 32767. The input handler notes that it
                 // may be below 1.
                 strValue = Math.Round(scaling * 32767).ToString();
@@ -425,7 +425,7 @@ namespace TALTEVO
                     txt_kslide.Text = strValue;
                 }
 
-                strDefault = txt_maxsmerror.Text; ;
+                strDefault = txt_maxsmerror.Text;
                 strValue = Math.Round(maxlinearsmc * 32768.0).ToString();
 
                 if (strDefault.Equals(strValue))
@@ -436,10 +436,10 @@ namespace TALTEVO
                     txt_maxsmerror.Text = strValue;
                 }
 
-                strDefault = txt_filtomcoef.Text; ;
+                strDefault = txt_filtomcoef.Text;
                 // The value is omega0 * pi / n. The same formula is used for KSLF below, so the
                 // two stay equal.
-                strValue = (Math.Round((int)(omega0) * Convert.ToDouble(3.1416) / n)).ToString();
+                strValue = (Math.Round(omega0 * 3.1416 / n)).ToString();
 
                 if (strDefault.Equals(strValue))
                     txt_filtomcoef.BackColor = StandardColor;
@@ -449,7 +449,7 @@ namespace TALTEVO
                     txt_filtomcoef.Text = strValue;
                 }
 
-                strDefault = txt_fsmopos.Text; ;
+                strDefault = txt_fsmopos.Text;
                 // F = (1 - Rs*Ts/Ls) in Q15. For example, Rs 1, 20000 Hz and Ls 0.001 give
                 // 0.95*32768 = 31129.6, which rounds to 31130. If Rs*Ts/Ls is above 1, the result
                 // is negative.
@@ -476,7 +476,7 @@ namespace TALTEVO
                 }
 
                 strDefault = txt_kslf.Text;
-                strValue = Math.Round((int)(omega0) * Convert.ToDouble(3.1416) / n).ToString();
+                strValue = Math.Round(omega0 * 3.1416 / n).ToString();
                 if (strDefault.Equals(strValue))
                     txt_kslf.BackColor = StandardColor;
                 else
@@ -624,8 +624,8 @@ namespace TALTEVO
                     P增益 /= n2分頻;
                     // The second factor of 65536 is what sets this gain apart from the TIMER3 gain
                     // below.
-                    P增益 *= (double)65536;
-                    P增益 *= (double)p磁極;
+                    P增益 *= 65536;
+                    P增益 *= p磁極;
 
                     strDefault = txt_omega0.Text;
 
@@ -711,7 +711,7 @@ namespace TALTEVO
                     // 4 pole pairs give about 0.218 per rpm.
                     P增益 = (1.0 / 60.0) * 65536;
                     P增益 /= FreqIN;
-                    P增益 *= (double)p磁極;
+                    P增益 *= p磁極;
 
                     strDefault = txt_omega0.Text;
                     strValue = Math.Round(P增益 * Convert.ToInt32(txt_speed0.Text)).ToString();

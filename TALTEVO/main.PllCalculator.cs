@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Text;
-using System.Windows.Forms.DataVisualization.Charting;
 
 namespace TALTEVO
 {
@@ -25,8 +24,8 @@ namespace TALTEVO
             }
             // The normal colour is taken from textBox162 before the colours on the tab are
             // restored, and it is reused for every box that did not change.
-            System.Drawing.Color textbox颜色前 = this.textBox162.BackColor;//正常颜色
-            this.TEXTBOX恢复颜色(this.tabControl1.TabPages[(int)(3)], textbox颜色前);
+            Color textbox颜色前 = this.textBox162.BackColor;//正常颜色
+            this.TEXTBOX恢复颜色(this.tabControl1.TabPages[3], textbox颜色前);
             double PWM频率 = System.Convert.ToDouble(this.textBox162.Text);
             double 电机相电压峰值 = System.Convert.ToDouble(this.textBox163.Text);
             double 电机额定相电流峰值 = System.Convert.ToDouble(this.textBox164.Text);
@@ -151,7 +150,7 @@ namespace TALTEVO
                 this.textBox175.Text = a1;
             }
 
-            // This uses the same scaling as the maximum-speed limit below, but with the rated
+            // This uses the same scaling as the maximum-speed limit above, but with the rated
             // speed and an extra factor of 8.
             a0 = this.textBox151.Text; a1 = (电机额定转速 * 2.0 / 60.0 * pp * a * 32768.0 * 8.0).ToString().Split('.')[0];
             if (string.Equals(a0, a1))
@@ -720,25 +719,25 @@ namespace TALTEVO
                         case 18:
                             str11 += "SPEED_RSHIFT_FAC 没有找到\n";
                             break;
-                        case MULR_OP:
+                        case 19:
                             str11 += "换相方式 没有找到\n";
                             break;
-                        case LMAC_OP:
+                        case 20:
                             str11 += "Q_CURRENT_REF_OPENLOOP 没有找到\n";
                             break;
-                        case LMACN_OP:
+                        case 21:
                             str11 += "ADCEXTREF 没有找到\n";
                             break;
-                        case MAC_OP:
+                        case 22:
                             str11 += "END_SPEED_RPM 没有找到\n";
                             break;
-                        case MACN_OP:
+                        case 23:
                             str11 += "ENDSPEED_ELECTR 没有找到\n";
                             break;
-                        case MACR_OP:
+                        case 24:
                             str11 += "MAXIMUMSPEED_ELECTR 没有找到\n";
                             break;
-                        case MACNR_OP:
+                        case 25:
                             str11 += "NOMINALSPEED_ELECTR 没有找到\n";
                             break;
                         case 26:

@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.IO;
-using System.Text;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 
 
 namespace TALTEVO
 {
-    public partial class main : System.Windows.Forms.Form {
-            private void button20_Click(System.Object sender, System.EventArgs e)
+    public partial class main : Form {
+            private void button20_Click(object sender, EventArgs e)
             {
                 try {
                     pageIndex = pageIndex - 1;
@@ -30,7 +25,7 @@ namespace TALTEVO
                 }
             }
 
-            private void button40_Click(System.Object sender, System.EventArgs e)
+            private void button40_Click(object sender, EventArgs e)
             {
                 try {
                     pageIndex = pageIndex + 1;
@@ -47,7 +42,7 @@ namespace TALTEVO
                 }
             }
 
-            private void button25_Click(System.Object sender, System.EventArgs e)
+            private void button25_Click(object sender, EventArgs e)
             {
                 System.IO.StreamReader reader = new System.IO.StreamReader(this.label153.Text, System.Text.Encoding.Default);
                 string allToStr = reader.ReadToEnd();
@@ -61,13 +56,13 @@ namespace TALTEVO
             }
 
             /// <summary>
-            /// Reads the samples of a capture text: one 16-bit word, then LMAC_OP skipped tokens.
+            /// Reads the samples of a capture text: one 16-bit word, then 20 skipped tokens.
             /// </summary>
             private List<short> ReadSamples(string str)
             {
                 List<short> samples = new List<short>();
-                // Both spaces and commas split tokens. Empty tokens from a repeated separator fail
-                // to parse and stop the read at that point.
+                // Both spaces and commas split tokens. An empty token from a repeated separator
+                // still counts as a token, and a pair of two empty tokens stops the read.
                 string[] array = str.Split(' ', ',');
                 int index = 0;
                 while (true) {
@@ -80,9 +75,9 @@ namespace TALTEVO
                     } catch {
                         break;
                     }
-                    // After each sample, LMAC_OP more tokens are skipped. The token layout of the
+                    // After each sample, 20 more tokens are skipped. The token layout of the
                     // file must match this stride, or samples come out misaligned.
-                    index += LMAC_OP;
+                    index += 20;
                 }
                 return samples;
             }
@@ -123,7 +118,7 @@ namespace TALTEVO
                 this.chart2.Series[0].Points.DataBindY(page);
             }
 
-            private void textBox65_TextChanged(System.Object sender, System.EventArgs e)
+            private void textBox65_TextChanged(object sender, EventArgs e)
             {
                 try {
                     // A page outside 1 to the total is refused and pageIndex keeps its old value.
@@ -140,7 +135,7 @@ namespace TALTEVO
                 }
             }
 
-            private void button41_Click(System.Object sender, System.EventArgs e)
+            private void button41_Click(object sender, EventArgs e)
             {
                 int ss = System.Convert.ToInt32(this.txt_constant_phase_sheft.Text);
                 if (ss < 0) {
@@ -154,7 +149,7 @@ namespace TALTEVO
                 this.txt_theta_at_all_speed.Text = fss.ToString("0.0");
             }
 
-            private void button42_Click(System.Object sender, System.EventArgs e)
+            private void button42_Click(object sender, EventArgs e)
             {
                 int ss = System.Convert.ToInt32(this.textBox110.Text);
                 if (ss < 0) {
@@ -166,7 +161,7 @@ namespace TALTEVO
                 this.textBox109.Text = fss.ToString("0.0");
             }
 
-            private void button43_Click(System.Object sender, System.EventArgs e)
+            private void button43_Click(object sender, EventArgs e)
             {
                 System.IO.StreamReader reader = new System.IO.StreamReader(this.label153.Text, System.Text.Encoding.Default);
                 string allToStr = reader.ReadToEnd();
@@ -195,7 +190,7 @@ namespace TALTEVO
                 System.Windows.Forms.MessageBox.Show("删除完成");
             }
 
-            private void label108_Click(System.Object sender, System.EventArgs e)
+            private void label108_Click(object sender, EventArgs e)
             {
                 try {
                     System.IO.FileInfo fi = new System.IO.FileInfo(comboBox_hexFilePath.Text.Trim());
@@ -204,7 +199,7 @@ namespace TALTEVO
                 }
             }
 
-            private void button44_Click(System.Object sender, System.EventArgs e)
+            private void button44_Click(object sender, EventArgs e)
             {
                 if (string.IsNullOrEmpty(this.label153.Text))
                     return;
@@ -215,11 +210,10 @@ namespace TALTEVO
                     string filePath = this.label153.Text.Substring(0, this.label153.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1);
                     string[] fileArray = System.IO.Directory.GetFiles(filePath, "*.txt");
                     foreach (string fileName in fileArray) {
-                        string fFileName = fileName;
                         // Each failed delete shows its own message and the loop goes on with the
                         // remaining files.
                         try {
-                            System.IO.File.Delete(fFileName);
+                            System.IO.File.Delete(fileName);
                         } catch (System.Exception ex) {
                             System.Windows.Forms.MessageBox.Show(ex.ToString());
                         }
@@ -227,12 +221,11 @@ namespace TALTEVO
                 }
             }
 
-            private void button45_Click(System.Object sender, System.EventArgs e)
+            private void button45_Click(object sender, EventArgs e)
             {
                 System.Windows.Forms.FolderBrowserDialog fbd = new System.Windows.Forms.FolderBrowserDialog();
                 fbd.Description = ("请选择文件路径");
                 if (fbd.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-                    string sPath = fbd.SelectedPath;
                     this.label159.Text = fbd.SelectedPath;
                     // A path label is overwritten only when that file exists in the chosen folder.
                     // Labels for missing files keep whatever they showed before.
@@ -258,16 +251,16 @@ namespace TALTEVO
                     }
                     // The state is reset to 0 after any folder pick, even when none of the files
                     // were found.
-                    当前状态 = 0;
+                    当前状态 = 当前的状态.普通;
                 }
             }
 
-            private void textBox111_TextChanged(System.Object sender, System.EventArgs e)
+            private void textBox111_TextChanged(object sender, EventArgs e)
             {
                 CalcTorque();
             }
 
-            private void comboBox1_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+            private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
             {
                 CalcTorque();
             }
@@ -289,7 +282,7 @@ namespace TALTEVO
                     return;
                 }
                 // The gain comes from the combo text without its own try block, unlike the two
-                // text boxes above.
+                // text boxes.
                 Fangda = System.Convert.ToDouble(comboBox1.Text);
                 try {
                     RS = System.Convert.ToDouble(this.textBox66.Text);
@@ -310,7 +303,7 @@ namespace TALTEVO
                 }
             }
 
-            private void textBox114_TextChanged(System.Object sender, System.EventArgs e)
+            private void textBox114_TextChanged(object sender, EventArgs e)
             {
                 double RS = 0;
                 double Fangda = 0.0;
@@ -350,12 +343,12 @@ namespace TALTEVO
                 textBox115.Text = ((int)(dValue * 32767)).ToString();
             }
 
-            private void textBox66_TextChanged(System.Object sender, System.EventArgs e)
+            private void textBox66_TextChanged(object sender, EventArgs e)
             {
                 CalcTorque();
             }
 
-            private void button50_Click(System.Object sender, System.EventArgs e)
+            private void button50_Click(object sender, EventArgs e)
             {
                 if (string.IsNullOrEmpty(this.label22.Text))
                     return;
@@ -426,15 +419,15 @@ namespace TALTEVO
 
                 }
                 // The state is reset to 0 after path discovery, in both branches.
-                当前状态 = 0;
+                当前状态 = 当前的状态.普通;
             }
 
-            private void textBox66_TextChanged_1(System.Object sender, System.EventArgs e)
+            private void textBox66_TextChanged_1(object sender, EventArgs e)
             {
                 CalcTorque();
             }
 
-            private void checkBox16_CheckedChanged(System.Object sender, System.EventArgs e)
+            private void checkBox16_CheckedChanged(object sender, EventArgs e)
             {
                 // Restores the gain selection to the stored index whenever the box is toggled,
                 // either way. This fires comboBox1_SelectedIndexChanged and CalcTorque when the
@@ -442,12 +435,12 @@ namespace TALTEVO
                 comboBox1.SelectedIndex = 当前ADC放大倍数;
             }
 
-            private void textBox127_TextChanged(System.Object sender, System.EventArgs e)
+            private void textBox127_TextChanged(object sender, EventArgs e)
             {
                 CalcTorque();
             }
 
-            private void button60_Click(System.Object sender, System.EventArgs e)
+            private void button60_Click(object sender, EventArgs e)
             {
                 // Only Series[0] is cleared here. Series[1] is replaced by its DataBindY below,
                 // and Series[2] and Series[3] only get colors.
@@ -529,7 +522,7 @@ namespace TALTEVO
 
             }
 
-            private void dataGridView1_CellContentDoubleClick(System.Object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
+            private void dataGridView1_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
             {
                 // Column 0 holds the register name and column 1 its hex value. Both must be
                 // non-null, or ToString throws.
@@ -547,20 +540,20 @@ namespace TALTEVO
                     // lir, psr, pmr, a0, a1, a2. The grid rows must follow this order.
                     if (e.RowIndex < 8)
                         core_status.r[e.RowIndex] = System.Convert.ToUInt16(setValue.ToUpper(), 16);
-                    else if (e.RowIndex == 8)
+                    else if (e.RowIndex == (int)GridRow.dp0)
                         core_status.dp0 = System.Convert.ToUInt16(setValue.ToUpper(), 16);
-                    else if (e.RowIndex == 9)
+                    else if (e.RowIndex == (int)GridRow.dp1)
                         core_status.dp1 = System.Convert.ToUInt16(setValue.ToUpper(), 16);
-                    else if (e.RowIndex == 10)
+                    else if (e.RowIndex == (int)GridRow.pc)
                         core_status.PC = System.Convert.ToUInt16(setValue.ToUpper(), 16);
-                    else if (e.RowIndex == 11)
+                    else if (e.RowIndex == (int)GridRow.lnkr)
                         core_status.lnkr = System.Convert.ToUInt16(setValue.ToUpper(), 16);
 
-                    else if (e.RowIndex == 12)
+                    else if (e.RowIndex == (int)GridRow.loop)
                         core_status.loop = System.Convert.ToUInt16(setValue.ToUpper(), 16);
-                    else if (e.RowIndex == 13)
+                    else if (e.RowIndex == (int)GridRow.lir)
                         core_status.lir = System.Convert.ToUInt16(setValue.ToUpper(), 16);
-                    else if (e.RowIndex == 14) {
+                    else if (e.RowIndex == (int)GridRow.psr) {
                         // The value is padded to five binary digits. Bit 0 is c, bit 1 is ov, bit
                         // 2 is z and bit 4 is cf, and bit 3 is not stored. Subtracting 48 turns
                         // '0' or '1' into 0 or 1. For example, 0x13 gives "10011": c=1, ov=1, z=0,
@@ -570,25 +563,25 @@ namespace TALTEVO
                         core_status.psr.ov_flag = height[height.Length - 2] - 48;
                         core_status.psr.z_flag = height[height.Length - 3] - 48;
                         core_status.psr.cf_flag = height[height.Length - 5] - 48;
-                    } else if (e.RowIndex == 15) {
+                    } else if (e.RowIndex == (int)GridRow.pmr) {
                         // Three low bits are used: bit 0 is rf, bit 1 is sd, bit 2 is sat.
                         // Indexing from the end keeps to the low bits even for wider values.
                         string height = System.Convert.ToString(System.Convert.ToUInt16(setValue.ToUpper(), 16), 2).PadLeft(3, '0');
                         core_status.pmr.rf_flag = height[height.Length - 1] - 48;
                         core_status.pmr.sd_flag = height[height.Length - 2] - 48;
                         core_status.pmr.sat_flag = height[height.Length - 3] - 48;
-                    } else if (e.RowIndex == 16) {
+                    } else if (e.RowIndex == (int)GridRow.a0) {
                         core_status.areg.a0 = System.Convert.ToUInt16(setValue.ToUpper(), 16);
-                    } else if (e.RowIndex == 17) {
+                    } else if (e.RowIndex == (int)GridRow.a1) {
                         core_status.areg.a1 = System.Convert.ToUInt16(setValue.ToUpper(), 16);
-                    } else if (e.RowIndex == 18)
+                    } else if (e.RowIndex == (int)GridRow.a2)
                         core_status.areg.a2 = (char)System.Convert.ToByte(setValue.ToUpper(), 16);
                     // The grid is refreshed after every edit so all rows show the current radix.
                     进制显示();
                 }
             }
 
-            private void comboBox2_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+            private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
             {
                 string strSolution = "";
                 // iCount numbers each tip line from 1 within the chosen entry. Entry 0 uses fixed
@@ -667,7 +660,7 @@ namespace TALTEVO
                 this.richTextBox15.Text = strSolution;
             }
 
-            private void radioButton15_CheckedChanged(System.Object sender, System.EventArgs e)
+            private void radioButton15_CheckedChanged(object sender, EventArgs e)
             {
                 if (radioButton15.Checked) {
                     // The lock-time box color is taken as the normal background, used to clear the
@@ -712,7 +705,7 @@ namespace TALTEVO
 
                     // This is a per-speed factor: 71582788 * pole pairs / textBox116. Each omega
                     // is the speed times this factor, rounded.
-                    double miPhaseResistance = 71582788 * iPair / System.Convert.ToDouble(this.textBox116.Text);
+                    double omegaPerSpeed = 71582788 * iPair / System.Convert.ToDouble(this.textBox116.Text);
 
                     int.TryParse(txt_speed5.Text, out iOmega5);
 
@@ -724,7 +717,7 @@ namespace TALTEVO
 
                     // Speeds are parsed with Convert.ToInt32, not TryParse, so a non-number in any
                     // speed box throws here.
-                    sOmega = Math.Round(miPhaseResistance * System.Convert.ToInt32(txt_speed0.Text)).ToString();
+                    sOmega = Math.Round(omegaPerSpeed * System.Convert.ToInt32(txt_speed0.Text)).ToString();
                     // A shown value that differs from the computed one is overwritten and marked
                     // red. A matching value has its red cleared. The comparison is as text, so
                     // "1234.0" counts as different from "1234".
@@ -736,7 +729,7 @@ namespace TALTEVO
                     }
                     int.TryParse(txt_omega0.Text, out iOmega0);
                     sOmega0val = txt_omega1.Text;
-                    sOmega = Math.Round(miPhaseResistance * System.Convert.ToInt32(txt_speed1.Text)).ToString();
+                    sOmega = Math.Round(omegaPerSpeed * System.Convert.ToInt32(txt_speed1.Text)).ToString();
                     if (string.Equals(sOmega0val, sOmega)) {
                         txt_omega1.BackColor = perColor;
                     } else {
@@ -744,7 +737,7 @@ namespace TALTEVO
                         txt_omega1.Text = sOmega;
                     }
                     sOmega0val = txt_omega2.Text;
-                    sOmega = Math.Round(miPhaseResistance * System.Convert.ToInt32(txt_speed2.Text)).ToString();
+                    sOmega = Math.Round(omegaPerSpeed * System.Convert.ToInt32(txt_speed2.Text)).ToString();
                     if (string.Equals(sOmega0val, sOmega)) {
                         txt_omega2.BackColor = perColor;
                     } else {
@@ -752,7 +745,7 @@ namespace TALTEVO
                         txt_omega2.Text = sOmega;
                     }
                     sOmega0val = txt_omega3.Text;
-                    sOmega = Math.Round(miPhaseResistance * System.Convert.ToInt32(txt_speed3.Text)).ToString();
+                    sOmega = Math.Round(omegaPerSpeed * System.Convert.ToInt32(txt_speed3.Text)).ToString();
                     if (string.Equals(sOmega0val, sOmega)) {
                         txt_omega3.BackColor = perColor;
                     } else {
@@ -760,7 +753,7 @@ namespace TALTEVO
                         txt_omega3.Text = sOmega;
                     }
                     sOmega0val = txt_omega4.Text;
-                    sOmega = Math.Round(miPhaseResistance * System.Convert.ToInt32(txt_speed4.Text)).ToString();
+                    sOmega = Math.Round(omegaPerSpeed * System.Convert.ToInt32(txt_speed4.Text)).ToString();
                     if (string.Equals(sOmega0val, sOmega)) {
                         txt_omega4.BackColor = perColor;
                     } else {
@@ -768,7 +761,7 @@ namespace TALTEVO
                         txt_omega4.Text = sOmega;
                     }
                     sOmega0val = txt_omega5.Text;
-                    sOmega = Math.Round(miPhaseResistance * System.Convert.ToInt32(txt_speed5.Text)).ToString();
+                    sOmega = Math.Round(omegaPerSpeed * System.Convert.ToInt32(txt_speed5.Text)).ToString();
                     if (string.Equals(sOmega0val, sOmega)) {
                         txt_omega5.BackColor = perColor;
                     } else {
@@ -782,22 +775,22 @@ namespace TALTEVO
                 }
             }
 
-            private void radioButton17_CheckedChanged(System.Object sender, System.EventArgs e)
+            private void radioButton17_CheckedChanged(object sender, EventArgs e)
             {
                 calc();
             }
 
-            private void radioButton18_CheckedChanged(System.Object sender, System.EventArgs e)
+            private void radioButton18_CheckedChanged(object sender, EventArgs e)
             {
                 calc();
             }
 
-            private void radioButton19_CheckedChanged(System.Object sender, System.EventArgs e)
+            private void radioButton19_CheckedChanged(object sender, EventArgs e)
             {
                 calc();
             }
 
-            private void radioButton16_CheckedChanged(System.Object sender, System.EventArgs e)
+            private void radioButton16_CheckedChanged(object sender, EventArgs e)
             {
                 calc();
             }

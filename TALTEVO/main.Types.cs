@@ -1,4 +1,3 @@
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Forms;
 
 namespace TALTEVO

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
  
 using System.Diagnostics; 
-using System.Drawing.Drawing2D; 
-using System.Windows.Forms.DataVisualization.Charting; 
 
 namespace TALTEVO
 {
@@ -23,7 +20,7 @@ namespace TALTEVO
         {
             // The state values used here are 0 for no file, 1 for save-as, 2 for opened, 3 for
             // assembled and 4 for simulating.
-            当前状态 = 1;
+            当前状态 = 当前的状态.新建;
             SaveFileDialog SFD = new SaveFileDialog();
             SFD.Filter = "文本文件|*.*|ASM文件|*.asm|所有文件|*.*";
             SFD.FilterIndex = 2;
@@ -66,7 +63,7 @@ namespace TALTEVO
             // SafeFileName is empty when the dialog is cancelled.
             if (fName == "")
             {
-                当前状态 = 0;
+                当前状态 = 当前的状态.普通;
                 return;
             }
             fName = FileDialog.FileName;
@@ -98,7 +95,7 @@ namespace TALTEVO
 
            
 
-            当前状态 = 2;
+            当前状态 = 当前的状态.打开;
         }
 
 
@@ -264,7 +261,7 @@ namespace TALTEVO
                 return;
             }
            
-            if (当前状态 != 2)
+            if (当前状态 != 当前的状态.打开)
             {
                 openASMfile();
             }
@@ -289,7 +286,7 @@ namespace TALTEVO
             //1.判断项目文件中的函数是否在程序中存在
             foreach (string ccAs in ASM_CAPP)
             {
-                string aas = (string)ccAs;
+                string aas = ccAs;
                 string[] strArray1 = aas.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 // Every called name must exist as a trimmed label "name:", or assembly stops
                 // before running as.exe. A call without a name is left to the assembler.
@@ -325,7 +322,7 @@ namespace TALTEVO
             //如果打开的路径不存在或者有其他原因问题,程序不能运行。
             try
             {
-                bool IsProcessstart = process.Start();
+                process.Start();
                 // Standard output is read alongside while standard error is drained before
                 // waiting, so neither full pipe can keep the assembler from exiting.
                 var outputReader = process.StandardOutput.ReadToEndAsync();
@@ -430,7 +427,7 @@ namespace TALTEVO
             catch { }
  
 
-            当前状态 = 3;
+            当前状态 = 当前的状态.汇编;
             m_IsASMFileAssembly = 1;
             return;
         }
@@ -471,7 +468,7 @@ namespace TALTEVO
             //如果打开的路径不存在或者有其他原因问题,程序不能运行。
             try
             {
-                bool IsProcessstart = process.Start();
+                process.Start();
                 var outputReader = process.StandardOutput.ReadToEndAsync();
                 string err = process.StandardError.ReadToEnd();  //错误
                  
@@ -519,8 +516,8 @@ namespace TALTEVO
                 return;
             }
 
-            // Simulation needs a fresh assembly, so anything short of state 3 assembles first.
-            if (当前状态 != 3)   //如果没有编译
+            // Simulation needs a fresh assembly, so any state other than 汇编 assembles first.
+            if (当前状态 != 当前的状态.汇编)   //如果没有编译
             {
                 button7_Click(null, null);
             }
@@ -589,22 +586,22 @@ namespace TALTEVO
                 
 
  
-                // This selects disas line num11 by counting newlines. addr is the first character
-                // after newline num11, and addr_end is the next newline.
-                int num11 = m_DisasAddr - m_BaseAddr;
+                // This selects disas line targetLine by counting newlines. addr is the first
+                // character after newline targetLine, and addr_end is the next newline.
+                int targetLine = m_DisasAddr - m_BaseAddr;
 
 
-                int num12 = 0, addr = 0, addr_end = 0;
+                int newlineCount = 0, addr = 0, addr_end = 0;
                 for (int i = 0; i < richTextBox2.Text.Length; i++)
                 {
                     if (richTextBox2.Text[i] == '\n')
                     {
-                        num12 += 1;
-                        if (num12 == num11)
+                        newlineCount += 1;
+                        if (newlineCount == targetLine)
                         {
                             addr = i + 1;                                //变黑代码头
                         }
-                        if (num12 == num11 + 1)
+                        if (newlineCount == targetLine + 1)
                         {
                             addr_end = i;
                             break;
@@ -654,7 +651,7 @@ namespace TALTEVO
                 }
                 catch { }
             }
-            当前状态 = 4;       //已经开始仿真了
+            当前状态 = 当前的状态.仿真;       //已经开始仿真了
             // This list holds newline positions for the current text. It is rebuilt by single step
             // only while empty, so it must be cleared whenever the code window is refilled.
             postionRecode.Clear();   //代码变色区间数据，每次必须清零
@@ -675,7 +672,7 @@ namespace TALTEVO
             {
                 m_IsASMFileAssembly = 0;
                 openAsmFile(label22.Text);
-                m_FileType = 0;
+                m_FileType = FileType.FILETYPE_ASM;
             }
         }
 
@@ -759,14 +756,14 @@ namespace TALTEVO
             this.xy = 0;
             // The hex-to-disas distance is captured before stepping so the disas line can follow
             // the new PC.
-            int num3 = this.m_DisasAddr - this.m_HexAddr;
+            int disasOffset = this.m_DisasAddr - this.m_HexAddr;
             try
             {
                 ushort inst = this.GetInst();
                 this.core_simulate(inst);
                 this.GoNextInst();
                 this.m_HexAddr = this.core_status.PC;
-                this.m_DisasAddr = this.m_HexAddr + num3;
+                this.m_DisasAddr = this.m_HexAddr + disasOffset;
                 this.updateDataGrid();
             }
             catch
@@ -778,12 +775,12 @@ namespace TALTEVO
             }
             try
             {
-                int num2 = this.m_DisasAddr - this.m_BaseAddr;
-                int start = this.postionRecode[num2 - 1] + 1;
-                int num5 = this.postionRecode[num2];
-                if (num5 > start)
+                int line = this.m_DisasAddr - this.m_BaseAddr;
+                int start = this.postionRecode[line - 1] + 1;
+                int end = this.postionRecode[line];
+                if (end > start)
                 {
-                    richTextBox2.Select(start, num5 - start);
+                    richTextBox2.Select(start, end - start);
                 }
             }
             catch
@@ -821,8 +818,7 @@ namespace TALTEVO
                 }
             }
 
-            ushort ushort1 = hexcode[core_status.PC];
-            return ushort1;
+            return hexcode[core_status.PC];
         }
         /// <summary>
         /// 单步运行一次 赋值给PC的 hex编码
@@ -852,8 +848,7 @@ namespace TALTEVO
         }
         private ushort GetInst()
         {
-            ushort ushort1 = hexcode[core_status.PC];
-            return ushort1;
+            return hexcode[core_status.PC];
         }
         /// <summary>
         /// 解析Inst代表的功能 
@@ -996,11 +991,11 @@ namespace TALTEVO
                     break;
 
                 case 0x1:
-                    cal_res = (ushort)(core_status.areg.a0);
+                    cal_res = core_status.areg.a0;
                     break;
 
                 case 0x2:
-                    cal_res = (ushort)(core_status.areg.a1);
+                    cal_res = core_status.areg.a1;
                     break;
 
                 case 0x3:
@@ -1018,11 +1013,11 @@ namespace TALTEVO
                     break;
 
                 case 0x6:
-                    cal_res = (ushort)(core_status.dp0);
+                    cal_res = core_status.dp0;
                     break;
 
                 case 0x7:
-                    cal_res = (ushort)(core_status.dp1);
+                    cal_res = core_status.dp1;
                     break;
                 
                 case 0x8:
@@ -1040,7 +1035,7 @@ namespace TALTEVO
                     break;
 
                 case 0xa:
-                    cal_res = (ushort)(core_status.lnkr);
+                    cal_res = core_status.lnkr;
                     break;
             }
 
