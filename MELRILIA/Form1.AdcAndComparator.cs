@@ -12,8 +12,7 @@ namespace MELRILIA
         {
             // Stop before clearing the outputs, so a rejected input leaves the previous code
             // visible.
-            bool b = adc合法性判断();
-            if (!b) return;
+            if (!adc合法性判断()) return;
             // Both boxes are rebuilt from scratch. Each channel appends its body to richTextBox18
             // and its prototype to richTextBox17.
             richTextBox18.Text = "";
@@ -147,9 +146,9 @@ namespace MELRILIA
             // The gain item text is split at the full-width colon '：'. The part before it is a
             // binary number, written out in decimal; the part after it goes into the comment.
             // Example: "101：..." emits "5 << 0". An item without the colon makes index [1] throw.
-            string a = System.Convert.ToString(System.Convert.ToInt32(C2.Text.Split('：')[0], 2), 10);
-            string b = C2.Text.Split('：')[1];
-            richTextBox18.Text += "                      | " + a + " << 0;\t   //放大倍数 " + b + "\r\n";
+            string gain = Convert.ToString(Convert.ToInt32(C2.Text.Split('：')[0], 2), 10);
+            string gainNote = C2.Text.Split('：')[1];
+            richTextBox18.Text += "                      | " + gain + " << 0;\t   //放大倍数 " + gainNote + "\r\n";
             // Index 0 writes internal, and index 1 writes VDDA. Every other index, including none
             // selected, falls to the external PA7 reference.
             if (comboBox82.SelectedIndex == 0)
@@ -516,7 +515,6 @@ namespace MELRILIA
         }
         private bool CMP合法性判断()
         {
-            double v;
             if (comboBox29.SelectedIndex == 0)
             {
                 if (string.IsNullOrEmpty(textBox13.Text))
@@ -529,7 +527,7 @@ namespace MELRILIA
                 {
                     try
                     {
-                        v = Convert.ToDouble(textBox13.Text);
+                        Convert.ToDouble(textBox13.Text);
                     }
                     catch
                     {
@@ -549,7 +547,7 @@ namespace MELRILIA
             {
                 try
                 {
-                    v = Convert.ToDouble(textBox14.Text);
+                    Convert.ToDouble(textBox14.Text);
                 }
                 catch
                 {
@@ -569,7 +567,7 @@ namespace MELRILIA
                     {
                         try
                         {
-                            v = Convert.ToDouble(textBox15.Text);
+                            Convert.ToDouble(textBox15.Text);
                         }
                         catch
                         {

@@ -23,7 +23,7 @@ namespace MELRILIA
                 richTextBox6.Text += "      JTAGEN              =   0x00;" + "\r\n";
 
                 //SYS_CLK_SEL
-                richTextBox6.Text += "      SYS_CLK_SEL         =   0x" + System.Convert.ToString(System.Convert.ToInt32(System.Convert.ToString(comboBox35.Text.Split('：')[0].Split('/')[0]), 2), 16).PadLeft(2, '0') + ";" + "\r\n";
+                richTextBox6.Text += "      SYS_CLK_SEL         =   0x" + Convert.ToString(Convert.ToInt32(comboBox35.Text.Split('：')[0].Split('/')[0], 2), 16).PadLeft(2, '0') + ";" + "\r\n";
 
                 // Index 5 always writes 0x07 without reading the combo text.
                 if (comboBox40.SelectedIndex == 5)
@@ -36,7 +36,7 @@ namespace MELRILIA
                     // before the colon is parsed as base 2 and written as hex padded to two
                     // digits, so "101：..." gives "0x05". Text without a binary prefix throws, and
                     // the outer catch stops output there.
-                    richTextBox6.Text += "      SYS_CLK_DIV     =   0x" + System.Convert.ToString(System.Convert.ToInt32(System.Convert.ToString(comboBox40.Text.Split('：')[0]), 2), 16).PadLeft(2, '0') + ";" + "\r\n";
+                    richTextBox6.Text += "      SYS_CLK_DIV     =   0x" + Convert.ToString(Convert.ToInt32(comboBox40.Text.Split('：')[0], 2), 16).PadLeft(2, '0') + ";" + "\r\n";
                 }
 
                 richTextBox6.Text += "      MOVXCON             |=  0x00;  //是控制flash读取应用程序时需要等待的周期数  0 =读1个周期,写1个周期" + "\r\n";
@@ -45,7 +45,7 @@ namespace MELRILIA
                 try
                 {
                     //ADC_CLK_DIV
-                    num = System.Convert.ToInt32(textBox1.Text);
+                    num = Convert.ToInt32(textBox1.Text);
                     // The divider is clamped to 0..63, and the box is rewritten so the form shows
                     // the value actually used.
                     if (num > 63)
@@ -69,21 +69,20 @@ namespace MELRILIA
 
                 // The emitted comment shows the ratio as num + 1, so 7 gives "0x07" and "8 分频",
                 // and 63 gives "0x3f" and "64 分频".
-                richTextBox6.Text += "      ADC_CLK_DIV     =   0x" + System.Convert.ToString(num, 16).PadLeft(2, '0') + "; //ADC: " + (num + 1) + " 分频" + "\r\n";
+                richTextBox6.Text += "      ADC_CLK_DIV     =   0x" + Convert.ToString(num, 16).PadLeft(2, '0') + "; //ADC: " + (num + 1) + " 分频" + "\r\n";
 
                 //GPIO时钟
-                string string_1 = "";
-                string_1 = System.Convert.ToString(System.Convert.ToInt32(comboBox41.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
+                string string_1 = Convert.ToString(Convert.ToInt32(comboBox41.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
                 // Split('：')[1] throws when the item has no full-width colon, and the outer catch
                 // then ends generation.
                 richTextBox6.Text += "      GPIO_CLK_DIV    =   0x" + string_1 + ";  //GPIO: " + comboBox41.Text.Split('：')[1] + "\r\n";
 
                 //比较器时钟
-                string_1 = System.Convert.ToString(System.Convert.ToInt32(comboBox42.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
+                string_1 = Convert.ToString(Convert.ToInt32(comboBox42.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
                 richTextBox6.Text += "      CMP_CLK_DIV     =   0x" + string_1 + ";  //比较器:" + comboBox42.Text.Split('：')[1] + "\r\n";
 
                 //PWM时钟寄存器
-                string_1 = System.Convert.ToString(System.Convert.ToInt32(comboBox43.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
+                string_1 = Convert.ToString(Convert.ToInt32(comboBox43.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
                 // Only "00" gets the internal-clock comment, and every other value gets the
                 // external-crystal one. The PWM0 and PWM1 fields below are shifted left by 1 and 3
                 // before being ORed in, so binary "11" gives 0x06 and 0x18.
@@ -96,9 +95,9 @@ namespace MELRILIA
                     richTextBox6.Text += "      PWM_CLK_CTRL    =   0x" + string_1 + ";  //选择外部晶振时钟作为 PWM 时钟" + "\r\n";
                 }
                 //PWM0
-                richTextBox6.Text += "      PWM_CLK_CTRL    |=  0x" + System.Convert.ToString(System.Convert.ToInt32(comboBox44.Text.Split('：')[0], 2) << 1, 16).PadLeft(2, '0') + ";  // PWM0:" + comboBox44.Text.Split('：')[1] + " " + "\r\n";
+                richTextBox6.Text += "      PWM_CLK_CTRL    |=  0x" + Convert.ToString(Convert.ToInt32(comboBox44.Text.Split('：')[0], 2) << 1, 16).PadLeft(2, '0') + ";  // PWM0:" + comboBox44.Text.Split('：')[1] + " " + "\r\n";
                 //PWM1
-                richTextBox6.Text += "      PWM_CLK_CTRL    |=  0x" + System.Convert.ToString(System.Convert.ToInt32(comboBox45.Text.Split('：')[0], 2) << 3, 16).PadLeft(2, '0') + ";  // PWM1:" + comboBox45.Text.Split('：')[1] + "\r\n";
+                richTextBox6.Text += "      PWM_CLK_CTRL    |=  0x" + Convert.ToString(Convert.ToInt32(comboBox45.Text.Split('：')[0], 2) << 3, 16).PadLeft(2, '0') + ";  // PWM1:" + comboBox45.Text.Split('：')[1] + "\r\n";
 
                 // Both gate registers are ORed with 0xff, so every gate is turned on.
                 richTextBox6.Text += "      CLK_EN0         |=  0xff;// 打开所有时钟门" + "\r\n";
@@ -206,7 +205,7 @@ namespace MELRILIA
             richTextBox2.Text += "              {\r\n";
             richTextBox2.Text += "                  gu16Data = u16data;\r\n";
             richTextBox2.Text += "                  isFirstByte = 0x01;\r\n";
-            // The "//" is built from two pieces so that it lands in the emitted C as a comment
+            // The "//" is built from two pieces, but it lands in the emitted C as a plain comment
             // marker. The same pattern is used below.
             richTextBox2.Text += "                  SBUF = (gu16Data>>8);   " + @"/"+@"/"+"送入缓冲区\r\n";//高字节
             richTextBox2.Text += "              }\r\n";
@@ -326,7 +325,7 @@ namespace MELRILIA
 
             try
             {
-                num = System.Convert.ToDouble(textBox15.Text);
+                num = Convert.ToDouble(textBox15.Text);
 
                 // 2.5 itself is accepted, and only values above it are rejected.
                 if (num > 2.500)

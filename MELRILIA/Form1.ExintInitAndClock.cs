@@ -692,18 +692,17 @@ namespace MELRILIA
         /// </summary>
         private void button14_Click(object sender, EventArgs e)
         {
-            string x = comboBox35.Text;
             // The code is the text before the full-width colon '：', then before any '/'. For
             // example, "10/x：y" gives "10". A string without either separator is used whole.
-            string code1 = x.Split('：')[0].Split('/')[0];
+            string clockSourceCode = comboBox35.Text.Split('：')[0].Split('/')[0];
             // A code that matches none of the three cases leaves the frequency at 0, so the label
             // shows 0.000.
             double 系统频率 = 0;
-            if (code1 == "00")
+            if (clockSourceCode == "00")
             {
                 系统频率 = 24.576;
             }
-            else if (code1 == "10")
+            else if (clockSourceCode == "10")
             {
                 try
                 {
@@ -716,7 +715,7 @@ namespace MELRILIA
                     return;
                 }
             }
-            else if (code1 == "11")
+            else if (clockSourceCode == "11")
             {
                 系统频率 = 32.768;
             }

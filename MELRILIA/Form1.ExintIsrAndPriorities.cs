@@ -26,16 +26,15 @@ namespace MELRILIA
 
         /// <summary>
         /// Appends a fixed comment banner to r and never clears it, so callers emit it right before
-        /// the function it describes. s1 is the function name and s2 the description. Inputs,
-        /// outputs and return value are always written as null, and the history fields are left
-        /// blank.
+        /// the function it describes. Inputs, outputs and return value are always written as null,
+        /// and the history fields are left blank.
         /// </summary>
-        private void StandHead(RichTextBox r, string s1, string s2)
+        private void StandHead(RichTextBox r, string functionName, string description)
         {
             // Every line ends in CRLF to match the rest of the generated text.
             r.Text += "/*****************************************************************************\r\n";
-            r.Text = r.Text + "函 数 名  \t       : " + s1 + "\r\n";
-            r.Text = r.Text + "功能描述  \t: " + s2 + "\r\n";
+            r.Text = r.Text + "函 数 名  \t       : " + functionName + "\r\n";
+            r.Text = r.Text + "功能描述  \t: " + description + "\r\n";
             r.Text += "输入参数  \t: null\r\n";
             r.Text += "输出参数  \t: null\r\n";
             r.Text += "返 回 值 \t\t: null\r\n";
@@ -594,7 +593,7 @@ namespace MELRILIA
                 }
             }
             // PC0 selects through EXINTSEL1 instead of EXINTSEL0. It still drives channel bit 0 in
-            // EXINTPE, EXINTNE and EXINTEN, and still sets mask bit 1.
+            // EXINTPE, EXINTNE and EXINTEN, and still sets mask bit 0.
             found = comboBox76.Text.IndexOf(" 上升沿", 0) > 0;
             if (found)
             {

@@ -514,7 +514,6 @@ namespace MELRILIA
         /// </summary>
         bool Timer合法性判断()
         {
-            int Outhead = 0;
             if (!string.IsNullOrEmpty(textBox2.Text))
             {
                 
@@ -523,7 +522,7 @@ namespace MELRILIA
                     // Convert.ToInt32 throws on non-numeric text and on values outside the int
                     // range, and the catch below turns both into a message. Negative numbers and
                     // zero pass this check.
-                    Outhead = Convert.ToInt32(textBox2.Text);
+                    Convert.ToInt32(textBox2.Text);
 
                     // A number without a unit is rejected. The unit check sits inside the try,
                     // after the parse, so a bad number is reported before a missing unit.
@@ -551,7 +550,7 @@ namespace MELRILIA
 
                     try
                     {
-                        Outhead = Convert.ToInt32(textBox3.Text);
+                        Convert.ToInt32(textBox3.Text);
 
                         if (comboBox57.SelectedIndex == -1)
                         {
@@ -575,7 +574,7 @@ namespace MELRILIA
 
                         try
                         {
-                            Outhead = Convert.ToInt32(textBox4.Text);
+                            Convert.ToInt32(textBox4.Text);
 
                             if (comboBox58.SelectedIndex == -1)
                             {

@@ -113,7 +113,7 @@ namespace MELRILIA
                 // Converts nanoseconds to whole clock ticks. At 24000000 Hz one tick is about
                 // 41.67 ns, so 100 ns gives 2.4, which rounds to 2 ticks.
                 double Death_Area = Math.Round(Convert.ToDouble(textBox8.Text) / 1000000000 / Ns);
-                // Tick counts of 0xff and above are rejected, so only 0 to 254 reach TIM0_DTC.
+                // Tick counts of 0xff and above are rejected, so at most 254 ticks reach TIM0_DTC.
                 // Both output boxes are cleared before returning.
                 if (Death_Area >= 0xff)
                 {
@@ -577,7 +577,7 @@ namespace MELRILIA
                 #region 计算PWM1死区时间
                 double Ns = 1 / PWM1_CLK;
                 double Death_Area = Math.Round(Convert.ToDouble(textBox9.Text) / 1000000000 / Ns);
-                // As for PWM0, only 0 to 254 ticks reach the 8-bit TIM1_DTC.
+                // As for PWM0, at most 254 ticks reach the 8-bit TIM1_DTC.
                 if (Death_Area >= 0xff)
                 {
                     MessageBox.Show("你写的死区不能实现，太大了");

@@ -22,7 +22,7 @@ namespace MELRILIA
 
             if (k == 0)
             {
-                iTime = System.Convert.ToInt32(textBox2.Text);
+                iTime = Convert.ToInt32(textBox2.Text);
                 if (comboBox56.SelectedIndex == 0)
                 {
                     Is_Max = 1;
@@ -42,7 +42,7 @@ namespace MELRILIA
             }
             else if (k == 1)
             {
-                iTime = System.Convert.ToInt32(textBox3.Text);
+                iTime = Convert.ToInt32(textBox3.Text);
                 if (comboBox57.SelectedIndex == 0)
                 {
                     Is_Max = 1;
@@ -62,7 +62,7 @@ namespace MELRILIA
             }
             else if (k == 2)
             {
-                iTime = System.Convert.ToInt32(textBox4.Text);
+                iTime = Convert.ToInt32(textBox4.Text);
                 if (comboBox58.SelectedIndex == 0)
                 {
                     Is_Max = 1;
@@ -83,7 +83,7 @@ namespace MELRILIA
             //===（系统频率Hz*输入x定时时间ms/1000）/1000000优点：小的时候系统频率准确
             button14_Click(null, null);
             // label99 holds the system clock in MHz, and multiplying by 1000000 gives Hz.
-            Cycle = System.Convert.ToInt32(System.Convert.ToDouble(label99.Text) * 1000000);
+            Cycle = Convert.ToInt32(Convert.ToDouble(label99.Text) * 1000000);
             iPluse = 0;
             // Is_Max turns the entry into seconds: index 0 is s, 1 is ms, 2 is µs and 3 is ns. For
             // example, 2 ms at 24 MHz gives 0.002 × 24000000 = 48000 counts.
@@ -150,7 +150,7 @@ namespace MELRILIA
                 // the count. At 24 MHz, 1 ms gives 24000 counts with prescaler 1, so the reload is
                 // 41536 = 0xA240.
                 T32 = (int)(65536 - Precision1);
-                str = System.Convert.ToString(T32, 16).PadLeft(4, '0');
+                str = Convert.ToString(T32, 16).PadLeft(4, '0');
                 //按照相应的定时器来生成
                 if (k == 0)
                 {
@@ -217,7 +217,7 @@ namespace MELRILIA
             {
                 try
                 {
-                    opsa = System.Convert.ToDouble(textBox5.Text);
+                    opsa = Convert.ToDouble(textBox5.Text);
                 }
                 catch
                 {
@@ -256,7 +256,7 @@ namespace MELRILIA
             {
                 try
                 {
-                    opsa = System.Convert.ToDouble(textBox5.Text);
+                    opsa = Convert.ToDouble(textBox5.Text);
                 }
                 catch
                 {

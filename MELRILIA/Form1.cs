@@ -27,7 +27,7 @@ namespace MELRILIA
         // 外部中断变量
         bool ExintFlag = false;
 
-        private System.ComponentModel.IContainer components = null;
+        private IContainer components = null;
         #endregion
         public Form1() {
             InitializeComponent();
@@ -113,11 +113,10 @@ namespace MELRILIA
         /// Returns false at the first conflicting pair, after showing a message and switching to
         /// the first tab; later pairs are not checked. The pairs tested are PA0/PB0, PC0/PB0,
         /// PA0/PC0, and PAn/PBn for n = 1 to 7. A combo counts as an interrupt source when its text
-        /// contains "上升" or "下降".
+        /// contains "上升" or "下降" after its first character.
         /// </summary>
         private bool GPIO合法性判断() 
         {
-            bool result = true;
             //对处理进行筛选，不允许配置成多的类型   比如PA0 PB0 
 
             //不允许 PA0与PB0  PA0与PC0  PC0 与PB0   
@@ -233,18 +232,16 @@ namespace MELRILIA
 
             }
 
-            // result is never changed, so reaching this line always returns true.
-            return result;
+            return true;
         }
 
 
         private void button2_Click(object sender, EventArgs e)
         {
             int GPIO初始化值 = 0;
-            bool 合法性判断 = GPIO合法性判断();
             // Validation runs before anything is cleared. A refused configuration therefore leaves
             // the previously generated code, the prototype box and the AIOEN fields as they were.
-            if (!合法性判断)
+            if (!GPIO合法性判断())
             {
                 return;
             }

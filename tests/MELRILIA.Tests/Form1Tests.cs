@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using MELRILIA;
 using Xunit;
 
-// Drives Form1 as a user does; one test per job, slips of issue 3 grouped into the job's test.
+// Drives Form1 as a user does: one test per job, with the checks of its rules and error paths grouped into it.
 public class Form1Tests : IDisposable
 {
     readonly Form1 f = new Form1();
