@@ -55,10 +55,10 @@ namespace TALTEVO
 					{
 						double outNum;
 						
-						string ss = readBufHang[i].Trim();
+						string trimmedLine = readBufHang[i].Trim();
 						// SCALING is stored in Q15, so it is divided by 32767 for display; for
 						// example 16384 shows as 0.50.
-						outNum = System.Convert.ToDouble(ss.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries)[2])/32767d;
+						outNum = System.Convert.ToDouble(trimmedLine.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries)[2])/32767d;
 						textBox148.Text = outNum.ToString("0.00");
 						findTag[2] = 1;
 					}
@@ -129,17 +129,17 @@ namespace TALTEVO
 					}
 					else if (readBufHang[i].Trim().IndexOf("#define MODE_") == 0) 
 					{
-						string kk = readBufHang[i].Trim();
-						string tempS = kk.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries)[1];
+						string trimmedLine = readBufHang[i].Trim();
+						string modeName = trimmedLine.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries)[1];
 						
 						// An unlisted MODE_ name still marks the tag as found but leaves the combo
 						// box selection unchanged.
-						if (tempS == "MODE_012") comboBox4.SelectedIndex = 0;
-						else if (tempS == "MODE_021") comboBox4.SelectedIndex = 1;
-						else if (tempS == "MODE_102") comboBox4.SelectedIndex = 2;
-						else if (tempS == "MODE_120") comboBox4.SelectedIndex = 3;
-						else if (tempS == "MODE_201") comboBox4.SelectedIndex = 4;
-						else if (tempS == "MODE_210") comboBox4.SelectedIndex = 5;
+						if (modeName == "MODE_012") comboBox4.SelectedIndex = 0;
+						else if (modeName == "MODE_021") comboBox4.SelectedIndex = 1;
+						else if (modeName == "MODE_102") comboBox4.SelectedIndex = 2;
+						else if (modeName == "MODE_120") comboBox4.SelectedIndex = 3;
+						else if (modeName == "MODE_201") comboBox4.SelectedIndex = 4;
+						else if (modeName == "MODE_210") comboBox4.SelectedIndex = 5;
 
 						findTag[19] = 1;
 					}
@@ -152,10 +152,10 @@ namespace TALTEVO
 					}
 					else if (readBufHang[i].Trim().IndexOf("#define ADCEXTREF ") == 0) 
 					{
-						string kk = readBufHang[i].Trim();
-						string tempS = kk.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries)[2];
+						string trimmedLine = readBufHang[i].Trim();
+						string adcExtRef = trimmedLine.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries)[2];
 						
-						if (tempS == "1") radioButton20.Checked = true;
+						if (adcExtRef == "1") radioButton20.Checked = true;
 						else radioButton21.Checked = true;
 						
 						findTag[21] = 1;
@@ -192,17 +192,17 @@ namespace TALTEVO
 					}
 					else if (readBufHang[i].Trim().IndexOf("#define MULTIPLEPGA") == 0) 
 					{
-						string kk = readBufHang[i].Trim();
+						string trimmedLine = readBufHang[i].Trim();
 						// The gain is written into the macro name itself, for example
 						// MULTIPLEPGA8; an unlisted gain leaves comboBox3 unchanged.
-						string tempS = kk.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries)[1].Replace("MULTIPLEPGA","");
+						string pgaGain = trimmedLine.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries)[1].Replace("MULTIPLEPGA","");
 						
-						if (tempS == "1") comboBox3.SelectedIndex = 0;
-						else if (tempS == "2") comboBox3.SelectedIndex = 1;
-						else if (tempS == "4") comboBox3.SelectedIndex = 2;
-						else if (tempS == "8") comboBox3.SelectedIndex = 3;
-						else if (tempS == "16") comboBox3.SelectedIndex = 4;
-						else if (tempS == "32") comboBox3.SelectedIndex = 5;
+						if (pgaGain == "1") comboBox3.SelectedIndex = 0;
+						else if (pgaGain == "2") comboBox3.SelectedIndex = 1;
+						else if (pgaGain == "4") comboBox3.SelectedIndex = 2;
+						else if (pgaGain == "8") comboBox3.SelectedIndex = 3;
+						else if (pgaGain == "16") comboBox3.SelectedIndex = 4;
+						else if (pgaGain == "32") comboBox3.SelectedIndex = 5;
 
 						findTag[32] = 1;
 					}
@@ -425,28 +425,28 @@ namespace TALTEVO
 				radioButton22.Visible = !radioButton22.Visible;
 			}
 			
-			bool iii = false;
-			RadioButton rrr;
+			bool anyChecked = false;
+			RadioButton radio;
 			
-			foreach (Control i in groupBox28.Controls)
+			foreach (Control control in groupBox28.Controls)
 			{
-				if (i.Name.ToLower().IndexOf("radiobutton")== 0)
+				if (control.Name.ToLower().IndexOf("radiobutton")== 0)
 				{
 					// Only controls whose names start with "radiobutton" are cast, so other
 					// controls in the group are skipped.
-					rrr = i as RadioButton;
-					if (rrr.Checked) 
+					radio = control as RadioButton;
+					if (radio.Checked) 
 					{
-						iii = true;
-						rrr.Visible = !rrr.Visible;
+						anyChecked = true;
+						radio.Visible = !radio.Visible;
 					}
-					else rrr.Visible = true;
+					else radio.Visible = true;
 				}
 			}
 			
 			// If no radio button in groupBox28 is checked, radioButton16 is selected so that one
 			// is always chosen.
-			if (!iii) radioButton16.Checked = true;
+			if (!anyChecked) radioButton16.Checked = true;
 			
 		}
 		
@@ -612,26 +612,26 @@ namespace TALTEVO
 				{
 					if (checkBox1.Checked) //保存进文本文档
 					{
-						string www,ttt;
-						int oo;
-						www = allSerial;
-						ttt = "";
+						string capture,data;
+						int markerIndex;
+						capture = allSerial;
+						data = "";
 						
 						if (checkBox3.Checked || checkBox8.Checked)//直接画图
 						{
 							// The fixed marker is searched in the whole capture; when found, the
 							// data kept for plotting starts after it, and everything before it is
 							// dropped.
-							oo = www.IndexOf("00 00 06 92 ");
-							if (oo >= 0) 
+							markerIndex = capture.IndexOf("00 00 06 92 ");
+							if (markerIndex >= 0) 
 							{
 								// 15 skips the 12-character marker plus one more three-character
 								// "xx " field; 18 skips one field more, which is what checkBox14
 								// asks for.
-								ttt = www.Substring(oo+15);
+								data = capture.Substring(markerIndex+15);
 								if (checkBox14.Checked) 
 								{
-									ttt = www.Substring(oo+18);
+									data = capture.Substring(markerIndex+18);
 								}
 							}
 							else 
@@ -639,19 +639,19 @@ namespace TALTEVO
 								// Without the marker, the first two characters choose how much to
 								// skip: a leading "00" drops one "xx " field (3 characters),
 								// anything else drops 5 characters.
-								string ppp;
+								string firstByte;
 								// Substring(0,2) is outside the inner try, so a capture shorter
 								// than two characters after trimming throws and falls through to
 								// the outer catch that shows the data error in richTextBox1.
-								ppp = www.Trim().Substring(0,2);
+								firstByte = capture.Trim().Substring(0,2);
 								try
 								{
-									if (ppp == "00") ttt = www.Trim().Substring(3);
-									else ttt = www.Trim().Substring(5);
+									if (firstByte == "00") data = capture.Trim().Substring(3);
+									else data = capture.Trim().Substring(5);
 									
 									if (checkBox14.Checked) 
 									{
-										ttt = ttt.Substring(3);
+										data = data.Substring(3);
 									}
 								}
 								catch 
@@ -659,13 +659,13 @@ namespace TALTEVO
 							}
 						}else 
 						{
-							ttt = www;
+							data = capture;
 						}
 						
 						// The capture is appended, not overwritten, so choosing an existing file
 						// adds to it; bare "\n" line ends become "\r\n" for Windows text tools.
 						sw1 = File.AppendText(label33.Text);
-						sw1.WriteLine(ttt.Replace("\n","\r\n"));
+						sw1.WriteLine(data.Replace("\n","\r\n"));
 						sw1.Close();
 						
 						if (checkBox3.Checked) //直接画图
@@ -680,17 +680,17 @@ namespace TALTEVO
 							
 							readBuf = "";
 							
-							foreach (string i in readBufHang)
+							foreach (string scriptLine in readBufHang)
 							{
-								if (i.IndexOf("file=fopen(") >= 0) 
+								if (scriptLine.IndexOf("file=fopen(") >= 0) 
 								{
 									readBuf += "file=fopen('" + label33.Text + "','r')\r\n";
 								}
-								else if (i.IndexOf("% file1=fopen(") >= 0) 
+								else if (scriptLine.IndexOf("% file1=fopen(") >= 0) 
 								{
 									readBuf += "% file1=fopen('" + label33.Text + "','r')\r\n";
 								}
-								else readBuf += i.Trim() + "\r\n";
+								else readBuf += scriptLine.Trim() + "\r\n";
 							}
 							
 							// The script is deleted before FileMode.CreateNew, which fails if the
@@ -724,31 +724,31 @@ namespace TALTEVO
 					{
 						// Plot without saving: the same marker trimming as above is applied, and
 						// the text goes straight to GetFileData instead of a file.
-						string www,ttt;
-						int oo;
-						www = allSerial;
-						ttt = "";
-						oo = www.IndexOf("00 00 06 92 ");
-						if (oo >= 0) 
+						string capture,data;
+						int markerIndex;
+						capture = allSerial;
+						data = "";
+						markerIndex = capture.IndexOf("00 00 06 92 ");
+						if (markerIndex >= 0) 
 						{
-							ttt = www.Substring(oo+15);
+							data = capture.Substring(markerIndex+15);
 							if (checkBox14.Checked) 
 							{
-								ttt = www.Substring(oo+18);
+								data = capture.Substring(markerIndex+18);
 							}
 						}
 						else 
 						{
-							string ppp;
-							ppp = www.Trim().Substring(0,2);
+							string firstByte;
+							firstByte = capture.Trim().Substring(0,2);
 							try
 							{
-								if (ppp == "00") ttt = www.Trim().Substring(3);
-								else ttt = www.Trim().Substring(5);
+								if (firstByte == "00") data = capture.Trim().Substring(3);
+								else data = capture.Trim().Substring(5);
 								
 								if (checkBox14.Checked) 
 								{
-									ttt = ttt.Substring(3);
+									data = data.Substring(3);
 								}
 							}
 							catch 
@@ -757,7 +757,7 @@ namespace TALTEVO
 
 						try
 						{
-							GetFileData(ttt);
+							GetFileData(data);
 						}
 						catch 
 						{
@@ -789,18 +789,18 @@ namespace TALTEVO
 		{
 			if(string.IsNullOrEmpty(label33.Text))return;
 			
-			DialogResult reee = MessageBox.Show("确定要删除所有的TXT吗" + "","注意", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+			DialogResult answer = MessageBox.Show("确定要删除所有的TXT吗" + "","注意", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
 			
-			if (reee == DialogResult.Yes) 
+			if (answer == DialogResult.Yes) 
 			{
 				// Deletes every .txt file in the folder of the capture path, not only files that
 				// this tool created.
-				string mmm = label33.Text.Substring(0,label33.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1);
-				string[] ccc = Directory.GetFiles(mmm, "*.txt");
+				string folder = label33.Text.Substring(0,label33.Text.LastIndexOfAny(new[] { '\\', '/' }) + 1);
+				string[] txtFiles = Directory.GetFiles(folder, "*.txt");
 				
-				foreach (string kkkk in ccc) 
+				foreach (string txtFile in txtFiles) 
 				{
-					try {File.Delete(kkkk);}
+					try {File.Delete(txtFile);}
 					catch (Exception ee) {MessageBox.Show(ee.ToString());}
 				}
 			}
@@ -894,9 +894,9 @@ namespace TALTEVO
 		{
 			try
 			{
-				string xxxxxx = Path.GetFullPath(label33.Text);
-				xxxxxx = xxxxxx.Substring(0,xxxxxx.LastIndexOfAny(new[] { '\\', '/' }));
-				Process.Start("Explorer.exe", xxxxxx);
+				string folder = Path.GetFullPath(label33.Text);
+				folder = folder.Substring(0,folder.LastIndexOfAny(new[] { '\\', '/' }));
+				Process.Start("Explorer.exe", folder);
 			}
 			catch {MessageBox.Show("打开文件夹失败");}
 		}

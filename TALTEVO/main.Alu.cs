@@ -193,70 +193,70 @@ namespace TALTEVO {
         /// </summary>
         private UInt16 ashr(UInt16 rd,UInt16 imd, ref psr_reg psr) {
             Int16 synum = (Int16)rd;
-            Int16 answer = (Int16)psr.c_flag;
+            Int16 c_flag = (Int16)psr.c_flag;
             switch (imd & 0b1111) {
                 case 0b0001:
                     synum = (Int16)(synum >> 1);
-                    answer = (Int16)(rd & 0b0000000000000001);
+                    c_flag = (Int16)(rd & 0b0000000000000001);
                     break;
                 case 0b0010:
                     synum = (Int16)(synum >> 2);
-                    answer = (Int16)((rd & 0b0000000000000010)>>1);
+                    c_flag = (Int16)((rd & 0b0000000000000010)>>1);
                     break;
                 case 0b0011:
                     synum = (Int16)(synum >> 3);
-                    answer = (Int16)((rd & 0b0000000000000100)>>2);
+                    c_flag = (Int16)((rd & 0b0000000000000100)>>2);
                     break;
                 case 0b0100:
                     synum = (Int16)(synum >> 4);
-                    answer = (Int16)((rd & 0b0000000000001000)>>3);
+                    c_flag = (Int16)((rd & 0b0000000000001000)>>3);
                     break;
                 case 0b0101:
                     synum = (Int16)(synum >> 5);
-                    answer = (Int16)((rd & 0b0000000000010000)>>4);
+                    c_flag = (Int16)((rd & 0b0000000000010000)>>4);
                     break;
                 case 0b0110:
                     synum = (Int16)(synum >> 6);
-                    answer = (Int16)((rd & 0b0000000000100000)>>5);
+                    c_flag = (Int16)((rd & 0b0000000000100000)>>5);
                     break;
                 case 0b0111:
                     synum = (Int16)(synum >> 7);
-                    answer = (Int16)((rd & 0b0000000001000000)>>6);
+                    c_flag = (Int16)((rd & 0b0000000001000000)>>6);
                     break;
                 case 0b1000:
                     synum = (Int16)(synum >> 8);
-                    answer = (Int16)((rd & 0b0000000010000000)>>7);
+                    c_flag = (Int16)((rd & 0b0000000010000000)>>7);
                     break;
                 case 0b1001:
                     synum = (Int16)(synum >> 9);
-                    answer = (Int16)((rd & 0b0000000100000000)>>8);
+                    c_flag = (Int16)((rd & 0b0000000100000000)>>8);
                     break;
                 case 0b1010:
                     synum = (Int16)(synum >> 10);
-                    answer = (Int16)((rd & 0b0000001000000000)>>9);
+                    c_flag = (Int16)((rd & 0b0000001000000000)>>9);
                     break;
                 case 0b1011:
                     synum = (Int16)(synum >> 11);
-                    answer = (Int16)((rd & 0b0000010000000000)>>10);
+                    c_flag = (Int16)((rd & 0b0000010000000000)>>10);
                     break;
                 case 0b1100:
                     synum = (Int16)(synum >> 12);
-                    answer = (Int16)((rd & 0b0000100000000000)>>11);
+                    c_flag = (Int16)((rd & 0b0000100000000000)>>11);
                     break;
                 case 0b1101:
                     synum = (Int16)(synum >> 13);
-                    answer = (Int16)((rd & 0b0001000000000000)>>12);
+                    c_flag = (Int16)((rd & 0b0001000000000000)>>12);
                     break;
                 case 0b1110:
                     synum = (Int16)(synum >> 14);
-                    answer = (Int16)((rd & 0b0010000000000000)>>13);
+                    c_flag = (Int16)((rd & 0b0010000000000000)>>13);
                     break;
                 case 0b1111:
                     synum = (Int16)(synum >> 15);
-                    answer = (Int16)((rd & 0b0100000000000000)>>14);
+                    c_flag = (Int16)((rd & 0b0100000000000000)>>14);
                     break;
             }
-            psr.c_flag = answer;
+            psr.c_flag = c_flag;
             return (UInt16)synum;
         }
 
@@ -766,20 +766,20 @@ namespace TALTEVO {
         private void mac(ref a_reg areg, UInt16 rn, UInt16 rm,ref psr_reg psr) {
             UInt16 temp_a0, temp_a1, answer1;
             char answer2, temp_a2;
-            Int64 s_rdrn = s_mul(rn, rm);
+            Int64 s_rnrm = s_mul(rn, rm);
             // The sign for a2 comes from bit 31 of the product before doubling. For 0x8000 *
             // 0x8000 = 0x40000000, the doubled value is 0x80000000 and a2 stays 0. So +1.0 is held
             // as 0x00_8000_0000 rather than turning negative.
-            if (((s_rdrn >> 31) & 0b0000000000000001) == 0b0000000000000001)
+            if (((s_rnrm >> 31) & 0b0000000000000001) == 0b0000000000000001)
                 temp_a2 = (char)0b11111111;
             else
                 temp_a2 = (char)0b00000000;
             
-            s_rdrn = s_rdrn << 1;
-            temp_a0 = (UInt16)(s_rdrn & 0b00000000000000001111111111111111);
+            s_rnrm = s_rnrm << 1;
+            temp_a0 = (UInt16)(s_rnrm & 0b00000000000000001111111111111111);
             // The mask is the 32-bit literal 0xFFFF0000. Bits above 31 of the doubled product are
             // dropped because a2 already carries the sign.
-            temp_a1 = (UInt16)((s_rdrn & 0b11111111111111110000000000000000) >> 16);
+            temp_a1 = (UInt16)((s_rnrm & 0b11111111111111110000000000000000) >> 16);
             answer1 = (UInt16)((areg.a0 & 0b0111111111111111) + (temp_a0 & 0b0111111111111111));
             answer2 = (char)(((areg.a0 & 0b1000000000000000) >> 15) + ((temp_a0 & 0b1000000000000000) >> 15) + ((answer1 & 0b1000000000000000) >> 15));
             areg.a0 = (UInt16)(((answer2 & 0b0000000000000001) << 15) + (answer1 & 0b0111111111111111));
@@ -811,15 +811,15 @@ namespace TALTEVO {
         private void macn(ref a_reg areg, UInt16 rn, UInt16 rm, ref psr_reg psr) {
             UInt16 temp_a0, temp_a1, answer1;
             char answer2, temp_a2;
-            Int64 s_rdrn = s_mul(rn,rm);
-            if (((s_rdrn >> 31) & 0b0000000000000001) == 0b0000000000000001)
+            Int64 s_rnrm = s_mul(rn,rm);
+            if (((s_rnrm >> 31) & 0b0000000000000001) == 0b0000000000000001)
                 temp_a2 = (char)0b11111111;
             else
                 temp_a2 = (char)0b00000000;
             
-            s_rdrn = s_rdrn << 1;
-            temp_a0 = (UInt16)(s_rdrn & 0b00000000000000001111111111111111);
-            temp_a1 = (UInt16)((s_rdrn & 0b11111111111111110000000000000000) >> 16);
+            s_rnrm = s_rnrm << 1;
+            temp_a0 = (UInt16)(s_rnrm & 0b00000000000000001111111111111111);
+            temp_a1 = (UInt16)((s_rnrm & 0b11111111111111110000000000000000) >> 16);
             // The subtraction runs limb by limb. When a low 15-bit difference is negative it wraps
             // the UInt16, so its top bit is the borrow into the limb's sign bit. answer2 is a
             // small signed value from -2 to 1 stored in a char. Its bit 0 is the new top bit, and

@@ -386,18 +386,18 @@ namespace TALTEVO
                 //文件路径定义
                 StreamReader file = new StreamReader(path, Encoding.Default);//文件路径
                 //按行存储到数组中
-                string srestr = file.ReadToEnd();
-                string[] res = srestr.Split('\n');
+                string content = file.ReadToEnd();
+                string[] lines = content.Split('\n');
                 file.Close();
 
-                string line, allstr;
-                string[] s1;
+                string line, name;
+                string[] tokens;
                 int address;
                 // Both arrays and both grids are reset on every load, so rows from a previous
                 // header do not pile up.
                 XDM = new UInt16[65536]; dataGridView2.Rows.Clear();
                 YDM = new UInt16[65536]; dataGridView3.Rows.Clear();
-                foreach (var item in res)
+                foreach (var item in lines)
                 {
                     line = item;
                     if (line.IndexOf("volatile u8 xdata") >= 0)
@@ -407,17 +407,17 @@ namespace TALTEVO
                         // Splitting on spaces and tabs with empty entries removed gives tokens
                         // volatile(0) u8(1) xdata(2) NAME(3) _at_(4) 0xADDR;(5). Any extra token
                         // before the address shifts index 5 and breaks the hex parse.
-                        s1 = line.Split(new char[2] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                        allstr = s1[3];
+                        tokens = line.Split(new char[2] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                        name = tokens[3];
                         // The address is parsed as hex after removing "0x" and ";" in any case.
                         // For example, "0x1A2;" gives 0x1A2.
-                        address = Convert.ToInt32(s1[5].Trim().ToLower().Replace("0x", "").Replace(";", ""), 16);
+                        address = Convert.ToInt32(tokens[5].Trim().ToLower().Replace("0x", "").Replace(";", ""), 16);
                         // Addresses below MOVE_RD_GER_HEAD go to dataGridView2. The rest go to
                         // dataGridView3, which is offset from MOVE_RD_GER_HEAD.
                         if (address < MOVE_RD_GER_HEAD)
-                            dataGridView2add(allstr, address);
+                            dataGridView2add(name, address);
                         else
-                            dataGridView3add(allstr, address);
+                            dataGridView3add(name, address);
                     }
                 }//End For
             }
@@ -564,23 +564,23 @@ namespace TALTEVO
 
                         // 读取采样的数据，并且写入到文件中
                         {
-                            string a = allSerial;
-                            string b = "";
+                            string capture = allSerial;
+                            string payload = "";
                             if (checkBox3.Checked || checkBox8.Checked)
                             {
                                 // When the marker "00 00 06 92 " is present, everything up to 15
                                 // characters past its start is dropped: the 12-character marker
                                 // plus one more "XX " byte. With checkBox14 checked, 18 characters
                                 // are dropped, which is two bytes.
-                                int index = a.IndexOf("00 00 06 92 ");
+                                int index = capture.IndexOf("00 00 06 92 ");
                                 if (index >= 0)
                                 {
                                     try
                                     {
-                                        b = a.Substring(index + 15);
+                                        payload = capture.Substring(index + 15);
                                         if (checkBox14.Checked)
                                         {
-                                            b = a.Substring(index + 18); //MCU1
+                                            payload = capture.Substring(index + 18); //MCU1
                                         }
                                     }
                                     catch
@@ -595,11 +595,11 @@ namespace TALTEVO
                                     // characters. A capture too short for that shows "画图失败".
                                     try
                                     {
-                                        string strTemp = a.Trim().Substring(0, 2);
-                                        if (strTemp == "00")
-                                            b = a.Trim().Substring(3);
+                                        string firstByte = capture.Trim().Substring(0, 2);
+                                        if (firstByte == "00")
+                                            payload = capture.Trim().Substring(3);
                                         else
-                                            b = a.Trim().Substring(5);
+                                            payload = capture.Trim().Substring(5);
                                     }
                                     catch
                                     {
@@ -609,13 +609,13 @@ namespace TALTEVO
                             }
                             else
                             {
-                                b = a;
+                                payload = capture;
                             }
 
                             // Each capture is appended, so repeated runs add to the same file
                             // rather than replacing it.
                             sw1 = File.AppendText(label33.Text);
-                            sw1.WriteLine(b);
+                            sw1.WriteLine(payload);
                             sw1.Close();
                         }
 
@@ -689,31 +689,31 @@ namespace TALTEVO
         /// </summary>
         private void ShowtoRich()
         {
-            string temp = "";
-            string temp1 = "";
+            string chunk = "";
+            string hexByte = "";
             if (radioButton3.Checked)   // 16进制
             {
                 for (int i = 0; i < serialInfo.Length; i++)
                 {
-                    temp1 = Convert.ToString((int)serialInfo[i], 16).PadLeft(2, '0').ToUpper();
-                    temp += temp1 + " ";
+                    hexByte = Convert.ToString((int)serialInfo[i], 16).PadLeft(2, '0').ToUpper();
+                    chunk += hexByte + " ";
                 }
             }
             else
             {
-                temp = serialInfo;
+                chunk = serialInfo;
             }
 
             // allSerial keeps the whole capture for saving, while the box below is cleared every
             // 1500 characters so it stays small.
-            allSerial += temp;
+            allSerial += chunk;
 
             if (richTextBox1.TextLength >= 1500)
             {
                 richTextBox1.Text = "";
             }
             richTextBox1.ScrollToCaret();
-            richTextBox1.AppendText(temp);
+            richTextBox1.AppendText(chunk);
         }
 
         private void comboBox13_SelectedIndexChanged(object sender, EventArgs e)
@@ -1051,54 +1051,54 @@ namespace TALTEVO
         /// </summary>
         private void 进制显示()
         {
-            int hex = 0, hhex = 0, hhhex = 0;
-            string preStrTemp = "";
+            int radix = 0, width = 0, shortWidth = 0;
+            string prefix = "";
             if (radioButton5.Checked)  //16进制
             {
-                hex = 16;
-                hhex = 4;
-                hhhex = 2;
-                preStrTemp = "0x";
+                radix = 16;
+                width = 4;
+                shortWidth = 2;
+                prefix = "0x";
             }
             else if (radioButton7.Checked)  //10进制
             {
-                hex = 10;
-                hhex = 5;
-                hhhex = 3;
+                radix = 10;
+                width = 5;
+                shortWidth = 3;
             }
             else if (radioButton6.Checked)  //2进制
             {
-                hex = 2;
-                hhex = 32;
-                hhhex = 16;
+                radix = 2;
+                width = 32;
+                shortWidth = 16;
             }
             //累加寄存器
-            dataGridView1.Rows[(int)GridRow.a0].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.areg.a0, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.a1].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.areg.a1, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.a2].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.areg.a2, hex).PadLeft(hhhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.a0].Cells[1].Value = prefix + Convert.ToString((int)core_status.areg.a0, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.a1].Cells[1].Value = prefix + Convert.ToString((int)core_status.areg.a1, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.a2].Cells[1].Value = prefix + Convert.ToString((int)core_status.areg.a2, radix).PadLeft(shortWidth, '0').ToUpper();
             //内部寄存器
-            dataGridView1.Rows[(int)GridRow.r0].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[0], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.r1].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[1], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.r2].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[2], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.r3].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[3], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.r4].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[4], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.r5].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[5], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.r6].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[6], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.r7].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.r[7], hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.dp0].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.dp0, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.dp1].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.dp1, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r0].Cells[1].Value = prefix + Convert.ToString((int)core_status.r[0], radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r1].Cells[1].Value = prefix + Convert.ToString((int)core_status.r[1], radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r2].Cells[1].Value = prefix + Convert.ToString((int)core_status.r[2], radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r3].Cells[1].Value = prefix + Convert.ToString((int)core_status.r[3], radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r4].Cells[1].Value = prefix + Convert.ToString((int)core_status.r[4], radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r5].Cells[1].Value = prefix + Convert.ToString((int)core_status.r[5], radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r6].Cells[1].Value = prefix + Convert.ToString((int)core_status.r[6], radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.r7].Cells[1].Value = prefix + Convert.ToString((int)core_status.r[7], radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.dp0].Cells[1].Value = prefix + Convert.ToString((int)core_status.dp0, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.dp1].Cells[1].Value = prefix + Convert.ToString((int)core_status.dp1, radix).PadLeft(width, '0').ToUpper();
             //dsp 系统寄存器
-            dataGridView1.Rows[(int)GridRow.pc].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.PC, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.lnkr].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.lnkr, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.loop].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.loop, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.lir].Cells[1].Value = preStrTemp + Convert.ToString((int)core_status.lir, hex).PadLeft(hhex, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.pc].Cells[1].Value = prefix + Convert.ToString((int)core_status.PC, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.lnkr].Cells[1].Value = prefix + Convert.ToString((int)core_status.lnkr, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.loop].Cells[1].Value = prefix + Convert.ToString((int)core_status.loop, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.lir].Cells[1].Value = prefix + Convert.ToString((int)core_status.lir, radix).PadLeft(width, '0').ToUpper();
             // PMR bits: rf is bit 0, sd is bit 1, sat is bit 2.
-            int rmrl = (core_status.pmr.rf_flag) | (core_status.pmr.sd_flag << 1) | (core_status.pmr.sat_flag << 2);
+            int pmrValue = (core_status.pmr.rf_flag) | (core_status.pmr.sd_flag << 1) | (core_status.pmr.sat_flag << 2);
             // PSR bits: c is bit 0, ov is bit 1, z is bit 2, cf is bit 4, and bit 3 is left clear.
             // For example, ov=1 and cf=1 give 0x12, shown as "0x0012".
-            int psrl = (core_status.psr.c_flag) | (core_status.psr.ov_flag << 1) | (core_status.psr.z_flag << 2) | (core_status.psr.cf_flag << 4);
-            dataGridView1.Rows[(int)GridRow.psr].Cells[1].Value = preStrTemp + Convert.ToString(psrl, hex).PadLeft(hhex, '0').ToUpper();
-            dataGridView1.Rows[(int)GridRow.pmr].Cells[1].Value = preStrTemp + Convert.ToString(rmrl, hex).PadLeft(hhex, '0').ToUpper();
+            int psrValue = (core_status.psr.c_flag) | (core_status.psr.ov_flag << 1) | (core_status.psr.z_flag << 2) | (core_status.psr.cf_flag << 4);
+            dataGridView1.Rows[(int)GridRow.psr].Cells[1].Value = prefix + Convert.ToString(psrValue, radix).PadLeft(width, '0').ToUpper();
+            dataGridView1.Rows[(int)GridRow.pmr].Cells[1].Value = prefix + Convert.ToString(pmrValue, radix).PadLeft(width, '0').ToUpper();
         }
     }
 }

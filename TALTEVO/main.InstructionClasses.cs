@@ -52,11 +52,11 @@ namespace TALTEVO
         /// </summary>
         private UInt16 div(ref UInt16 rn, ref UInt16 rm, UInt16 rd, ref psr_reg psr, int signed_flag)
         {
-            UInt32 t, temp1, temp2, temp3;
+            UInt32 remainder, unsigned_dividend, old_rm, unsigned_divisor;
             // The signed quotient is 64 bits wide, so 0x8000:0x0000 over -1 gives 0x8000:0x0000
             // instead of overflowing.
-            Int64 temp;
-            Int32 temp4;
+            Int64 signed_dividend;
+            Int32 signed_divisor;
 
             // Division by zero is reported only through ov_flag. Every nonzero divisor clears it.
             if (rd == 0)
@@ -64,18 +64,18 @@ namespace TALTEVO
             else
                 psr.ov_flag = 0;
 
-            temp1 = (UInt32)rn << 16;
-            temp1 = temp1 + (UInt32)rm;
+            unsigned_dividend = (UInt32)rn << 16;
+            unsigned_dividend = unsigned_dividend + (UInt32)rm;
 
             // Signed form of the same dividend. The shift puts rn's bit 15 into the Int32 sign
             // bit, so rn=0xFFFF, rm=0xFFFE reads as -2.
-            temp = ((Int32)rn << 16) + (Int32)rm;
+            signed_dividend = ((Int32)rn << 16) + (Int32)rm;
 
 
-            temp3 = (UInt32)rd;
-            // The divisor is sign-extended for sdiv, so 0xFFFF divides as -1. temp3 keeps it as
-            // 65535 for udiv.
-            temp4 = (Int16)rd;
+            unsigned_divisor = (UInt32)rd;
+            // The divisor is sign-extended for sdiv, so 0xFFFF divides as -1. unsigned_divisor
+            // keeps it as 65535 for udiv.
+            signed_divisor = (Int16)rd;
 
             // On a zero divisor no division is done. The returned "remainder" is the old rm, and
             // rn:rm is loaded with a fixed pattern that depends on the mode and the dividend's
@@ -87,55 +87,55 @@ namespace TALTEVO
                     // A negative dividend (rn bit 15 set) over zero leaves rn:rm = 0x0000:0x0001.
                     if ((rn & 0x8000) == 0x8000)  /*負數除以0*/
                     {
-                        temp2 = (UInt32)rm;
+                        old_rm = (UInt32)rm;
                         rm = 1;
                         rn = 0;
-                        return (UInt16)temp2;
+                        return (UInt16)old_rm;
                     }
                     else					/*正數除以0*/
                     {
                         // A non-negative dividend over zero saturates rn:rm to 0xFFFF:0xFFFF, the
                         // same as the unsigned case.
-                        temp2 = (UInt32)rm;
+                        old_rm = (UInt32)rm;
                         rm = 0xffff;
                         rn = 0xffff;
-                        return (UInt16)temp2;
+                        return (UInt16)old_rm;
                     }
                 }
                 else /*如果是udiv*/
                 {
-                    temp2 = (UInt32)rm;
+                    old_rm = (UInt32)rm;
                     rm = 0xffff;
                     rn = 0xffff;
-                    return (UInt16)temp2;
+                    return (UInt16)old_rm;
                 }
             }
             else
             {
                 if (signed_flag == 1)
                 {
-                    // The remainder must be taken before temp is overwritten by the quotient. C#
-                    // remainders take the dividend's sign, so -7 / 2 leaves quotient -3 and
-                    // remainder -1 (0xFFFF once narrowed).
-                    t = (UInt32)(temp % temp4);
-                    temp = temp / temp4;
+                    // The remainder must be taken before signed_dividend is overwritten by the
+                    // quotient. C# remainders take the dividend's sign, so -7 / 2 leaves quotient
+                    // -3 and remainder -1 (0xFFFF once narrowed).
+                    remainder = (UInt32)(signed_dividend % signed_divisor);
+                    signed_dividend = signed_dividend / signed_divisor;
 
                     // Splits the 32-bit quotient back into two 16-bit halves. A negative quotient
                     // keeps its two's-complement bits, so -3 becomes rn=0xFFFF, rm=0xFFFD.
-                    rn = (UInt16)((temp & 0xffff0000) >> 16);
-                    rm = (UInt16)(temp & 0x0000ffff);
-                    return (UInt16)t;
+                    rn = (UInt16)((signed_dividend & 0xffff0000) >> 16);
+                    rm = (UInt16)(signed_dividend & 0x0000ffff);
+                    return (UInt16)remainder;
                 }
                 else
                 {
                     // Same ordering rule as the signed path: the remainder is computed from the
                     // original dividend first.
-                    t = temp1 % temp3;
-                    temp1 = temp1 / temp3;
+                    remainder = unsigned_dividend % unsigned_divisor;
+                    unsigned_dividend = unsigned_dividend / unsigned_divisor;
 
-                    rn = (UInt16)((temp1 & 0xffff0000) >> 16);
-                    rm = (UInt16)(temp1 & 0x0000ffff);
-                    return (UInt16)t;
+                    rn = (UInt16)((unsigned_dividend & 0xffff0000) >> 16);
+                    rm = (UInt16)(unsigned_dividend & 0x0000ffff);
+                    return (UInt16)remainder;
                 }
             }
         }

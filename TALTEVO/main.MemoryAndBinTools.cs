@@ -329,7 +329,7 @@ namespace TALTEVO
             str = sr.ReadToEnd();   //读到文本尾端，.c文件文本
             sr.Close();
 
-            string[] newFile = str.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);   //当前.c文件按行分离
+            string[] cFileLines = str.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);   //当前.c文件按行分离
 
             String NewFile = "";   //新的.c文件
             bool DEL = false;
@@ -367,7 +367,7 @@ namespace TALTEVO
 
                 foreach (string s in HFile)   //遍历.H文件的数组
                 {
-                    bool flag = false;
+                    bool replaced = false;
                     // Only declarations that start at column 0 are replaced. Indented ones are
                     // copied unchanged.
                     if (s.IndexOf("extern u16 code FOC_CODE2[") == 0)   //判断.H文件里面存在FOC_CODE2的变量
@@ -377,7 +377,7 @@ namespace TALTEVO
                             // The size is written in lowercase hex without padding. For example,
                             // 700 BIN lines give FOC_CODE2[0xbc], because 700 - 512 = 188.
                             NewHFile += "extern u16 code FOC_CODE2[0x" + Convert.ToString((baseFile.Length - 512), 16) + "]; \r\n";   //NewHFile字符串组合
-                            flag = true;    //指向下一条语句
+                            replaced = true;    //指向下一条语句
                         }
                         else
                         {
@@ -387,21 +387,21 @@ namespace TALTEVO
                             return;
                         }
                     }
-                    if (!flag)
+                    if (!replaced)
                         NewHFile += s + "\r\n";  //不是extern u16 code FOC_CODE2的变量，原样写入新.H文件
                 }
                 File.WriteAllText(HFileName, NewHFile, System.Text.Encoding.Default);   //将拼凑后的NewHFile写回 .h文件
 
                 int iFOC = 0;
-                while (iFOC < newFile.Length )   //遍历读到的.C文件的每一行
+                while (iFOC < cFileLines.Length )   //遍历读到的.C文件的每一行
                 {
-                    if (newFile[iFOC].IndexOf("FOC_CODE1[0x200]") >= 0)  //找到当前的.c文件中FOC_CODE1[0x200]关键字
+                    if (cFileLines[iFOC].IndexOf("FOC_CODE1[0x200]") >= 0)  //找到当前的.c文件中FOC_CODE1[0x200]关键字
                     {
                         DEL = true;
                         // i counts how many BIN lines FOC_CODE2 has written. It starts after the
                         // first 512.
                         i = 0;   //重置此处的i为0
-                        NewFile += newFile[iFOC] + "\r\n";   //新建.c文件进行累加
+                        NewFile += cFileLines[iFOC] + "\r\n";   //新建.c文件进行累加
                         NewFile += "{\r\n";      //打一个大括号
                         // Lines 0 to 510 are copied as they are. Line 511 is handled separately so
                         // the last element loses its trailing comma.
@@ -412,7 +412,7 @@ namespace TALTEVO
                         NewFile += baseFile[511].Replace(',', ' ') + "\r\n";   //运用替换函数将最后的逗号替换成空格      
                         NewFile += "};\r\n";     //正式闭合结构符
                     }
-                    if (newFile[iFOC].IndexOf("FOC_CODE2[") >= 0)    //如果当前打开.C文件里FOC_CODE2数组存在
+                    if (cFileLines[iFOC].IndexOf("FOC_CODE2[") >= 0)    //如果当前打开.C文件里FOC_CODE2数组存在
                     {
                         DEL = true;
                         // The C definition takes the same size as the header declaration above, so
@@ -441,13 +441,13 @@ namespace TALTEVO
                     // "};", only that line is dropped.
                     if (DEL)  //如果处于原数组内容中
                     {
-                        if (newFile[iFOC].IndexOf("};") >= 0)   //如果找到数组结尾的关键标志
+                        if (cFileLines[iFOC].IndexOf("};") >= 0)   //如果找到数组结尾的关键标志
                         {
                             DEL = false;   //原数组内容跳过结束
                         }
                     }
                     else
-                        NewFile += newFile[iFOC] + "\r\n";   //不在原数组中的行原样写入
+                        NewFile += cFileLines[iFOC] + "\r\n";   //不在原数组中的行原样写入
 
                     iFOC++;  //最后遍历计数器自加
                 }
@@ -490,24 +490,24 @@ namespace TALTEVO
 
                 foreach (string s in HFile)   //二次遍历，替换数组声明
                 {
-                    bool flag = false;
+                    bool replaced = false;
                     if (s.IndexOf("extern u16 code FOC_CODE" + No + "[") == 0)   //如果第二次找到当前已知No的FOC_CODE
                     {
                         // The size is the full BIN line count in hex. For example, 300 lines give
                         // [0x12c].
                         NewHFile += "extern u16 code FOC_CODE" + No + "[0x" + Convert.ToString((baseFile.Length), 16) + "]; \r\n";  //NewHFile字符串组合
-                        flag = true;    //指向下一条语句
+                        replaced = true;    //指向下一条语句
                     }
-                    if (!flag)     //不是FOC_CODE的声明
+                    if (!replaced)     //不是FOC_CODE的声明
                         NewHFile += s + "\r\n";   //原样写入新.H文件
                 }
                 File.WriteAllText(HFileName, NewHFile, System.Text.Encoding.Default);   //将拼凑后的NewHFile写回 .h文件
 
 
                 int iFOC = 0;
-                while (iFOC < newFile.Length)
+                while (iFOC < cFileLines.Length)
                 {
-                    if (newFile[iFOC].IndexOf("FOC_CODE" + No + "[") >= 0)   //如果找到了FOC_CODE数组
+                    if (cFileLines[iFOC].IndexOf("FOC_CODE" + No + "[") >= 0)   //如果找到了FOC_CODE数组
                     {
                         DEL = true;
                         // This matches any line that contains the name, not only the definition,
@@ -531,13 +531,13 @@ namespace TALTEVO
 
                     if (DEL)    //如果处于原数组内容中
                     {
-                        if (newFile[iFOC].IndexOf("};") >= 0)
+                        if (cFileLines[iFOC].IndexOf("};") >= 0)
                         {
                             DEL = false;
                         }
                     }
                     else
-                        NewFile += newFile[iFOC] + "\r\n";   //不在原数组中的行原样写入
+                        NewFile += cFileLines[iFOC] + "\r\n";   //不在原数组中的行原样写入
                     iFOC++;
                 }
                 File.WriteAllText(label21.Text, NewFile, System.Text.Encoding.Default);  //经过筛选后的NewFile覆盖进入刚刚打开的.C文件
@@ -578,22 +578,22 @@ namespace TALTEVO
 
                 foreach (string s in HFile)
                 {
-                    bool flag = false;
+                    bool replaced = false;
                     if (s.IndexOf("extern u16 code FOC_CODE" + No + "[") == 0)  //如果第二次找到当前已知No的FOC_CODE
                     {
                         NewHFile += "extern u16 code FOC_CODE" + No + "[0x" + Convert.ToString((baseFile.Length), 16) + "]; \r\n";   //NewHFile字符串组合
-                        flag = true;   //指向下一条语句
+                        replaced = true;   //指向下一条语句
                     }
-                    if (!flag)    //不是FOC_CODE的声明
+                    if (!replaced)    //不是FOC_CODE的声明
                         NewHFile += s + "\r\n";   //原样写入新.H文件
                 }
                 File.WriteAllText(HFileName, NewHFile, System.Text.Encoding.Default);   //将拼凑后的NewHFile写回 .h文件
 
 
                 int iFOC = 0;
-                while (iFOC < newFile.Length)
+                while (iFOC < cFileLines.Length)
                 {
-                    if (newFile[iFOC].IndexOf("FOC_CODE" + No + "[") >= 0)    //如果找到了FOC_CODE数组
+                    if (cFileLines[iFOC].IndexOf("FOC_CODE" + No + "[") >= 0)    //如果找到了FOC_CODE数组
                     {
                         DEL = true;
                         NewFile += "u16 code FOC_CODE" + No + "[0x" + Convert.ToString((baseFile.Length), 16) + "] =\r\n";  //准备拼接新的FOC_CODE，元素个数与BIN相同
@@ -614,13 +614,13 @@ namespace TALTEVO
 
                     if (DEL)      //如果处于原数组内容中
                     {
-                        if (newFile[iFOC].IndexOf("};") >= 0)
+                        if (cFileLines[iFOC].IndexOf("};") >= 0)
                         {
                             DEL = false;
                         }
                     }
                     else
-                        NewFile += newFile[iFOC] + "\r\n";   //不在原数组中的行原样写入
+                        NewFile += cFileLines[iFOC] + "\r\n";   //不在原数组中的行原样写入
                     iFOC++;
                 }
                 File.WriteAllText(label21.Text, NewFile, System.Text.Encoding.Default);  //经过筛选后的NewFile覆盖进入刚刚打开的.C文件
@@ -649,10 +649,10 @@ namespace TALTEVO
                 string NewHFile = "";
                 foreach (string s in HFile)   //遍历.H文件的每一行
                 {
-                    bool flag = false;
+                    bool replaced = false;
                     string tempLine;
-                    string tempStr;
-                    string tempStr1, tempStr2;
+                    string symbolName;
+                    string disasSymbol, disasAddress;
                     tempLine = s.TrimStart();   //去掉行首空白
                     // Every line is written back with its leading whitespace removed, whether or
                     // not it was replaced.
@@ -665,7 +665,7 @@ namespace TALTEVO
                             if (tempLine.IndexOf("#define CODE_LENGTH ") == 0)   //扫描到关键字CODE_LENGTH
                             {
                                 NewHFile += "#define CODE_LENGTH " + baseFile.Length + " \r\n";   //写入新的CODE_LENGTH
-                                flag = true;    //继续往下扫描.H文件
+                                replaced = true;    //继续往下扫描.H文件
                             }
                         }
                         if (tempLine.IndexOf("#define addressOffset ") == 0)  // addressOffset同上
@@ -680,7 +680,7 @@ namespace TALTEVO
                                 // written as the macro value.
                                 NewHFile += "#define addressOffset " + label4.Text.Replace("当前偏移:", "") + " \r\n";  //写入当前偏移
                             }
-                            flag = true;    //继续往下扫描.H文件
+                            replaced = true;    //继续往下扫描.H文件
                         }
 
                         // The check is "> 0", so only lines where "0x" appears after the start of
@@ -688,24 +688,24 @@ namespace TALTEVO
                         // macros. The second token is taken as the symbol name.
                         if (tempLine.IndexOf("0x") > 0)   //如果宏的值是0x开头的地址
                         {
-                            tempStr = tempLine.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1];   //获取.H文件中的函数名称
+                            symbolName = tempLine.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1];   //获取.H文件中的函数名称
                             try
                             {
                                 // A .disas line has the symbol name as its first space-separated
                                 // token and the hex address as its second non-empty token.
-                                foreach (string s1 in disasFile)  //遍历.disas文件的每一行
+                                foreach (string disasLine in disasFile)  //遍历.disas文件的每一行
                                 {   
-                                    tempStr1 = s1.Split(new char[] { ' ' })[0];  //函数名称
-                                    if (tempStr == tempStr1) //如果找到同名函数
+                                    disasSymbol = disasLine.Split(new char[] { ' ' })[0];  //函数名称
+                                    if (symbolName == disasSymbol) //如果找到同名函数
                                     {
                                         // Only the symbol's own line is split for its address:
                                         // if it has none, the macro is reported as not found and
                                         // kept as it was.
-                                        tempStr2 = s1.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1];  //地址
+                                        disasAddress = disasLine.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1];  //地址
                                         // The new address gets a "0x" prefix, so the .disas
                                         // listing must give it without one.
-                                        NewHFile += "#define " + tempStr + " 0x" + tempStr2 + " \r\n";  //用.disas文件中的地址更新宏定义
-                                        flag = true;  //继续往下扫描
+                                        NewHFile += "#define " + symbolName + " 0x" + disasAddress + " \r\n";  //用.disas文件中的地址更新宏定义
+                                        replaced = true;  //继续往下扫描
                                         break;  //找到后直接退出遍历
                                     }
                                 }
@@ -713,13 +713,13 @@ namespace TALTEVO
                             catch
                             {
                             }
-                            if (!flag)   //如果没有找到该函数 弹出提示窗口
+                            if (!replaced)   //如果没有找到该函数 弹出提示窗口
                             {
-                                MessageBox.Show("函数名 " + tempStr + " 没有在" + DisasFileName + "中找到");
+                                MessageBox.Show("函数名 " + symbolName + " 没有在" + DisasFileName + "中找到");
                             }
                         }
                     }
-                    if (!flag)    //该行没有被替换
+                    if (!replaced)    //该行没有被替换
                         NewHFile += tempLine + "\r\n";   //原样写入（去掉行首空白）
                 }
                 File.WriteAllText(HFileName, NewHFile, System.Text.Encoding.Default);  //将新的内容写回.H文件

@@ -348,12 +348,12 @@ namespace TALTEVO
                 //C_THETA 常数相位祯移计算
                 strDefault = txt_constant_phase_sheft.Text;
                 // Degrees become Q15, where 180° equals 32768.
-                double sCons = Math.Round((double)((float)theta_at_all_speed / 180 * 32768));
+                double angleQ15 = Math.Round((double)((float)theta_at_all_speed / 180 * 32768));
 
                 // Negative angles are stored as an unsigned 16-bit number by adding 65535. For
                 // example, -30° gives -5461 and then 60074.
-                if (sCons < 0) strValue = (65535 + sCons).ToString();
-                else strValue = sCons.ToString();
+                if (angleQ15 < 0) strValue = (65535 + angleQ15).ToString();
+                else strValue = angleQ15.ToString();
 
                 if (strDefault.Equals(strValue))
                     txt_constant_phase_sheft.BackColor = StandardColor;
@@ -364,10 +364,10 @@ namespace TALTEVO
                 }
 
                 strDefault = textBox110.Text;
-                sCons = Math.Round((double)((float)f轉1 / 180 * 32768));
+                angleQ15 = Math.Round((double)((float)f轉1 / 180 * 32768));
 
-                if (sCons < 0) strValue = (65535 + sCons).ToString();
-                else strValue = sCons.ToString();
+                if (angleQ15 < 0) strValue = (65535 + angleQ15).ToString();
+                else strValue = angleQ15.ToString();
 
                 if (strDefault.Equals(strValue))
                     textBox110.BackColor = StandardColor;
@@ -395,7 +395,7 @@ namespace TALTEVO
                 int.TryParse(txt_irp_percalc.Text, out n);
 
                 // The 0.56 divisor scales Rs only for the GSMOPOS value below.
-                double lsRest = Rs / 0.56;
+                double scaledRs = Rs / 0.56;
 
                 //最大值输出修改
                 strDefault = txt_scaling1.Text;
@@ -465,7 +465,7 @@ namespace TALTEVO
 
                 strDefault = txt_gsmopos.Text;
                 // G = (Rs/0.56)*Ts/Ls in Q15, using the same Ts = 1/FREQ_PWM as F.
-                strValue = Math.Round(lsRest * 32768.0 * 1.0 / FREQ_PWM / Ls).ToString();
+                strValue = Math.Round(scaledRs * 32768.0 * 1.0 / FREQ_PWM / Ls).ToString();
 
                 if (strDefault.Equals(strValue))
                     txt_gsmopos.BackColor = StandardColor;

@@ -56,12 +56,12 @@ namespace TALTEVO
 
             // The period is read back from the box, not from 1/PWM频率, so every later value uses
             // the period rounded to seven decimals. For example, 16000 Hz gives "0.0000625".
-            double a = System.Convert.ToDouble(this.textBox165.Text);
+            double PWM周期 = System.Convert.ToDouble(this.textBox165.Text);
 
             a0 = this.textBox177.Text;
             // For example, with 24 V, 16000 Hz and a dead time of 0.000002, the result is 24 /
             // 1.732 / 32768 × (1 − 0.000002 / 0.0000625) ≈ 0.000409.
-            a1 = (电机相电压峰值 / System.Math.Sqrt(3.0) / 32768.0 * (1.0 - deat_time / a)).ToString("0.000000");
+            a1 = (电机相电压峰值 / System.Math.Sqrt(3.0) / 32768.0 * (1.0 - deat_time / PWM周期)).ToString("0.000000");
             if (string.Equals(a0, a1))
             {
                 this.textBox177.BackColor = textbox颜色前;
@@ -104,7 +104,7 @@ namespace TALTEVO
                 this.textBox183.Text = a1;
             }
 
-            a0 = this.textBox181.Text; a1 = (br / 霍尔低通滤波的二乘数 * NORM_CURRENT_CONST / a * 32768.0).ToString().Split('.')[0];
+            a0 = this.textBox181.Text; a1 = (br / 霍尔低通滤波的二乘数 * NORM_CURRENT_CONST / PWM周期 * 32768.0).ToString().Split('.')[0];
             if (string.Equals(a0, a1))
             {
                 this.textBox181.BackColor = textbox颜色前;
@@ -128,7 +128,7 @@ namespace TALTEVO
                 this.textBox179.Text = a1;
             }
 
-            a0 = this.textBox178.Text; a1 = (a * 定子相间电感 / 3.14 * 32768.0 * 32768.0).ToString().Split('.')[0];
+            a0 = this.textBox178.Text; a1 = (PWM周期 * 定子相间电感 / 3.14 * 32768.0 * 32768.0).ToString().Split('.')[0];
             if (string.Equals(a0, a1))
             {
                 this.textBox178.BackColor = textbox颜色前;
@@ -139,7 +139,7 @@ namespace TALTEVO
                 this.textBox178.Text = a1;
             }
 
-            a0 = this.textBox175.Text; a1 = (电机最大转速 * 2.0 / 60.0 * pp * a * 32768.0).ToString().Split('.')[0];
+            a0 = this.textBox175.Text; a1 = (电机最大转速 * 2.0 / 60.0 * pp * PWM周期 * 32768.0).ToString().Split('.')[0];
             if (string.Equals(a0, a1))
             {
                 this.textBox175.BackColor = textbox颜色前;
@@ -152,7 +152,7 @@ namespace TALTEVO
 
             // This uses the same scaling as the maximum-speed limit above, but with the rated
             // speed and an extra factor of 8.
-            a0 = this.textBox151.Text; a1 = (电机额定转速 * 2.0 / 60.0 * pp * a * 32768.0 * 8.0).ToString().Split('.')[0];
+            a0 = this.textBox151.Text; a1 = (电机额定转速 * 2.0 / 60.0 * pp * PWM周期 * 32768.0 * 8.0).ToString().Split('.')[0];
             if (string.Equals(a0, a1))
             {
                 this.textBox151.BackColor = textbox颜色前;
@@ -250,12 +250,12 @@ namespace TALTEVO
             // This maps an angle in degrees onto a 16-bit scale, where 180 maps to 32767. Negative
             // angles wrap by adding 65536. For example, -90 gives Math.Round(-16383.5) = -16384
             // under the default round-half-to-even, and -16384 + 65536 = 49152.
-            double t1 = Math.Round(32767 * System.Convert.ToDouble(this.textBox139.Text) / 180.0);
-            if (t1 < 0)
+            double scaledAngle = Math.Round(32767 * System.Convert.ToDouble(this.textBox139.Text) / 180.0);
+            if (scaledAngle < 0)
             {
-                t1 += 65536;
+                scaledAngle += 65536;
             }
-            a1 = t1.ToString();
+            a1 = scaledAngle.ToString();
             if (string.Equals(a0, a1))
             {
                 this.textBox176.BackColor = textbox颜色前;
@@ -460,8 +460,8 @@ namespace TALTEVO
                 {
                     // This uses the same seven-decimal format as textBox165, so the header matches
                     // the period shown on screen.
-                    double ttt = 1 / System.Convert.ToDouble(this.textBox162.Text);
-                    txt = txt + "#define LOOPTIMEINSEC (" + ttt.ToString("0.0000000") + "f)         // PWM Period = 1.0 / PWMFREQUENCY\r\n";
+                    double period = 1 / System.Convert.ToDouble(this.textBox162.Text);
+                    txt = txt + "#define LOOPTIMEINSEC (" + period.ToString("0.0000000") + "f)         // PWM Period = 1.0 / PWMFREQUENCY\r\n";
                     xx[12] = 1;
                 }
                 else if (textline[i].Trim().IndexOf("#define LOCKTIMEINSEC ") == 0)
@@ -477,8 +477,8 @@ namespace TALTEVO
                 else if (textline[i].Trim().IndexOf("#define LOCKTIME ") == 0)
                 {
                     // This is the lock time in PWM periods. For example, 0.5 s × 16000 Hz = 8000.
-                    double ttt = System.Convert.ToDouble(this.textBox149.Text) * System.Convert.ToDouble(this.textBox162.Text);
-                    txt = txt + "#define LOCKTIME " + Math.Round(ttt).ToString() + "       // LOCKTIMEINSEC*PWM_FRE\r\n";
+                    double lockTicks = System.Convert.ToDouble(this.textBox149.Text) * System.Convert.ToDouble(this.textBox162.Text);
+                    txt = txt + "#define LOCKTIME " + Math.Round(lockTicks).ToString() + "       // LOCKTIMEINSEC*PWM_FRE\r\n";
                     xx[15] = 1;
                 }
                 else if (textline[i].Trim().IndexOf("#define NORM_CURRENT_CONST ") == 0)
@@ -502,8 +502,8 @@ namespace TALTEVO
                 {
                     // This is the current divided by NORM_CURRENT_CONST, rounded half-to-even. A
                     // zero constant gives Infinity, which is written into the header.
-                    string str11 = Math.Round(System.Convert.ToDouble(this.textBox138.Text) / System.Convert.ToDouble(this.textBox180.Text)).ToString();
-                    txt = txt + "#define Q_CURRENT_REF_OPENLOOP " + str11 + " //current_real/NORM_CURRENT_CONST\r\n";
+                    string qCurrentRef = Math.Round(System.Convert.ToDouble(this.textBox138.Text) / System.Convert.ToDouble(this.textBox180.Text)).ToString();
+                    txt = txt + "#define Q_CURRENT_REF_OPENLOOP " + qCurrentRef + " //current_real/NORM_CURRENT_CONST\r\n";
                     xx[20] = 1;
                 }
                 else if (textline[i].Trim().IndexOf("#define current_real ") == 0)
@@ -532,20 +532,20 @@ namespace TALTEVO
                 {
                     // This uses the same integer shift as the electrical speed on the form. For
                     // example, 1000 rpm × 4 >> 3 = 500.
-                    var str11 = (System.Convert.ToInt32(this.textBox140.Text) * System.Convert.ToInt32(this.textBox160.Text)) >> System.Convert.ToInt32(this.textBox152.Text);
-                    txt = txt + "#define ENDSPEED_ELECTR " + str11 + " //((END_SPEED_RPM*POLESPAIRS)>>SPEED_RSHIFT_FAC)\r\n";
+                    var electricalSpeed = (System.Convert.ToInt32(this.textBox140.Text) * System.Convert.ToInt32(this.textBox160.Text)) >> System.Convert.ToInt32(this.textBox152.Text);
+                    txt = txt + "#define ENDSPEED_ELECTR " + electricalSpeed + " //((END_SPEED_RPM*POLESPAIRS)>>SPEED_RSHIFT_FAC)\r\n";
                     xx[23] = 1;
                 }
                 else if (textline[i].Trim().IndexOf("#define MAXIMUMSPEED_ELECTR ") == 0)
                 {
-                    var str11 = (System.Convert.ToInt32(this.textBox156.Text) * System.Convert.ToInt32(this.textBox160.Text)) >> System.Convert.ToInt32(this.textBox152.Text);
-                    txt = txt + "#define MAXIMUMSPEED_ELECTR " + str11 + " //((MAXIMUM_SPEED_RPM*POLESPAIRS)>>SPEED_RSHIFT_FAC)\r\n";
+                    var electricalSpeed = (System.Convert.ToInt32(this.textBox156.Text) * System.Convert.ToInt32(this.textBox160.Text)) >> System.Convert.ToInt32(this.textBox152.Text);
+                    txt = txt + "#define MAXIMUMSPEED_ELECTR " + electricalSpeed + " //((MAXIMUM_SPEED_RPM*POLESPAIRS)>>SPEED_RSHIFT_FAC)\r\n";
                     xx[24] = 1;
                 }
                 else if (textline[i].Trim().IndexOf("#define NOMINALSPEED_ELECTR ") == 0)
                 {
-                    var str11 = (System.Convert.ToInt32(this.textBox157.Text) * System.Convert.ToInt32(this.textBox160.Text)) >> System.Convert.ToInt32(this.textBox152.Text);
-                    txt = txt + "#define NOMINALSPEED_ELECTR " + str11 + " //((NOMINAL_SPEED_RPM*POLESPAIRS)>>SPEED_RSHIFT_FAC)\r\n";
+                    var electricalSpeed = (System.Convert.ToInt32(this.textBox157.Text) * System.Convert.ToInt32(this.textBox160.Text)) >> System.Convert.ToInt32(this.textBox152.Text);
+                    txt = txt + "#define NOMINALSPEED_ELECTR " + electricalSpeed + " //((NOMINAL_SPEED_RPM*POLESPAIRS)>>SPEED_RSHIFT_FAC)\r\n";
                     xx[25] = 1;
                 }
                 else if (textline[i].Trim().IndexOf("#define DELTA_STARTUP_RAMP ") == 0)
@@ -575,12 +575,12 @@ namespace TALTEVO
                 }
                 else if (textline[i].Trim().IndexOf("#define END_SPEED ") == 0)
                 {
-                    double ttt = 1 / System.Convert.ToDouble(this.textBox162.Text);
+                    double period = 1 / System.Convert.ToDouble(this.textBox162.Text);
                     // This is the speed as a fraction of 2^32 per PWM period. For example, 1000
                     // rpm, 4 pole pairs and 16000 Hz give 1000 × 4 / 16000 × 4294967296 / 60 ≈
                     // 17895697.
-                    var str11 = System.Convert.ToDouble(this.textBox140.Text) * System.Convert.ToDouble(this.textBox160.Text) * ttt * 65536 * 65536 / 60.0;
-                    txt = txt + "#define END_SPEED " + Math.Round(str11) + "//((END_SPEED_RPM * POLESPAIRS * LOOPTIMEINSEC * 65536*65536 / 60.0)) \r\n";
+                    var endSpeed = System.Convert.ToDouble(this.textBox140.Text) * System.Convert.ToDouble(this.textBox160.Text) * period * 65536 * 65536 / 60.0;
+                    txt = txt + "#define END_SPEED " + Math.Round(endSpeed) + "//((END_SPEED_RPM * POLESPAIRS * LOOPTIMEINSEC * 65536*65536 / 60.0)) \r\n";
                     xx[31] = 1;
                 }
                 else if (textline[i].Trim().IndexOf("#define MULTIPLEPGA") == 0)

@@ -137,28 +137,28 @@ namespace TALTEVO
 
             private void button41_Click(object sender, EventArgs e)
             {
-                int ss = System.Convert.ToInt32(this.txt_constant_phase_sheft.Text);
-                if (ss < 0) {
+                int phase = System.Convert.ToInt32(this.txt_constant_phase_sheft.Text);
+                if (phase < 0) {
                     // A negative input wraps into unsigned 16-bit range before scaling, so the
                     // full 0..65535 range maps onto 0..360 degrees. For example, -16384 becomes
                     // 49152, which gives 270.0.
-                    ss = (ss + 65536);
+                    phase = (phase + 65536);
                 }
                 // The scale is 180 / 32768 degrees per count, so 32768 is 180.0 and 8192 is 45.0.
-                double fss = ss * 180.0 / 32768.0;
-                this.txt_theta_at_all_speed.Text = fss.ToString("0.0");
+                double degrees = phase * 180.0 / 32768.0;
+                this.txt_theta_at_all_speed.Text = degrees.ToString("0.0");
             }
 
             private void button42_Click(object sender, EventArgs e)
             {
-                int ss = System.Convert.ToInt32(this.textBox110.Text);
-                if (ss < 0) {
+                int phase = System.Convert.ToInt32(this.textBox110.Text);
+                if (phase < 0) {
                     // Same unsigned wrap and angle scale as button41, applied to a second input
                     // pair.
-                    ss = (ss + 65536);
+                    phase = (phase + 65536);
                 }
-                double fss = ss * 180.0 / 32768.0;
-                this.textBox109.Text = fss.ToString("0.0");
+                double degrees = phase * 180.0 / 32768.0;
+                this.textBox109.Text = degrees.ToString("0.0");
             }
 
             private void button43_Click(object sender, EventArgs e)
@@ -167,11 +167,11 @@ namespace TALTEVO
                 string allToStr = reader.ReadToEnd();
                 reader.Close();
                 fileF = new List<short>();
-                string str0 = allToStr;
+                string content = allToStr;
                 // The first three characters of the trimmed content are dropped, along with any
                 // leading and trailing whitespace. Content shorter than three characters makes
                 // Substring throw before the file is touched.
-                str0 = str0.Trim().Substring(3);
+                content = content.Trim().Substring(3);
                 // The old file is deleted and recreated, not edited in place. The read above must
                 // finish and the reader must close first, or the delete fails on the open handle.
                 if (System.IO.File.Exists(this.label153.Text)) {
@@ -182,7 +182,7 @@ namespace TALTEVO
                 // keeps the system ANSI code page.
                 System.IO.StreamWriter aStreamWriter = new System.IO.StreamWriter(aFileStream, System.Text.Encoding.Default);
 
-                aStreamWriter.Write(str0);
+                aStreamWriter.Write(content);
                 aStreamWriter.Flush();
 
                 aStreamWriter.Close();
@@ -450,8 +450,8 @@ namespace TALTEVO
                 this.chart2.Series[2].Color = System.Drawing.Color.Black;
                 this.chart2.Series[3].Color = System.Drawing.Color.Blue;
                 List<double> pointerList = new List<double>();
-                int startAngle = 0;
-                int sweepAngle = 0;
+                int segmentStart = 0;
+                int segmentEnd = 0;
                 double PointValue = 0;
                 // 0.9025 is 0.95 squared, so the reference curve is sqrt(0.95^2 - x^2).
                 double A1 = 0.9025;
@@ -468,52 +468,52 @@ namespace TALTEVO
                 for (int i = 0 ; i < 8 ; i += 1) {
                     switch (i) {
                         case 0:
-                            startAngle = 0;
-                            sweepAngle = 6000;
+                            segmentStart = 0;
+                            segmentEnd = 6000;
                             break;
                         case 1:
-                            startAngle = sweepAngle;
-                            sweepAngle = 10000;
+                            segmentStart = segmentEnd;
+                            segmentEnd = 10000;
                             break;
                         case 2:
-                            startAngle = sweepAngle;
-                            sweepAngle = 16000;
+                            segmentStart = segmentEnd;
+                            segmentEnd = 16000;
                             break;
                         case 3:
-                            startAngle = sweepAngle;
-                            sweepAngle = 20000;
+                            segmentStart = segmentEnd;
+                            segmentEnd = 20000;
                             break;
                         case 4:
-                            startAngle = sweepAngle;
-                            sweepAngle = 24000;
+                            segmentStart = segmentEnd;
+                            segmentEnd = 24000;
                             break;
                         case 5:
-                            startAngle = sweepAngle;
-                            sweepAngle = 26000;
+                            segmentStart = segmentEnd;
+                            segmentEnd = 26000;
                             break;
                         case 6:
-                            startAngle = sweepAngle;
-                            sweepAngle = 28000;
+                            segmentStart = segmentEnd;
+                            segmentEnd = 28000;
                             break;
                         case 7:
-                            startAngle = sweepAngle;
-                            sweepAngle = 31000;
+                            segmentStart = segmentEnd;
+                            segmentEnd = 31000;
                             break;
                     }
 
-                    double A = Math.Sqrt(A1 - FQ15((short)startAngle) * FQ15((short)startAngle));
-                    double B = Math.Sqrt(A1 - FQ15((short)sweepAngle) * FQ15((short)sweepAngle));
+                    double A = Math.Sqrt(A1 - FQ15((short)segmentStart) * FQ15((short)segmentStart));
+                    double B = Math.Sqrt(A1 - FQ15((short)segmentEnd) * FQ15((short)segmentEnd));
                     // The slope runs between the curve values at the two breakpoints of the
                     // segment.
-                    double k = (A - B) / (startAngle - sweepAngle);
+                    double k = (A - B) / (segmentStart - segmentEnd);
                     // The intercept is the mean of the two intercepts found from each endpoint.
                     // Both are equal in exact arithmetic, and averaging splits the rounding
                     // between the ends.
-                    double b = (A + B - (startAngle * k + sweepAngle * k)) / 2;
+                    double b = (A + B - (segmentStart * k + segmentEnd * k)) / 2;
 
                     // The end point is excluded, so each breakpoint is drawn once, by the segment
                     // it starts.
-                    for (int a = startAngle ; a < sweepAngle ; a += 11) {
+                    for (int a = segmentStart ; a < segmentEnd ; a += 11) {
                         PointValue = k * a + b;
                         pointerList.Add(PointValue);
                     }
@@ -558,18 +558,18 @@ namespace TALTEVO
                         // 2 is z and bit 4 is cf, and bit 3 is not stored. Subtracting 48 turns
                         // '0' or '1' into 0 or 1. For example, 0x13 gives "10011": c=1, ov=1, z=0,
                         // cf=1.
-                        string height = System.Convert.ToString(System.Convert.ToUInt16(setValue.ToUpper(), 16), 2).PadLeft(5, '0');
-                        core_status.psr.c_flag = height[height.Length - 1] - 48;
-                        core_status.psr.ov_flag = height[height.Length - 2] - 48;
-                        core_status.psr.z_flag = height[height.Length - 3] - 48;
-                        core_status.psr.cf_flag = height[height.Length - 5] - 48;
+                        string bits = System.Convert.ToString(System.Convert.ToUInt16(setValue.ToUpper(), 16), 2).PadLeft(5, '0');
+                        core_status.psr.c_flag = bits[bits.Length - 1] - 48;
+                        core_status.psr.ov_flag = bits[bits.Length - 2] - 48;
+                        core_status.psr.z_flag = bits[bits.Length - 3] - 48;
+                        core_status.psr.cf_flag = bits[bits.Length - 5] - 48;
                     } else if (e.RowIndex == (int)GridRow.pmr) {
                         // Three low bits are used: bit 0 is rf, bit 1 is sd, bit 2 is sat.
                         // Indexing from the end keeps to the low bits even for wider values.
-                        string height = System.Convert.ToString(System.Convert.ToUInt16(setValue.ToUpper(), 16), 2).PadLeft(3, '0');
-                        core_status.pmr.rf_flag = height[height.Length - 1] - 48;
-                        core_status.pmr.sd_flag = height[height.Length - 2] - 48;
-                        core_status.pmr.sat_flag = height[height.Length - 3] - 48;
+                        string bits = System.Convert.ToString(System.Convert.ToUInt16(setValue.ToUpper(), 16), 2).PadLeft(3, '0');
+                        core_status.pmr.rf_flag = bits[bits.Length - 1] - 48;
+                        core_status.pmr.sd_flag = bits[bits.Length - 2] - 48;
+                        core_status.pmr.sat_flag = bits[bits.Length - 3] - 48;
                     } else if (e.RowIndex == (int)GridRow.a0) {
                         core_status.areg.a0 = System.Convert.ToUInt16(setValue.ToUpper(), 16);
                     } else if (e.RowIndex == (int)GridRow.a1) {

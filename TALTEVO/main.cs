@@ -107,9 +107,9 @@ namespace TALTEVO
 
             richTextBox13.Text = "";
             // EverthingInit resets offset_address, so the value is saved and restored around it.
-            string rb = offset_address;
+            string savedOffset = offset_address;
             EverthingInit();
-            offset_address = rb;
+            offset_address = savedOffset;
 
             Encoding encoding = System.Text.Encoding.Default;
             switch (comboBox15.SelectedIndex)
@@ -253,9 +253,9 @@ namespace TALTEVO
                 return; 
             }
             // The extension is the text after the last '.'.
-            string EndWhat = label22.Text.Substring(label22.Text.LastIndexOf('.') + 1);   //得到文件后缀 
+            string extension = label22.Text.Substring(label22.Text.LastIndexOf('.') + 1);   //得到文件后缀 
             string filename = Path.GetFileNameWithoutExtension(label22.Text);   //得到文件名
-            if (EndWhat.ToLower() != "asm")
+            if (extension.ToLower() != "asm")
             {
                 MessageBox.Show("这不是ASM文件，请选择ASM文件进行编译");
                 return;
@@ -269,31 +269,29 @@ namespace TALTEVO
             //ASM文件的APP代码  和  函数代码
             List<string> ASM_CAPP = new List<string>();
             List<string> ASM_FUNC = new List<string>();
-            foreach (string ccAs in m_strASMArrayContent)
+            foreach (string line in m_strASMArrayContent)
             {
-                string aas = ccAs;
                 // Lines starting with "CAL " are calls, and lines containing ':' after position 0
                 // are labels.
-                if (aas.ToUpper().IndexOf("CAL ") == 0) 
+                if (line.ToUpper().IndexOf("CAL ") == 0) 
                 {
-                    ASM_CAPP.Add(aas.Trim());
+                    ASM_CAPP.Add(line.Trim());
                 }
-                if (aas.ToUpper().IndexOf(":") > 0)
+                if (line.ToUpper().IndexOf(":") > 0)
                 {
-                    ASM_FUNC.Add(aas.Trim());
+                    ASM_FUNC.Add(line.Trim());
                 }
             }
             //1.判断项目文件中的函数是否在程序中存在
-            foreach (string ccAs in ASM_CAPP)
+            foreach (string callLine in ASM_CAPP)
             {
-                string aas = ccAs;
-                string[] strArray1 = aas.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] callWords = callLine.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 // Every called name must exist as a trimmed label "name:", or assembly stops
                 // before running as.exe. A call without a name is left to the assembler.
-                if (strArray1.Length > 1 && !ASM_FUNC.Contains(strArray1[1].Trim() + ":"))
+                if (callWords.Length > 1 && !ASM_FUNC.Contains(callWords[1].Trim() + ":"))
                 {
-                    MessageBox.Show(strArray1[1] + " 函数没有找到,函数名保存在 剪切板中，可以直接去.ASM中寻找");
-                    Clipboard.SetDataObject(strArray1[1]);
+                    MessageBox.Show(callWords[1] + " 函数没有找到,函数名保存在 剪切板中，可以直接去.ASM中寻找");
+                    Clipboard.SetDataObject(callWords[1]);
                     return;
                 }
               }
@@ -341,31 +339,31 @@ namespace TALTEVO
                     {
                         // The third ':' field is expected to start with the line number. For
                         // example, "f:e:12 msg" gives line 12, which is then highlighted.
-                        string str = output.Split(':')[2];
-                        string s = str.Split(' ')[0];
+                        string lineField = output.Split(':')[2];
+                        string lineNumber = lineField.Split(' ')[0];
 
                         richTextBox2.Select(0, richTextBox2.Text.Length); //（全部代码)变黑
                         richTextBox2.SelectionColor = Color.Black;
                         richTextBox2.SelectionFont = new Font("宋体", 9f, richTextBox2.Font.Style);
-                        string[] str6 = richTextBox2.Text.Split(new char[] { '\n' });        //分割出每行代码
-                        string s2 = str6[Convert.ToInt32(s) - 1];
+                        string[] codeLines = richTextBox2.Text.Split(new char[] { '\n' });        //分割出每行代码
+                        string errorLine = codeLines[Convert.ToInt32(lineNumber) - 1];
 
                         // The line is found by its text, so the first identical line earlier in
                         // the file is the one marked.
-                        int i = (richTextBox2.Text + "\n").ToUpper().IndexOf(s2.ToUpper() + "\n");  //找出每行代码头和尾
-                        richTextBox2.Select(i - 1, s2.Length + 1);           //错行代码标红
+                        int errorStart = (richTextBox2.Text + "\n").ToUpper().IndexOf(errorLine.ToUpper() + "\n");  //找出每行代码头和尾
+                        richTextBox2.Select(errorStart - 1, errorLine.Length + 1);           //错行代码标红
                         richTextBox2.SelectionColor = Color.Red;             //标红
                         richTextBox2.SelectionFont = new Font("宋体", 15f, richTextBox2.Font.Style);
                         try
                         {
                             // This scrolls so about 100 characters before the error stay visible.
-                            // Near the top the start would be negative, so it falls back to i.
-                            richTextBox2.SelectionStart = i - 100;
+                            // Near the top the start would be negative, so errorStart is used.
+                            richTextBox2.SelectionStart = errorStart - 100;
                             richTextBox2.ScrollToCaret();
                         }
                         catch
                         {
-                            richTextBox2.SelectionStart = i;
+                            richTextBox2.SelectionStart = errorStart;
                             richTextBox2.ScrollToCaret();
                         }
 
@@ -379,13 +377,12 @@ namespace TALTEVO
                     richTextBox13.Text += label22.Text + " has been assembly successfully !\r\n";
                 }
 
-                string err2 = err;  //错误
-                if (!string.IsNullOrEmpty(err2))
+                if (!string.IsNullOrEmpty(err))
                 {
                     process.Close();
                     process.Dispose();
-                    richTextBox13.Text += (err2 + "\r\n");
-                    MessageBox.Show(err2);
+                    richTextBox13.Text += (err + "\r\n");
+                    MessageBox.Show(err);
 
                     return;
                 }
@@ -442,9 +439,9 @@ namespace TALTEVO
                 MessageBox.Show("没有发现需要反编译的文件");
                 return;
             }
-            string a = label22.Text.Substring(label22.Text.LastIndexOf('.') + 1);   //得到文件后缀  
+            string extension = label22.Text.Substring(label22.Text.LastIndexOf('.') + 1);   //得到文件后缀  
             string filename = Path.GetFileNameWithoutExtension(label22.Text);      //得到文件名
-            if (a.ToLower() != "hex")
+            if (extension.ToLower() != "hex")
             {
                 MessageBox.Show("这不是hex文件，请选择hex文件进行编译");
                 return; 
@@ -487,13 +484,12 @@ namespace TALTEVO
                     richTextBox13.Text += label22.Text + " has been disassembly successfully !\n";
                 }
 
-                string err2 = err;  //错误
-                if (!string.IsNullOrEmpty(err2))
+                if (!string.IsNullOrEmpty(err))
                 {
                     process.Close();
                     process.Dispose(); 
-                    richTextBox13.Text += (err2 + "\n");
-                    MessageBox.Show( err2 );
+                    richTextBox13.Text += (err + "\n");
+                    MessageBox.Show( err );
 
                     return ;
                 }
@@ -528,19 +524,19 @@ namespace TALTEVO
             }
 
             StreamWriter writer = File.AppendText(path);
-            StringBuilder stringBuilder7 = new StringBuilder("");
+            StringBuilder rowNames = new StringBuilder("");
             for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
             {
-                stringBuilder7.AppendFormat("{0} ", this.dataGridView1.Rows[i].Cells[0].Value);
+                rowNames.AppendFormat("{0} ", this.dataGridView1.Rows[i].Cells[0].Value);
             }
-            writer.WriteLine(stringBuilder7.ToString());
+            writer.WriteLine(rowNames.ToString());
             writer.Close();
 
             string filename = Path.GetFileNameWithoutExtension(label22.Text);     //得到文件名 
             string PathName = Path.GetDirectoryName(label22.Text);    //得到文件路径
-            string s1 = PathName + "\\" + filename + ".disas";
+            string disasPath = PathName + "\\" + filename + ".disas";
 
-            string s2 = PathName + "\\" + filename + ".hex"; 
+            string hexPath = PathName + "\\" + filename + ".hex"; 
             if (m_IsASMFileAssembly == 1)
             {
                 core_status = new core_regs();
@@ -564,8 +560,8 @@ namespace TALTEVO
                 core_status.pmr.sat_flag = 1;
                 core_status.loop = 1;
                 core_status.lir = 1;
-                OpenHexFile(s2);                                        // 指向HEX文件
-                OpenDisasFile(s1);                                       // 指向disas文件  
+                OpenHexFile(hexPath);                                        // 指向HEX文件
+                OpenDisasFile(disasPath);                                       // 指向disas文件  
 
                 CopyHexCode();
                 if (m_strHexArrayContent.Length > m_strDisasArrayContent.Length)
@@ -628,14 +624,14 @@ namespace TALTEVO
             {
                 try
                 {
-                    string a = dataGridView2.Rows[i].Cells[1].Value.ToString();
+                    string address = dataGridView2.Rows[i].Cells[1].Value.ToString();
                     // Two consecutive grid rows form one 16-bit word, with the low byte in row i
                     // and the high byte in row i + 1. For example, 0x34 and 0x12 store 0x1234. Any
                     // row that fails to parse, including the last row with no successor, is
                     // skipped silently.
-                    string ah1 = dataGridView2.Rows[i]  .Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');  //低8位
-                    string ah2 = dataGridView2.Rows[i + 1].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');
-                    XDM[Convert.ToInt32(a.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(ah2 + ah1, 16);
+                    string lowByte = dataGridView2.Rows[i]  .Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');  //低8位
+                    string highByte = dataGridView2.Rows[i + 1].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');
+                    XDM[Convert.ToInt32(address.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(highByte + lowByte, 16);
                 }
                 catch { }
             }
@@ -644,10 +640,10 @@ namespace TALTEVO
             {
                 try
                 {
-                    string a = dataGridView3.Rows[i].Cells[1].Value.ToString();
-                    string ah1 = dataGridView3.Rows[i].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');
-                    string ah2 = dataGridView3.Rows[i + 1].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');
-                    YDM[Convert.ToInt32(a.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(ah2 + ah1, 16); 
+                    string address = dataGridView3.Rows[i].Cells[1].Value.ToString();
+                    string lowByte = dataGridView3.Rows[i].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');
+                    string highByte = dataGridView3.Rows[i + 1].Cells[2].Value.ToString().ToUpper().Replace("0X", "").PadLeft(2, '0');
+                    YDM[Convert.ToInt32(address.ToUpper().Replace("0X", ""), 16)] = Convert.ToUInt16(highByte + lowByte, 16); 
                 }
                 catch { }
             }
@@ -684,33 +680,33 @@ namespace TALTEVO
             if (firstTime)
             {
                 ushort inst;
-                ushort page, dhit;
-                ushort m_stmpWORD, m_dhit = 0;
+                ushort programLength, disasLineCount;
+                ushort disasOffset, endAddress = 0;
 
                 // Convert.ToUInt16 throws when a file has more than 65535 lines.
-                page = Convert.ToUInt16(m_strHexArrayContent.Length);
-                dhit = Convert.ToUInt16(m_strDisasArrayContent.Length); 
+                programLength = Convert.ToUInt16(m_strHexArrayContent.Length);
+                disasLineCount = Convert.ToUInt16(m_strDisasArrayContent.Length); 
 
                 // This is the fixed distance between a hex address and its line in the disas
                 // listing. For example, with 120 disas lines, 100 hex words and an offset of 0,
                 // m_DisasAddr starts at 20, so PC 0x05 maps to disas line 25.
-                m_stmpWORD = Convert.ToUInt16(m_DisasAddr - m_HexAddr);
+                disasOffset = Convert.ToUInt16(m_DisasAddr - m_HexAddr);
                
                 // The run stops once PC reaches start plus program length. For example, PC 0x10
                 // with 100 words stops before 0x74. Convert.ToUInt16 throws if the sum passes
                 // 65535.
-                m_dhit = Convert.ToUInt16(core_status.PC + page);
+                endAddress = Convert.ToUInt16(core_status.PC + programLength);
 
                 m_HexAddr = core_status.PC;
-                m_DisasAddr = m_HexAddr + m_stmpWORD;
+                m_DisasAddr = m_HexAddr + disasOffset;
                 inst = fetch();
                 // The loop stops before simulating STOP or the first address past the end. The
                 // call after the loop still executes that fetched word once.
-                while ( (inst != STOP_INST) && (m_HexAddr < m_dhit)) 
+                while ( (inst != STOP_INST) && (m_HexAddr < endAddress)) 
                 {
                     core_simulate(inst);
                     m_HexAddr = core_status.PC;
-                    m_DisasAddr = m_HexAddr + m_stmpWORD; 
+                    m_DisasAddr = m_HexAddr + disasOffset; 
                     inst = fetch();
                     updateDataGrid();
                 }
@@ -732,14 +728,14 @@ namespace TALTEVO
             // postionRecode[n].
             if (postionRecode.Count == 0)
             {
-                int num = richTextBox2.Text.IndexOf('\n');
-                while (num > -1)
+                int newlineIndex = richTextBox2.Text.IndexOf('\n');
+                while (newlineIndex > -1)
                 {
-                    postionRecode.Add(num);
-                    num++;
-                    if (num >= richTextBox2.Text.Length)
+                    postionRecode.Add(newlineIndex);
+                    newlineIndex++;
+                    if (newlineIndex >= richTextBox2.Text.Length)
                         break;
-                    num = richTextBox2.Text.IndexOf("\n", num);
+                    newlineIndex = richTextBox2.Text.IndexOf("\n", newlineIndex);
                 }
             }
 
@@ -977,9 +973,9 @@ namespace TALTEVO
             // The starting value is parsed from the register grid as hex, and only a lowercase
             // "0x" is stripped. When the grid shows decimal, this parse can throw; in single step
             // that lands in the catch that asks for hex display.
-            string Strrriter = dataGridView1.Rows[rd].Cells[1].Value.ToString();
-            int iaa  = Convert.ToInt32(Strrriter.Replace("0x", ""), 16);
-            cal_res = Convert.ToUInt16(iaa);
+            string shownValue = dataGridView1.Rows[rd].Cells[1].Value.ToString();
+            int shownNumber  = Convert.ToInt32(shownValue.Replace("0x", ""), 16);
+            cal_res = Convert.ToUInt16(shownNumber);
 
             ger = (ushort)((inst & 0x3C0) >> 6);
             rn = get_rn(inst);
