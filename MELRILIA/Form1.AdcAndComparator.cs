@@ -94,18 +94,18 @@ namespace MELRILIA
 
 
         //获得差分电压
-        private void GetVoltageValueCHAFEN(string s1, string s2, string s3, string s4, ComboBox C, ComboBox C1, ComboBox C2, int k)
+        private void GetVoltageValueCHAFEN(string functionName, string description, string channelCode, string pinName, ComboBox modeBox, ComboBox phaseBox, ComboBox gainBox, int pairIndex)
         {
-            StandHead(richTextBox18, s1, s2);
-            richTextBox18.Text += "u16 " + s1 + "()\r\n";
+            StandHead(richTextBox18, functionName, description);
+            richTextBox18.Text += "u16 " + functionName + "()\r\n";
             richTextBox18.Text += "{\r\n";
             richTextBox18.Text += "     u16 ADC_Value = 0;\r\n\r\n";
             richTextBox18.Text += "     SFRPAGE   = 0x00;\t    \r\n";
             // ADCCON0 is one C expression spread over several lines. Only the "打开ADC" line ends
             // with ';', so any line inserted between them must start with '|' and have no
             // semicolon.
-            richTextBox18.Text += "     ADCCON0   = 0x" + s3 + "\t   // " + s4 + "\r\n";
-            if (C.SelectedIndex == 0)
+            richTextBox18.Text += "     ADCCON0   = 0x" + channelCode + "\t   // " + pinName + "\r\n";
+            if (modeBox.SelectedIndex == 0)
             {
                 richTextBox18.Text += "                      | 0 << 5\t   //单次模式 \r\n";
             }
@@ -115,27 +115,27 @@ namespace MELRILIA
             }
             richTextBox18.Text += "                      | 1 << 4;\t   //打开ADC \r\n";
             // ADCPGAC is also one expression. It runs until the gain line, which carries the ';'.
-            // When k is not 0 to 3, no pair line is written.
+            // When pairIndex is not 0 to 3, no pair line is written.
             richTextBox18.Text += "     ADCPGAC   = 0x00\t    \r\n";
-            if (k == 0)
+            if (pairIndex == 0)
             {
                 richTextBox18.Text += "                      | 0 << 4\t   //选择PA0,PB2 \r\n";
             }
-            else if (k == 1)
+            else if (pairIndex == 1)
             {
                 richTextBox18.Text += "                      | 1 << 4\t   //选择PA1,PA2 \r\n";
             }
-            else if (k == 2)
+            else if (pairIndex == 2)
             {
                 richTextBox18.Text += "                      | 2 << 4\t   //选择PA5,PA6 \r\n";
             }
-            else if (k == 3)
+            else if (pairIndex == 3)
             {
                 richTextBox18.Text += "                      | 3 << 4\t   //选择PB3,PB4 \r\n";
             }
             // Index 0 writes bit 3 as 1 (同相), and any other index writes 0. The bit value is
             // therefore the inverse of the index.
-            if (C1.SelectedIndex == 0)
+            if (phaseBox.SelectedIndex == 0)
             {
                 richTextBox18.Text += "                      | 1 << 3\t   //同相 \r\n";
             }
@@ -146,8 +146,8 @@ namespace MELRILIA
             // The gain item text is split at the full-width colon '：'. The part before it is a
             // binary number, written out in decimal; the part after it goes into the comment.
             // Example: "101：..." emits "5 << 0". An item without the colon makes index [1] throw.
-            string gain = Convert.ToString(Convert.ToInt32(C2.Text.Split('：')[0], 2), 10);
-            string gainNote = C2.Text.Split('：')[1];
+            string gain = Convert.ToString(Convert.ToInt32(gainBox.Text.Split('：')[0], 2), 10);
+            string gainNote = gainBox.Text.Split('：')[1];
             richTextBox18.Text += "                      | " + gain + " << 0;\t   //放大倍数 " + gainNote + "\r\n";
             // Index 0 writes internal, and index 1 writes VDDA. Every other index, including none
             // selected, falls to the external PA7 reference.
@@ -178,21 +178,21 @@ namespace MELRILIA
             richTextBox18.Text += "     return ADC_Value; \r\n";
             richTextBox18.Text += "}\r\n\r\n\r\n";
             // The prototype goes to the header box, matching the body written above.
-            richTextBox17.Text += "u16 " + s1 + "();\r\n";
+            richTextBox17.Text += "u16 " + functionName + "();\r\n";
 
         }
 
         //生成代码
-        private void GetVoltageValue(string s1, string s2, string s3, string s4, ComboBox C)
+        private void GetVoltageValue(string functionName, string description, string channelCode, string pinName, ComboBox modeBox)
         {
 
-            StandHead(richTextBox18, s1, s2);
-            richTextBox18.Text += "u16 " + s1 + "()\r\n";
+            StandHead(richTextBox18, functionName, description);
+            richTextBox18.Text += "u16 " + functionName + "()\r\n";
             richTextBox18.Text += "{\r\n";
             richTextBox18.Text += "     u16 ADC_Value = 0;\r\n\r\n";
             richTextBox18.Text += "     SFRPAGE   = 0x00;\t    \r\n";
-            richTextBox18.Text += "     ADCCON0   = 0x" + s3 + "\t   // " + s4 + "\r\n";
-            if (C.SelectedIndex == 0)
+            richTextBox18.Text += "     ADCCON0   = 0x" + channelCode + "\t   // " + pinName + "\r\n";
+            if (modeBox.SelectedIndex == 0)
             {
                 richTextBox18.Text += "                      | 0 << 5\t   //单次模式 \r\n";
             }
@@ -225,7 +225,7 @@ namespace MELRILIA
             richTextBox18.Text += "     }\t    \r\n\r\n";
             richTextBox18.Text += "     return ADC_Value; \r\n";
             richTextBox18.Text += "}\r\n\r\n\r\n";
-            richTextBox17.Text += "u16 " + s1 + "();\r\n";
+            richTextBox17.Text += "u16 " + functionName + "();\r\n";
 
         }
 
@@ -589,45 +589,45 @@ namespace MELRILIA
 
         private void button33_Click(object sender, EventArgs e)
         {
-            int k1, k2;
-            double m1, m2, m3;
+            int cmpVdd, cmpRef;
+            double bestRatio, targetVoltage, m3;
             int i, j;
-            double m4, m5;
+            double ratio, reachedVoltage;
             if (!CMP合法性判断()) { return; } //检验合法性
 
-            k1 = 0; k2 = 0;
-            m1 = 1000;
+            cmpVdd = 0; cmpRef = 0;
+            bestRatio = 1000;
 
             if (comboBox29.SelectedIndex == 0)
             {
-                m2 = Convert.ToDouble(textBox13.Text);
+                targetVoltage = Convert.ToDouble(textBox13.Text);
                 m3 = Convert.ToDouble(textBox14.Text);
-                m3 = m2 / m3;
+                m3 = targetVoltage / m3;
                 // This searches every (i+1)/(j+1) with i and j from 0 to 63 for the largest ratio
-                // that does not exceed min/ref. m1 = 1000 means nothing has been found yet.
+                // that does not exceed min/ref. bestRatio = 1000 means nothing has been found yet.
                 // Because the comparison is strict (>), the first pair found wins a tie. Example:
-                // min 1.0 and ref 2.5 give 0.4, found first as i=1, j=4, so CMPVDD = 0x04 and k2 =
-                // 1.
+                // min 1.0 and ref 2.5 give 0.4, found first as i=1, j=4, so CMPVDD = 0x04 and
+                // cmpRef = 1.
                 for (i = 0; i < 64; i++)
                 {
                     for (j = 0; j < 64; j++)
                     {
-                        m4 = (double)(i + 1) / (double)(j + 1);
-                        if (m4 <= m3)
+                        ratio = (double)(i + 1) / (double)(j + 1);
+                        if (ratio <= m3)
                         {
-                            if (m1 == 1000)
+                            if (bestRatio == 1000)
                             {
-                                m1 = m4;
-                                k1 = j;
-                                k2 = i;
+                                bestRatio = ratio;
+                                cmpVdd = j;
+                                cmpRef = i;
                             }
                             else
                             {
-                                if (m4 > m1)
+                                if (ratio > bestRatio)
                                 {
-                                    m1 = m4;
-                                    k1 = j;
-                                    k2 = i;
+                                    bestRatio = ratio;
+                                    cmpVdd = j;
+                                    cmpRef = i;
                                 }
                             }
                         }
@@ -636,29 +636,29 @@ namespace MELRILIA
             }
             else
             {
-                m2 = Convert.ToDouble(textBox15.Text);
+                targetVoltage = Convert.ToDouble(textBox15.Text);
                 m3 = Convert.ToDouble(textBox14.Text);
-                // The step count is truncated. If ref*k2/64, rounded to two decimals, does not
-                // equal the requested voltage, k2+1 is tried. If that also misses, the box is
-                // overwritten with the k2+1 voltage. k2 ends one higher in both cases. Example:
-                // ref 2.5 and cmp 1.0 give 25, which rounds to 0.98; 26 rounds to 1.02, so the box
-                // shows 1.02 and k2 = 26.
-                k2 = (int)((64 * m2) / m3);
-                m5 = Math.Round((m3 * k2 / 64), 2);
-                if (m5 != m2)
+                // The step count is truncated. If ref*cmpRef/64, rounded to two decimals, does not
+                // equal the requested voltage, cmpRef+1 is tried. If that also misses, the box is
+                // overwritten with the cmpRef+1 voltage. cmpRef ends one higher in both cases.
+                // Example: ref 2.5 and cmp 1.0 give 25, which rounds to 0.98; 26 rounds to 1.02, so
+                // the box shows 1.02 and cmpRef = 26.
+                cmpRef = (int)((64 * targetVoltage) / m3);
+                reachedVoltage = Math.Round((m3 * cmpRef / 64), 2);
+                if (reachedVoltage != targetVoltage)
                 {
-                    m5 = Math.Round((m3 * (k2 + 1) / 64), 2);
-                    if (m5 != m2)
+                    reachedVoltage = Math.Round((m3 * (cmpRef + 1) / 64), 2);
+                    if (reachedVoltage != targetVoltage)
                     {
                         MessageBox.Show("设置的值，不能到达，系统自动取附件的值");
-                        textBox15.Text = m5.ToString("0.00");
+                        textBox15.Text = reachedVoltage.ToString("0.00");
                     }
-                    k2++;
+                    cmpRef++;
                 }
             }
-            // Only the comparison-voltage branch leaves k2 one above the value to write (mode 0
+            // Only the comparison-voltage branch leaves cmpRef one above the value to write (mode 0
             // already holds i). Example: 32 steps becomes 31, and CMPREF is written as 0x1f.
-            if (comboBox29.SelectedIndex != 0) { k2--; }
+            if (comboBox29.SelectedIndex != 0) { cmpRef--; }
 
             richTextBox20.Text = "";
             richTextBox19.Text = "";
@@ -673,10 +673,10 @@ namespace MELRILIA
             richTextBox20.Text += "      CMPFT   = 0x" + Convert.ToInt32(comboBox30.Text.Split('：')[0], 2) + ";// " + comboBox30.Text.Split('：')[1] + ";\n";
             if (comboBox29.SelectedIndex == 0)
             {
-                // CMPVDD is written only in mode 0, where k1 comes from the ratio search.
-                richTextBox20.Text += "      CMPVDD   = 0x" + Convert.ToString(k1, 16).PadLeft(2, '0') + ";\n";
+                // CMPVDD is written only in mode 0, where cmpVdd comes from the ratio search.
+                richTextBox20.Text += "      CMPVDD   = 0x" + Convert.ToString(cmpVdd, 16).PadLeft(2, '0') + ";\n";
             }
-            richTextBox20.Text += "      CMPREF   = 0x" + Convert.ToString(k2, 16).PadLeft(2, '0') + "; // 比较电压 =" + textBox15.Text + "\n";
+            richTextBox20.Text += "      CMPREF   = 0x" + Convert.ToString(cmpRef, 16).PadLeft(2, '0') + "; // 比较电压 =" + textBox15.Text + "\n";
 
             // The selected index becomes bit 6 directly, so the item order must match the register
             // encoding.

@@ -41,22 +41,22 @@ namespace MELRILIA
 
                 richTextBox6.Text += "      MOVXCON             |=  0x00;  //是控制flash读取应用程序时需要等待的周期数  0 =读1个周期,写1个周期" + "\r\n";
 
-                int num = 0;
+                int adcDivider = 0;
                 try
                 {
                     //ADC_CLK_DIV
-                    num = Convert.ToInt32(textBox1.Text);
+                    adcDivider = Convert.ToInt32(textBox1.Text);
                     // The divider is clamped to 0..63, and the box is rewritten so the form shows
                     // the value actually used.
-                    if (num > 63)
+                    if (adcDivider > 63)
                     {
                         textBox1.Text = "63";
-                        num = 63;
+                        adcDivider = 63;
                     }
-                    if (num < 0)
+                    if (adcDivider < 0)
                     {
                         textBox1.Text = "0";
-                        num = 0;
+                        adcDivider = 0;
                     }
                 }
                 catch
@@ -67,32 +67,32 @@ namespace MELRILIA
                     return;
                 }
 
-                // The emitted comment shows the ratio as num + 1, so 7 gives "0x07" and "8 分频",
-                // and 63 gives "0x3f" and "64 分频".
-                richTextBox6.Text += "      ADC_CLK_DIV     =   0x" + Convert.ToString(num, 16).PadLeft(2, '0') + "; //ADC: " + (num + 1) + " 分频" + "\r\n";
+                // The emitted comment shows the ratio as adcDivider + 1, so 7 gives "0x07" and
+                // "8 分频", and 63 gives "0x3f" and "64 分频".
+                richTextBox6.Text += "      ADC_CLK_DIV     =   0x" + Convert.ToString(adcDivider, 16).PadLeft(2, '0') + "; //ADC: " + (adcDivider + 1) + " 分频" + "\r\n";
 
                 //GPIO时钟
-                string string_1 = Convert.ToString(Convert.ToInt32(comboBox41.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
+                string fieldHex = Convert.ToString(Convert.ToInt32(comboBox41.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
                 // Split('：')[1] throws when the item has no full-width colon, and the outer catch
                 // then ends generation.
-                richTextBox6.Text += "      GPIO_CLK_DIV    =   0x" + string_1 + ";  //GPIO: " + comboBox41.Text.Split('：')[1] + "\r\n";
+                richTextBox6.Text += "      GPIO_CLK_DIV    =   0x" + fieldHex + ";  //GPIO: " + comboBox41.Text.Split('：')[1] + "\r\n";
 
                 //比较器时钟
-                string_1 = Convert.ToString(Convert.ToInt32(comboBox42.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
-                richTextBox6.Text += "      CMP_CLK_DIV     =   0x" + string_1 + ";  //比较器:" + comboBox42.Text.Split('：')[1] + "\r\n";
+                fieldHex = Convert.ToString(Convert.ToInt32(comboBox42.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
+                richTextBox6.Text += "      CMP_CLK_DIV     =   0x" + fieldHex + ";  //比较器:" + comboBox42.Text.Split('：')[1] + "\r\n";
 
                 //PWM时钟寄存器
-                string_1 = Convert.ToString(Convert.ToInt32(comboBox43.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
+                fieldHex = Convert.ToString(Convert.ToInt32(comboBox43.Text.Split('：')[0], 2), 16).PadLeft(2, '0');
                 // Only "00" gets the internal-clock comment, and every other value gets the
                 // external-crystal one. The PWM0 and PWM1 fields below are shifted left by 1 and 3
                 // before being ORed in, so binary "11" gives 0x06 and 0x18.
-                if (string_1 == "00")
+                if (fieldHex == "00")
                 {
-                    richTextBox6.Text += "      PWM_CLK_CTRL    =   0x" + string_1 + ";  //选择片内 73.728MHz 时钟作为 PWM 时钟" + "\r\n";
+                    richTextBox6.Text += "      PWM_CLK_CTRL    =   0x" + fieldHex + ";  //选择片内 73.728MHz 时钟作为 PWM 时钟" + "\r\n";
                 }
                 else
                 {
-                    richTextBox6.Text += "      PWM_CLK_CTRL    =   0x" + string_1 + ";  //选择外部晶振时钟作为 PWM 时钟" + "\r\n";
+                    richTextBox6.Text += "      PWM_CLK_CTRL    =   0x" + fieldHex + ";  //选择外部晶振时钟作为 PWM 时钟" + "\r\n";
                 }
                 //PWM0
                 richTextBox6.Text += "      PWM_CLK_CTRL    |=  0x" + Convert.ToString(Convert.ToInt32(comboBox44.Text.Split('：')[0], 2) << 1, 16).PadLeft(2, '0') + ";  // PWM0:" + comboBox44.Text.Split('：')[1] + " " + "\r\n";
@@ -320,15 +320,15 @@ namespace MELRILIA
         /// </summary>
         private void textBox15_TextChanged(object sender, EventArgs e)
         {
-            double num = 0;
+            double compareVoltage = 0;
             if (String.IsNullOrEmpty(textBox15.Text)) return;
 
             try
             {
-                num = Convert.ToDouble(textBox15.Text);
+                compareVoltage = Convert.ToDouble(textBox15.Text);
 
                 // 2.5 itself is accepted, and only values above it are rejected.
-                if (num > 2.500)
+                if (compareVoltage > 2.500)
                 {
 
                     MessageBox.Show("最大比较点是2.5V");

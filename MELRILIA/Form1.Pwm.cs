@@ -109,10 +109,10 @@ namespace MELRILIA
 
 
                 #region 计算PWM0死区时间
-                double Ns = 1 / PWM0_CLK;
+                double tickSeconds = 1 / PWM0_CLK;
                 // Converts nanoseconds to whole clock ticks. At 24000000 Hz one tick is about
                 // 41.67 ns, so 100 ns gives 2.4, which rounds to 2 ticks.
-                double Death_Area = Math.Round(Convert.ToDouble(textBox8.Text) / 1000000000 / Ns);
+                double Death_Area = Math.Round(Convert.ToDouble(textBox8.Text) / 1000000000 / tickSeconds);
                 // Tick counts of 0xff and above are rejected, so at most 254 ticks reach TIM0_DTC.
                 // Both output boxes are cleared before returning.
                 if (Death_Area >= 0xff)
@@ -126,10 +126,10 @@ namespace MELRILIA
                 // Converts the rounded tick count back to nanoseconds: 2 ticks is about 83.33 ns
                 // and shows as "83". The text box is compared as a string, so any input written
                 // differently from the "0" format, such as "100.0", is also rewritten.
-                double tt = (Death_Area) * Ns * 1000000000;
-                if (tt.ToString("0") != textBox8.Text)
+                double deadTimeNs = (Death_Area) * tickSeconds * 1000000000;
+                if (deadTimeNs.ToString("0") != textBox8.Text)
                 {
-                    textBox8.Text = tt.ToString("0");
+                    textBox8.Text = deadTimeNs.ToString("0");
                     MessageBox.Show("你写的死区不能实现，系统自动换算成最近的值");
                 }
 
@@ -575,8 +575,8 @@ namespace MELRILIA
                 //   第三步: 公式2
                 double PWM1_DUTY_Init = Convert.ToInt32(PWM1_FRE_Init * Convert.ToDouble(textBox11.Text) / 100);
                 #region 计算PWM1死区时间
-                double Ns = 1 / PWM1_CLK;
-                double Death_Area = Math.Round(Convert.ToDouble(textBox9.Text) / 1000000000 / Ns);
+                double tickSeconds = 1 / PWM1_CLK;
+                double Death_Area = Math.Round(Convert.ToDouble(textBox9.Text) / 1000000000 / tickSeconds);
                 // As for PWM0, at most 254 ticks reach the 8-bit TIM1_DTC.
                 if (Death_Area >= 0xff)
                 {
@@ -587,10 +587,10 @@ namespace MELRILIA
                     return;
                 }
 
-                double tt = (Death_Area) * Ns * 1000000000;
-                if (tt.ToString("0") != textBox9.Text)
+                double deadTimeNs = (Death_Area) * tickSeconds * 1000000000;
+                if (deadTimeNs.ToString("0") != textBox9.Text)
                 {
-                    textBox9.Text = tt.ToString("0");
+                    textBox9.Text = deadTimeNs.ToString("0");
                     MessageBox.Show("你写的死区不能实现，系统自动换算成最近的值");
                 }
 

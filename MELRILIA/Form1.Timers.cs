@@ -10,34 +10,34 @@ namespace MELRILIA
         {
             //k=0 0定时器，k=1 1定时器，k=2 2定时器
             int iTime = 0;
-            int Is_Max = 0;
-            int Cycle = 0;
+            int unitsPerSecond = 0;
+            int clockHz = 0;
             double iPluse = 0;
 
-            int Precision = 0;
-            double Precision1 = 0;
+            int prescaler = 0;
+            double prescaledCount = 0;
 
-            int T32 = 0;
-            string str = "";
+            int reload = 0;
+            string reloadHex = "";
 
             if (k == 0)
             {
                 iTime = Convert.ToInt32(textBox2.Text);
                 if (comboBox56.SelectedIndex == 0)
                 {
-                    Is_Max = 1;
+                    unitsPerSecond = 1;
                 }
                 else if (comboBox56.SelectedIndex == 1)
                 {
-                    Is_Max = 1000;
+                    unitsPerSecond = 1000;
                 }
                 else if (comboBox56.SelectedIndex == 2)
                 {
-                    Is_Max = 1000000;
+                    unitsPerSecond = 1000000;
                 }
                 else if (comboBox56.SelectedIndex == 3)
                 {
-                    Is_Max = 1000000000;
+                    unitsPerSecond = 1000000000;
                 }
             }
             else if (k == 1)
@@ -45,19 +45,19 @@ namespace MELRILIA
                 iTime = Convert.ToInt32(textBox3.Text);
                 if (comboBox57.SelectedIndex == 0)
                 {
-                    Is_Max = 1;
+                    unitsPerSecond = 1;
                 }
                 else if (comboBox57.SelectedIndex == 1)
                 {
-                    Is_Max = 1000;
+                    unitsPerSecond = 1000;
                 }
                 else if (comboBox57.SelectedIndex == 2)
                 {
-                    Is_Max = 1000000;
+                    unitsPerSecond = 1000000;
                 }
                 else if (comboBox57.SelectedIndex == 3)
                 {
-                    Is_Max = 1000000000;
+                    unitsPerSecond = 1000000000;
                 }
             }
             else if (k == 2)
@@ -65,70 +65,70 @@ namespace MELRILIA
                 iTime = Convert.ToInt32(textBox4.Text);
                 if (comboBox58.SelectedIndex == 0)
                 {
-                    Is_Max = 1;
+                    unitsPerSecond = 1;
                 }
                 else if (comboBox58.SelectedIndex == 1)
                 {
-                    Is_Max = 1000;
+                    unitsPerSecond = 1000;
                 }
                 else if (comboBox58.SelectedIndex == 2)
                 {
-                    Is_Max = 1000000;
+                    unitsPerSecond = 1000000;
                 }
                 else if (comboBox58.SelectedIndex == 3)
                 {
-                    Is_Max = 1000000000;
+                    unitsPerSecond = 1000000000;
                 }
             }
             //===（系统频率Hz*输入x定时时间ms/1000）/1000000优点：小的时候系统频率准确
             button14_Click(null, null);
             // label99 holds the system clock in MHz, and multiplying by 1000000 gives Hz.
-            Cycle = Convert.ToInt32(Convert.ToDouble(label99.Text) * 1000000);
+            clockHz = Convert.ToInt32(Convert.ToDouble(label99.Text) * 1000000);
             iPluse = 0;
-            // Is_Max turns the entry into seconds: index 0 is s, 1 is ms, 2 is µs and 3 is ns. For
-            // example, 2 ms at 24 MHz gives 0.002 × 24000000 = 48000 counts.
-            iPluse = (double)iTime * Cycle / Is_Max;
+            // unitsPerSecond turns the entry into seconds: index 0 is s, 1 is ms, 2 is µs and 3 is
+            // ns. For example, 2 ms at 24 MHz gives 0.002 × 24000000 = 48000 counts.
+            iPluse = (double)iTime * clockHz / unitsPerSecond;
             //===
-            Precision1 = iPluse;
-            Precision = 0;
+            prescaledCount = iPluse;
+            prescaler = 0;
             // Try prescalers 1, 8, 64 and 256 in turn, and keep the first one that brings the
-            // count within 16 bits. Precision 0 means even 256 is not enough.
-            if (Precision1 > 65536)
+            // count within 16 bits. A prescaler of 0 means even 256 is not enough.
+            if (prescaledCount > 65536)
             {
-                Precision1 = iPluse / 8;
-                if (Precision1 > 65536)
+                prescaledCount = iPluse / 8;
+                if (prescaledCount > 65536)
                 {
-                    Precision1 = iPluse / 64;
-                    if (Precision1 > 65536)
+                    prescaledCount = iPluse / 64;
+                    if (prescaledCount > 65536)
                     {
-                        Precision1 = iPluse / 256;
-                        if (Precision1 > 65536)
+                        prescaledCount = iPluse / 256;
+                        if (prescaledCount > 65536)
                         {
-                            Precision = 0;
+                            prescaler = 0;
                         }
                         else
                         {
-                            Precision = 256;
+                            prescaler = 256;
                         }
                     }
                     else
                     {
-                        Precision = 64;
+                        prescaler = 64;
                     }
                 }
                 else
                 {
-                    Precision = 8;
+                    prescaler = 8;
                 }
             }
             else
             {
-                Precision = 1;
+                prescaler = 1;
             }
             // Only this timer's box gets focus on failure. The other timers are still generated by
             // the caller. A period of 0 or less would give a reload of 65536 or more, which does
             // not fit the two bytes either.
-            if (Precision == 0 || iPluse <= 0)
+            if (prescaler == 0 || iPluse <= 0)
             {
                 MessageBox.Show("输入时间有误，系统达不到");
                 if (k == 0)
@@ -149,22 +149,22 @@ namespace MELRILIA
                 // The timer counts up and overflows at 65536, so it is preloaded with 65536 minus
                 // the count. At 24 MHz, 1 ms gives 24000 counts with prescaler 1, so the reload is
                 // 41536 = 0xA240.
-                T32 = (int)(65536 - Precision1);
-                str = Convert.ToString(T32, 16).PadLeft(4, '0');
+                reload = (int)(65536 - prescaledCount);
+                reloadHex = Convert.ToString(reload, 16).PadLeft(4, '0');
                 //按照相应的定时器来生成
                 if (k == 0)
                 {
                     // The low byte is the last two hex digits and the high byte the first two.
                     // This relies on PadLeft keeping the string at exactly four digits.
-                    ADDTimer0Init(Precision, str.Substring(2, 2), str.Substring(0, 2));
+                    ADDTimer0Init(prescaler, reloadHex.Substring(2, 2), reloadHex.Substring(0, 2));
                 }
                 else if (k == 1)
                 {
-                    ADDTimer1Init(Precision, str.Substring(2, 2), str.Substring(0, 2));
+                    ADDTimer1Init(prescaler, reloadHex.Substring(2, 2), reloadHex.Substring(0, 2));
                 }
                 else if (k == 2)
                 {
-                    ADDTimer2Init(Precision, str.Substring(2, 2), str.Substring(0, 2));
+                    ADDTimer2Init(prescaler, reloadHex.Substring(2, 2), reloadHex.Substring(0, 2));
                 }
             }
         }
@@ -206,18 +206,18 @@ namespace MELRILIA
 
         private void button22_Click(object sender, EventArgs e)
         {
-            double opsa = 0;
+            double clockMHz = 0;
             // Index 0 is the internal 73.728 MHz clock, and index 1 reads an external crystal in
             // MHz from textBox5.
             if (comboBox43.SelectedIndex == 0)
             {
-                opsa = 73.728;
+                clockMHz = 73.728;
             }
             else if (comboBox43.SelectedIndex == 1)
             {
                 try
                 {
-                    opsa = Convert.ToDouble(textBox5.Text);
+                    clockMHz = Convert.ToDouble(textBox5.Text);
                 }
                 catch
                 {
@@ -227,18 +227,18 @@ namespace MELRILIA
                 }
             }
 
-            double ppp2 = 0;
+            double divider = 0;
             // Divider 1, 2, 4 or 8. For example, 73.728 / 4 = 18.432 MHz.
             switch (comboBox44.SelectedIndex)
             {
-                case 0: ppp2 = 1; break;
-                case 1: ppp2 = 2; break;
-                case 2: ppp2 = 4; break;
-                case 3: ppp2 = 8; break;
+                case 0: divider = 1; break;
+                case 1: divider = 2; break;
+                case 2: divider = 4; break;
+                case 3: divider = 8; break;
             }
-            opsa = opsa / ppp2;
+            clockMHz = clockMHz / divider;
 
-            label108.Text = opsa.ToString("0.000") + " MHZ";
+            label108.Text = clockMHz.ToString("0.000") + " MHZ";
         }
 
         /// <summary>
@@ -247,16 +247,16 @@ namespace MELRILIA
         /// </summary>
         private void button23_Click(object sender, EventArgs e)
         {
-            double opsa = 0;
+            double clockMHz = 0;
             if (comboBox43.SelectedIndex == 0)
             {
-                opsa = 73.728;
+                clockMHz = 73.728;
             }
             else if (comboBox43.SelectedIndex == 1)
             {
                 try
                 {
-                    opsa = Convert.ToDouble(textBox5.Text);
+                    clockMHz = Convert.ToDouble(textBox5.Text);
                 }
                 catch
                 {
@@ -266,17 +266,17 @@ namespace MELRILIA
                 }
             }
 
-            double ppp2 = 0;
+            double divider = 0;
             switch (comboBox45.SelectedIndex)
             {
-                case 0: ppp2 = 1; break;
-                case 1: ppp2 = 2; break;
-                case 2: ppp2 = 4; break;
-                case 3: ppp2 = 8; break;
+                case 0: divider = 1; break;
+                case 1: divider = 2; break;
+                case 2: divider = 4; break;
+                case 3: divider = 8; break;
             }
-            opsa = opsa / ppp2;
+            clockMHz = clockMHz / divider;
 
-            label115.Text = opsa.ToString("0.000") + " MHZ";
+            label115.Text = clockMHz.ToString("0.000") + " MHZ";
         }
 
         private void radioButton50_CheckedChanged(object sender, EventArgs e)
